@@ -58,6 +58,13 @@ namespace LormeNix.UserClass
         public const short GARMETRO_BLEDEV_UNREACH = -1;
         public const short GARMETRO_BLEDEV_NULL_CONDITION = -2;
 
+        //  BLEサーバー（共通の共有メモリ）
+        public enum PORT_NAME_TYPE { BLE_PROGRAM = GARMETRO_BLEDEV_COMMON }
+        //  Open/Closeリクエストの応答を受け取る共有メモリ
+        public enum DEVICE_NAME_TYPE { CONNECT_RESPONSE = GARMETRO_BLEDEV_COMMON }
+        //  BLE機器毎のステータス
+        public enum BLE_STATUS_TYPE { CONNECTED = GARMETRO_BLEDEV_CONNECT }
+
         //  shared memory
         private MemoryMappedFile[] m_MemMappedFile;
         private MemoryMappedViewAccessor[] m_Accessor;
