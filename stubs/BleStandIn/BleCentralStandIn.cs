@@ -79,6 +79,7 @@ namespace BleStandIn
                         {
                             AppendReceiveData(nDevice, Pipette.Receive(byData));
                         }
+                        AppendReceiveData(nDevice, Pipette.Poll());
                     }
                 }
                 byte[] byCommand = TakeSendData(SharedMemoryCtrl.GARMETRO_BLEDEV_COMMON);

@@ -1,7 +1,9 @@
 // Stand-in for one pipetty Pro pipette (part of the BLE stand-in, see BleCentralStandIn.cs): it answers the
 // packets BleUtyCls sends (STX and ESC framing, ENQ) from its own state, built from its line in pipettes.txt.
 using System;
+using System.Collections.Generic;
 using LormeNix.UserClass;
+using SuperMultiMode;
 
 namespace BleStandIn
 {
@@ -19,6 +21,16 @@ namespace BleStandIn
         public byte m_byMode;                               // 検査モード（0x10 SM / 0x20 SF / 0 なし）
         public int m_nSpeedSel = 2;
         public int m_nSpeedPps = 1000;
+        public int m_nBatLevel = 3;                         // バッテリー残量 0..3
+
+        // ロギング: 開始後にログを1件ずつ送り、PCのACKを待って次を送る
+        private const int LOG_SEND_INTERVAL = 150;
+        private List<byte> m_LogModes = new List<byte>();   // 送るログのモード
+        private int m_nLogCount;                            // 吐出回数（単独 1、連続 3）
+        private int m_nLogIndex = -1;                       // 次に送るログ（-1: ロギングしていない）
+        private int m_nLogId;
+        private bool m_bWaitLogAck;
+        private int m_nLogSendTick;
 
         // pipettes.txt の1行: MAC,ID,クラス,最大吸引量[μL]
         public PipetteStandIn(string[] strItems)
@@ -36,6 +48,7 @@ namespace BleStandIn
         {
             m_bRemote = false;
             m_byMode = 0;
+            m_nLogIndex = -1;
         }
 
         // PCから受け取ったデータへの応答（応答なしはnull）
@@ -80,10 +93,78 @@ namespace BleStandIn
                     byId[0] = byCommand;
                     for (int i = 0; i < m_strId.Length && i < 6; i++) byId[i + 1] = (byte)m_strId[i];
                     return Stx(byId);
+                case (byte)COMMON.CODE_X:   // ロギング開始（S: 単独、M: 連続）
+                    StartLogging(byPayload[1] == (byte)COMMON.CODE_M);
+                    return Stx((byte)BT_COMMAND_LIST.CND_USML_LOG_MODE_START, (byte)STATUS_CODE.USM_STATUS_SUCCESS);
+                case (byte)COMMON.CODE_Y:   // ロギング終了
+                    m_nLogIndex = -1;
+                    return Stx((byte)BT_COMMAND_LIST.CND_USML_LOG_MODE_STOP, (byte)STATUS_CODE.USM_STATUS_SUCCESS);
+                case (byte)BT_COMMAND_LIST.CND_USML_LOGGING:    // ログのACK（応答なし）
+                    if (m_bWaitLogAck && (byPayload[1] + (byPayload[2] << 8)) == m_nLogId && byPayload[3] == (byte)STATUS_CODE.USM_STATUS_SUCCESS)
+                    {
+                        m_bWaitLogAck = false;
+                        m_nLogIndex++;
+                        m_nLogSendTick = Environment.TickCount + LOG_SEND_INTERVAL;
+                    }
+                    return null;
                 case 0x1A:      // 吸排スピード
                     return Stx(byCommand, (byte)(m_nSpeedPps & 0xFF), (byte)(m_nSpeedPps >> 8), (byte)m_nSpeedSel);
             }
             return null;
+        }
+
+        // ロギング開始: 設定値、吸引、吐出…の順のログを自分の状態から作る（先頭はバッテリー通知のみ）
+        private void StartLogging(bool bMulti)
+        {
+            m_nLogCount = bMulti ? 3 : 1;
+            m_LogModes.Clear();
+            m_LogModes.Add((byte)LOG_MODE_BIT.LOG_NONE);
+            m_LogModes.Add((byte)LOG_MODE_BIT.LOG_SET_VALUE);
+            if (bMulti) m_LogModes.Add((byte)LOG_MODE_BIT.LOG_SET_NUMBER);
+            m_LogModes.Add((byte)LOG_MODE_BIT.LOG_ABSORB);
+            for (int i = 0; i < m_nLogCount; i++) m_LogModes.Add((byte)LOG_MODE_BIT.LOG_DISPENSE);
+            m_LogModes.Add((byte)LOG_MODE_BIT.LOG_DISPENSE_REST);
+            m_nLogIndex = 0;
+            m_bWaitLogAck = false;
+            m_nLogSendTick = Environment.TickCount + LOG_SEND_INTERVAL;
+        }
+
+        // ログの値: 設定値と吐出は最大吸引量の1/4、吸引はその回数分、回数は回数（0.1μL単位、回数はそのまま）
+        private ushort GetLogValue(byte byMode)
+        {
+            int nVolume = (m_byFlashB[FLASH_B_MAX_VOLUME_BANK * FLASH_BANK_SIZE] + (m_byFlashB[FLASH_B_MAX_VOLUME_BANK * FLASH_BANK_SIZE + 1] << 8)) / 4;
+            switch (byMode)
+            {
+                case (byte)LOG_MODE_BIT.LOG_SET_NUMBER: return (ushort)m_nLogCount;
+                case (byte)LOG_MODE_BIT.LOG_ABSORB: return (ushort)(nVolume * m_nLogCount);
+                case (byte)LOG_MODE_BIT.LOG_SET_VALUE:
+                case (byte)LOG_MODE_BIT.LOG_DISPENSE: return (ushort)nVolume;
+            }
+            return 0;
+        }
+
+        // 送るデータ（ロギング中のログ）を返す。なければnull
+        public byte[] Poll()
+        {
+            if (m_nLogIndex < 0 || m_nLogIndex >= m_LogModes.Count || m_bWaitLogAck || Environment.TickCount - m_nLogSendTick < 0)
+            {
+                return null;
+            }
+            byte byMode = m_LogModes[m_nLogIndex];
+            ushort wValue = GetLogValue(byMode);
+            if (byMode == (byte)LOG_MODE_BIT.LOG_NONE)
+            {
+                m_nLogIndex++;
+                m_nLogSendTick = Environment.TickCount + LOG_SEND_INTERVAL;
+            }
+            else
+            {
+                m_nLogId++;
+                m_bWaitLogAck = true;
+            }
+            int nIdWord = (m_nLogId & 0x3FFF) | (m_nBatLevel << 14);
+            return Stx((byte)BT_COMMAND_LIST.CND_USML_LOGGING, (byte)(nIdWord & 0xFF), (byte)(nIdWord >> 8),
+                (byte)(byMode | (byte)LOG_MODE_BIT.LOG_BAT_HI), (byte)(wValue & 0xFF), (byte)(wValue >> 8));
         }
 
         // フラッシュ読み込み（A面 0x52 -> 0x72、B面 0x81 -> 0x81）
