@@ -682,7 +682,7 @@ namespace SuperMultiMode
 
                 if (wReceiveDataNumber >= 11)
                 {
-                    bReceiveMoji = LormeNix.UserClass.BleUtyCls.fnGetBleSTXPacket2(ref m_SharedMemoryCtrl, ref pbPacketData, wPacketSize, dwWaitMill, m_nDeviceNo);
+                    bReceiveMoji = LormeNix.UserClass.BleUtyCls.fnGetBleSTXPacket2(ref m_SharedMemoryCtrl, ref pbPacketData, wPacketSize, (int)dwWaitMill, m_nDeviceNo);
                     nCnt = 0;
                 }
                 else if (wReceiveDataNumber == 10)                // 受信データが残り10バイトになったら
@@ -745,7 +745,7 @@ namespace SuperMultiMode
                             SendPacketData[nWaitTime++] = (byte)((wCmdWork >> 8) & 0xFF);
                             SendPacketData[nWaitTime++] = (byte)STATUS_CODE.USM_STATUS_SUCCESS;
 
-                            LormeNix.UserClass.BleUtyCls.fnSendSTXPacketData(ref m_SharedMemoryCtrl, SendPacketData, (ushort)(nWaitTime + 2), m_nDeviceNo);
+                            LormeNix.UserClass.BleUtyCls.fnSendSTXPacketData(ref m_SharedMemoryCtrl, SendPacketData, (short)(nWaitTime + 2), m_nDeviceNo);
                         }
                     }
                 }
@@ -805,7 +805,7 @@ namespace SuperMultiMode
                 LormeNix.UserClass.BleUtyCls.fnClearBleBuffermsec(ref m_SharedMemoryCtrl, 200, m_nDeviceNo);
 
                 // 接続要求を送信
-                if ( LormeNix.UserClass.BleUtyCls.fnSendSTXPacketData( ref m_SharedMemoryCtrl, SendPacketData, (ushort)(nWaitTime + 2), m_nDeviceNo ) )
+                if ( LormeNix.UserClass.BleUtyCls.fnSendSTXPacketData( ref m_SharedMemoryCtrl, SendPacketData, (short)(nWaitTime + 2), m_nDeviceNo ) )
                 {
                     bRtn = true;
                 }
@@ -831,7 +831,7 @@ namespace SuperMultiMode
                 ushort wPacketSize = 7;
                 uint dwWaitMill = 3000;
 
-                if ( LormeNix.UserClass.BleUtyCls.fnGetBleSTXPacket( ref m_SharedMemoryCtrl, ref pbPacketData, wPacketSize, dwWaitMill, m_nDeviceNo ) )
+                if ( LormeNix.UserClass.BleUtyCls.fnGetBleSTXPacket( ref m_SharedMemoryCtrl, ref pbPacketData, wPacketSize, (int)dwWaitMill, m_nDeviceNo ) )
                 {
                     if ((pbPacketData[0] == (int)COMMON.CODE_STX)
                      && (pbPacketData[3] == (int)BT_COMMAND_LIST.CND_USML_LOG_MODE_START)
@@ -871,7 +871,7 @@ namespace SuperMultiMode
                 LormeNix.UserClass.BleUtyCls.fnClearBleBuffermsec(ref m_SharedMemoryCtrl, 200, m_nDeviceNo);
 
                 // 接続要求を送信
-                if (LormeNix.UserClass.BleUtyCls.fnSendSTXPacketData(ref m_SharedMemoryCtrl, SendPacketData, (ushort)(nWaitTime + 2), m_nDeviceNo))
+                if (LormeNix.UserClass.BleUtyCls.fnSendSTXPacketData(ref m_SharedMemoryCtrl, SendPacketData, (short)(nWaitTime + 2), m_nDeviceNo))
                 {
                     bRtn = true;
                 }
@@ -898,7 +898,7 @@ namespace SuperMultiMode
                 ushort wPacketSize = 7;
                 uint dwWaitMill = 3000;
 
-                if (LormeNix.UserClass.BleUtyCls.fnGetBleSTXPacket(ref m_SharedMemoryCtrl, ref pbPacketData, wPacketSize, dwWaitMill, m_nDeviceNo))
+                if (LormeNix.UserClass.BleUtyCls.fnGetBleSTXPacket(ref m_SharedMemoryCtrl, ref pbPacketData, wPacketSize, (int)dwWaitMill, m_nDeviceNo))
                 {
                     if ((pbPacketData[0] == (int)COMMON.CODE_STX)
                         && (pbPacketData[3] == (int)BT_COMMAND_LIST.CND_USML_LOG_MODE_START)
@@ -932,7 +932,7 @@ namespace SuperMultiMode
             LormeNix.UserClass.BleUtyCls.fnClearBleBuffermsec(ref m_SharedMemoryCtrl, 200, m_nDeviceNo);
 
             // 接続要求を送信
-            if( LormeNix.UserClass.BleUtyCls.fnSendSTXPacketData( ref m_SharedMemoryCtrl, SendPacketData, (ushort)(nWaitTime + 2), m_nDeviceNo ) )
+            if( LormeNix.UserClass.BleUtyCls.fnSendSTXPacketData( ref m_SharedMemoryCtrl, SendPacketData, (short)(nWaitTime + 2), m_nDeviceNo ) )
             {
                 bRtn = true;
             }
@@ -950,7 +950,7 @@ namespace SuperMultiMode
             ushort wPacketSize = 7;
             uint dwWaitMill = 3000;
 
-            if ( LormeNix.UserClass.BleUtyCls.fnGetBleSTXPacket( ref m_SharedMemoryCtrl, ref pbPacketData, wPacketSize, dwWaitMill, m_nDeviceNo ) )
+            if ( LormeNix.UserClass.BleUtyCls.fnGetBleSTXPacket( ref m_SharedMemoryCtrl, ref pbPacketData, wPacketSize, (int)dwWaitMill, m_nDeviceNo ) )
             {
                 if ((pbPacketData[0] == (int)COMMON.CODE_STX)
                  && (pbPacketData[3] == (int)BT_COMMAND_LIST.CND_USML_LOG_MODE_STOP)
@@ -984,7 +984,11 @@ namespace SuperMultiMode
         /// </summary>
         private void btnStart_Click(object sender, EventArgs e)
         {
-            LogSingleModeStart();
+            if (LogSingleModeStart())
+            {
+                this.m_bLoggingLoop = true;
+                bkgWorkerLogger.RunWorkerAsync();
+            }
         }
 
         /// <summary>
@@ -992,7 +996,11 @@ namespace SuperMultiMode
         /// </summary>
         private void btnMultiStart_Click(object sender, EventArgs e)
         {
-            LogMultiModeStart();
+            if (LogMultiModeStart())
+            {
+                this.m_bLoggingLoop = true;
+                bkgWorkerLogger.RunWorkerAsync();
+            }
         }
 
         /// <summary>
@@ -1081,7 +1089,7 @@ namespace SuperMultiMode
                 tableData.DefaultVerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                 tableData.Padding = 3;
                 tableData.Spacing = 0;
-                tableData.BorderColor = new iTextSharp.text.Color(0, 0, 0);
+                tableData.BorderColor = new iTextSharp.text.BaseColor(0, 0, 0);
 
                 // 先頭行をテーブルに出力
                 string strDispLine;
@@ -1155,7 +1163,7 @@ namespace SuperMultiMode
                 sampleTable.DefaultVerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                 sampleTable.Padding = 3;
                 sampleTable.Spacing = 0;
-                sampleTable.BorderColor = new iTextSharp.text.Color(0,0,0);
+                sampleTable.BorderColor = new iTextSharp.text.BaseColor(0,0,0);
 
                 cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase("Mode", fontHei10));
                 cell.GrayFill = (float)0.8;
