@@ -142,7 +142,7 @@ namespace SuperMultiMode
 					DefaultVerticalAlignment = 5,
 					Padding = 3f,
 					Spacing = 0f,
-					BorderColor = new Color(0, 0, 0)
+					BorderColor = new BaseColor(0, 0, 0)
 				};
 				if (this.m_dwFunctionMode == 0U)
 				{
@@ -272,7 +272,7 @@ namespace SuperMultiMode
 				table2.DefaultVerticalAlignment = 5;
 				table2.Padding = 3f;
 				table2.Spacing = 0f;
-				table2.BorderColor = new Color(0, 0, 0);
+				table2.BorderColor = new BaseColor(0, 0, 0);
 				cell = new Cell(new Phrase("order", font));
 				cell.GrayFill = 0.8f;
 				table2.AddCell(cell);

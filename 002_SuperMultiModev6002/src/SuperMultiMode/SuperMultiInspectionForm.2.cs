@@ -4,9 +4,7 @@ using System.Drawing;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 
-using LormeNix.BasicClass;
 using LormeNix.UserClass;
-using LormeNix.BasicProc;
 
 namespace SuperMultiMode
 {

@@ -8,13 +8,11 @@ using System.Threading;
 using System.Windows.Forms;
 
 using System.Diagnostics.Eventing.Reader;
-using GUILibrary;
 using System.Security.Cryptography;
 using SuperMultiMode.Properties;
 using System.Runtime.CompilerServices;
 using iTextSharp.text.pdf.codec;
 using System.Runtime.Remoting.Messaging;
-using SBP;
 
 namespace SuperMultiMode
 {

@@ -414,7 +414,7 @@ namespace SuperMultiMode
                 {
                     m_bPrepareMakeLogFile = true;
                     m_bDisconnct = true;
-                    m_bSMExeThreadLoop = false;
+                    m_bSFExeThreadLoop = false;
                     bRet = false;
                     return;
                 }
@@ -442,7 +442,7 @@ namespace SuperMultiMode
                             if (nConnectRetryCnt > 6)
                             {
                                 m_strToolStrip1Text = Properties.Resources.ids_PipettyBusy;
-                                m_uPptSMStatus = 0x0003F000;
+                                m_uPptSFStatus = 0x0003F000;
                                 m_bPrepareMakeLogFile = true;
                                 if (MessageBox.Show((Properties.Resources.ids_DisconnectPort_r),
                                             Properties.Resources.ids_AplTitle,

@@ -9,7 +9,6 @@ using System.Drawing.Printing;
 using System.Runtime.InteropServices;  // ver.5.0.0.8
 using SuperMultiMode.Properties;       // ver.5.0.0.8
 using LormeNix.UserClass;//ver.5.1.0.0
-using SuperMultiMode.PDF;//ver.5.1.0.0
 
 namespace SuperMultiMode
 {

@@ -553,7 +553,7 @@ namespace SuperMultiMode
                         else
                         {
                             // 受信データが無いときはエラー
-                            m_uPptSMStatus = uint.MaxValue;
+                            m_uPptSFStatus = uint.MaxValue;
                             bRetc = false;
                             break;
                         }
@@ -562,7 +562,7 @@ namespace SuperMultiMode
                 }
                 catch (System.Threading.AbandonedMutexException)
                 {
-                    m_uPptSMStatus = uint.MaxValue;
+                    m_uPptSFStatus = uint.MaxValue;
                     bRetc = false;
                 }
             }
@@ -675,7 +675,7 @@ namespace SuperMultiMode
                     else
                     {
                         // 受信データが無いときはエラー
-                        m_uPptSMStatus = uint.MaxValue;
+                        m_uPptSFStatus = uint.MaxValue;
                         bRetc = false;
                         break;
                     }
@@ -684,7 +684,7 @@ namespace SuperMultiMode
             }
             catch (System.Threading.AbandonedMutexException)
             {
-                m_uPptSMStatus = uint.MaxValue;
+                m_uPptSFStatus = uint.MaxValue;
                 bRetc = false;
             }
 
@@ -769,7 +769,7 @@ namespace SuperMultiMode
                     else
                     {
                         // 受信データが無いときはエラー
-                        m_uPptSMStatus = uint.MaxValue;
+                        m_uPptSFStatus = uint.MaxValue;
                         bRetc = false;
                         break;
                     }
@@ -778,7 +778,7 @@ namespace SuperMultiMode
             }
             catch (System.Threading.AbandonedMutexException)
             {
-                m_uPptSMStatus = uint.MaxValue;
+                m_uPptSFStatus = uint.MaxValue;
                 bRetc = false;
             }
             return bRetc;
