@@ -107,6 +107,8 @@ namespace BleStandIn
                         m_nLogSendTick = Environment.TickCount + LOG_SEND_INTERVAL;
                     }
                     return null;
+                case SuperMultiInspectionForm.CMD_GET_VBAT_LEVEL:   // バッテリーレベル（[5]）
+                    return Stx(byCommand, 0, (byte)m_nBatLevel);
                 case 0x1A:      // 吸排スピード
                     return Stx(byCommand, (byte)(m_nSpeedPps & 0xFF), (byte)(m_nSpeedPps >> 8), (byte)m_nSpeedSel);
             }

@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace SuperMultiMode.Tests
+{
+    // テスト用: フォームのコントロールを名前で取り出し、開いたメッセージボックスを閉じて文言を記録する
+    public class FormDriver : IDisposable
+    {
+        public List<string> m_Messages = new List<string>();
+        public DialogResult m_Answer = DialogResult.OK;
+        private Timer m_Timer = new Timer { Interval = 100 };
+
+        public FormDriver()
+        {
+            m_Timer.Tick += (s, e) =>
+            {
+                foreach (Form Frm in Application.OpenForms)
+                {
+                    if (Frm.GetType().Name == "MessageBoxForm")
+                    {
+                        m_Messages.Add((string)Frm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Frm));
+                        Frm.DialogResult = m_Answer;
+                        break;
+                    }
+                }
+            };
+            m_Timer.Start();
+        }
+
+        public static T Get<T>(object Obj, string strName)
+        {
+            return (T)Obj.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(Obj);
+        }
+
+        // 条件が成り立つまでメッセージを処理する
+        public static bool WaitFor(Func<bool> Condition, int nTimeout = 20000)
+        {
+            int nStart = Environment.TickCount;
+            while (!Condition())
+            {
+                if (Environment.TickCount - nStart > nTimeout) return false;
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            return true;
+        }
+
+        public void Dispose()
+        {
+            m_Timer.Dispose();
+        }
+    }
+}
