@@ -29,6 +29,30 @@ namespace SuperMultiMode.Tests
             m_Timer.Start();
         }
 
+        // 種類Tの画面（モーダル）が開いたらStepsを実行する（MonoのTimerは入れ子で発火しないので画面毎に1つ）
+        public void OnShown<T>(Action<T> Steps) where T : Form
+        {
+            Timer StepTimer = new Timer { Interval = 100 };
+            StepTimer.Tick += (s, e) =>
+            {
+                foreach (Form Frm in Application.OpenForms)
+                {
+                    if (Frm is T && Frm.Visible)
+                    {
+                        StepTimer.Dispose();
+                        Steps((T)Frm);
+                        break;
+                    }
+                }
+            };
+            StepTimer.Start();
+        }
+
+        public static void Click(Form Frm, string strButton)
+        {
+            Get<Button>(Frm, strButton).PerformClick();
+        }
+
         public static T Get<T>(object Obj, string strName)
         {
             return (T)Obj.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(Obj);

@@ -18,10 +18,11 @@ namespace BleStandIn
     {
         private static BleCentralStandIn m_Instance;
 
+        private MemoryMappedFile[] m_MemMappedFile = new MemoryMappedFile[SharedMemoryCtrl.GARMETRO_BLE_DEVICE_MAX + 1];
         private MemoryMappedViewAccessor[] m_Accessor = new MemoryMappedViewAccessor[SharedMemoryCtrl.GARMETRO_BLE_DEVICE_MAX + 1];
         public List<PipetteStandIn> m_Pipettes = new List<PipetteStandIn>();
         private PipetteStandIn[] m_Connected = new PipetteStandIn[SharedMemoryCtrl.GARMETRO_BLEDEV_COMMON];
-        private Thread m_Thread;
+        public Thread m_Thread;
         private volatile bool m_bLoop;
 
         [STAThread]
@@ -43,11 +44,11 @@ namespace BleStandIn
                 foreach (short nDevice in nOrder)
                 {
                     int nSize = (nDevice == SharedMemoryCtrl.GARMETRO_BLEDEV_STATUS) ? SharedMemoryCtrl.GARMETRO_SHARED_STATUS_SIZE : SharedMemoryCtrl.GARMETRO_SHARED_MEM_SIZE;
-                    MemoryMappedFile File = MemoryMappedFile.CreateOrOpen(strNames[nDevice], nSize, MemoryMappedFileAccess.ReadWrite);
-                    m_Instance.m_Accessor[nDevice] = File.CreateViewAccessor(0, nSize, MemoryMappedFileAccess.ReadWrite);
+                    m_Instance.m_MemMappedFile[nDevice] = MemoryMappedFile.CreateOrOpen(strNames[nDevice], nSize, MemoryMappedFileAccess.ReadWrite);
+                    m_Instance.m_Accessor[nDevice] = m_Instance.m_MemMappedFile[nDevice].CreateViewAccessor(0, nSize, MemoryMappedFileAccess.ReadWrite);
                 }
                 string strList = Path.Combine(Path.GetDirectoryName(typeof(BleCentralStandIn).Assembly.Location), "pipettes.txt");
-                foreach (string strLine in System.IO.File.ReadAllLines(strList))
+                foreach (string strLine in File.ReadAllLines(strList))
                 {
                     if (strLine.Trim().Length > 0 && !strLine.StartsWith("#"))
                     {
