@@ -127,6 +127,7 @@ namespace SuperMultiMode
 
             MakeMacAddressList();
             cmbMacAddress.Text = strMac;
+            textPipettyId.Text = strId;
             MakeRegistList();
         }
 
