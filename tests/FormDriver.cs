@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -16,14 +17,11 @@ namespace SuperMultiMode.Tests
         {
             m_Timer.Tick += (s, e) =>
             {
-                foreach (Form Frm in Application.OpenForms)
+                Form Frm = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "MessageBoxForm");    // 入れ子なら内側から
+                if (Frm != null)
                 {
-                    if (Frm.GetType().Name == "MessageBoxForm")
-                    {
-                        m_Messages.Add((string)Frm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Frm));
-                        Frm.DialogResult = m_Answer;
-                        break;
-                    }
+                    m_Messages.Add((string)Frm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Frm));
+                    Frm.DialogResult = m_Answer;
                 }
             };
             m_Timer.Start();

@@ -1068,11 +1068,12 @@ namespace SuperMultiMode
             // pdfの基本設定
             iTextSharp.text.Document pdfDocument;
             pdfDocument = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4);
+            System.IO.FileStream pdfStream = null;        // Document.Closeはこのストリームを閉じない
 
             try
             {
                 // pdf書き出しファイルとStreamを接続
-                iTextSharp.text.pdf.PdfWriter.GetInstance(pdfDocument, new System.IO.FileStream(strLogFile, System.IO.FileMode.Create));
+                iTextSharp.text.pdf.PdfWriter.GetInstance(pdfDocument, pdfStream = new System.IO.FileStream(strLogFile, System.IO.FileMode.Create));
 
                 iTextSharp.text.Font fontHei10   = new iTextSharp.text.Font(iTextSharp.text.pdf.BaseFont.CreateFont("HeiseiMin-W3", "UniJIS-UCS2-HW-H", false), 10);
                 iTextSharp.text.Font fontHei12   = new iTextSharp.text.Font(iTextSharp.text.pdf.BaseFont.CreateFont("HeiseiKakuGo-W5", "UniJIS-UCS2-HW-H", false), 12);
@@ -1181,7 +1182,7 @@ namespace SuperMultiMode
                 cell.GrayFill = (float)0.8;
                 sampleTable.AddCell(cell);
 
-                for (int i = 0; i < m_nLoggingNo; i++)
+                for (int i = 0; i < this.dataGridViewLogging.RowCount; i++)
                 {
                     strDispLine = (string)this.dataGridViewLogging.Rows[i].Cells[0].Value;
                     cell = new iTextSharp.text.Cell(new iTextSharp.text.Phrase(strDispLine, fontHei10));
@@ -1211,6 +1212,7 @@ namespace SuperMultiMode
             {
                 // PDF閉じる
                 pdfDocument.Close();
+                if (pdfStream != null) pdfStream.Close();
             }
         }
 
