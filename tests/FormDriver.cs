@@ -29,18 +29,39 @@ namespace SuperMultiMode.Tests
             m_Timer.Start();
         }
 
-        // 種類Tの画面（モーダル）が開いたらStepsを実行する（MonoのTimerは入れ子で発火しないので画面毎に1つ）
-        public void OnShown<T>(Action<T> Steps) where T : Form
+        // 種類Tの画面（モーダル）が開いて（Readyが成り立って）いたらStepsを実行する（MonoのTimerは入れ子で発火しないので画面毎に1つ）
+        public void OnShown<T>(Action<T> Steps, Func<T, bool> Ready = null) where T : Form
         {
             Timer StepTimer = new Timer { Interval = 100 };
             StepTimer.Tick += (s, e) =>
             {
                 foreach (Form Frm in Application.OpenForms)
                 {
-                    if (Frm is T && Frm.Visible)
+                    if (Frm is T && Frm.Visible && (Ready == null || Ready((T)Frm)))
                     {
                         StepTimer.Dispose();
                         Steps((T)Frm);
+                        break;
+                    }
+                }
+            };
+            StepTimer.Start();
+        }
+
+        // ファイルダイアログ（MonoではCommonDialogのDialogForm）が開いたらファイル名を入れて開く/保存を押す
+        public void OnFileDialog(string strFileName)
+        {
+            Timer StepTimer = new Timer { Interval = 100 };
+            StepTimer.Tick += (s, e) =>
+            {
+                foreach (Form Frm in Application.OpenForms)
+                {
+                    if (Frm.GetType().Name == "DialogForm" && Frm.Visible)
+                    {
+                        StepTimer.Dispose();
+                        FileDialog Dlg = Get<FileDialog>(Frm, "owner");
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Dlg)).Text = strFileName;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Dlg)).PerformClick();
                         break;
                     }
                 }

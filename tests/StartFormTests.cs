@@ -18,11 +18,16 @@ namespace SuperMultiMode.Tests
         // データを消してスタート画面を開く（Monoでは"\\"で連結したパスはHOMEの親フォルダの1つのファイル名になる）
         public StartFormTests()
         {
-            foreach (string strFile in Directory.GetFiles(Path.GetDirectoryName(m_strPersonal), Path.GetFileName(m_strDataDir) + "*"))
+            DeleteFiles(m_strDataDir);
+            m_StartForm = OpenStartForm();
+        }
+
+        public static void DeleteFiles(string strPrefix)
+        {
+            foreach (string strFile in Directory.GetFiles(Path.GetDirectoryName(m_strPersonal), Path.GetFileName(strPrefix) + "*"))
             {
                 File.Delete(strFile);
             }
-            m_StartForm = OpenStartForm();
         }
 
         public static SuperMultiStartForm OpenStartForm()

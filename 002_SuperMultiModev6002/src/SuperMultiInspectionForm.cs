@@ -122,11 +122,12 @@ namespace SuperMultiMode
 			}
 			this.m_bLogSave = true;
 			Document document = new Document(PageSize.A4);
+			FileStream fileStream = null;
 			try
 			{
 				path += "\\";
 				path += text;
-				PdfWriter.GetInstance(document, new FileStream(path, FileMode.Create));
+				PdfWriter.GetInstance(document, fileStream = new FileStream(path, FileMode.Create));
 				Font font = new Font(BaseFont.CreateFont("HeiseiMin-W3", "UniJIS-UCS2-HW-H", false), 10f);
 				Font font2 = new Font(BaseFont.CreateFont("HeiseiKakuGo-W5", "UniJIS-UCS2-HW-H", false), 12f);
 				document.Open();
@@ -460,6 +461,7 @@ namespace SuperMultiMode
 			finally
 			{
 				document.Close();
+				fileStream?.Close();
 			}
 		}
 

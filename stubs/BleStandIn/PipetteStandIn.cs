@@ -7,7 +7,7 @@ using SuperMultiMode;
 
 namespace BleStandIn
 {
-    public class PipetteStandIn
+    public partial class PipetteStandIn
     {
         private const int FLASH_BANK_SIZE = 8;
         private const int FLASH_B_MAX_VOLUME_BANK = 6;      // フラッシュB面 バンク6 [0..1] 最大吸引量（0.1μL）
@@ -109,6 +109,15 @@ namespace BleStandIn
                     return null;
                 case SuperMultiInspectionForm.CMD_GET_VBAT_LEVEL:   // バッテリーレベル（[5]）
                     return Stx(byCommand, 0, (byte)m_nBatLevel);
+                case (byte)'F': // 検査の状態 fnGetPipettyFunction（PipetteStandIn.Inspection.cs）
+                case (byte)SuperMultiInspectionForm.Command.SM_ABSORB:
+                case (byte)SuperMultiInspectionForm.Command.SM_EXHAUST:
+                case (byte)SuperMultiInspectionForm.Command.SF_ABSORB:
+                case (byte)SuperMultiInspectionForm.Command.SF_EXHAUST_REQ:
+                case (byte)SuperMultiInspectionForm.Command.SF_MIXING:
+                case SuperMultiInspectionForm.CMD_SUPERMULTI_ABORT:
+                case SuperMultiInspectionForm.CMD_SUPERFACE_ABORT:
+                    return Inspection(byPayload);
                 case 0x1A:      // 吸排スピード
                     return Stx(byCommand, (byte)(m_nSpeedPps & 0xFF), (byte)(m_nSpeedPps >> 8), (byte)m_nSpeedSel);
             }

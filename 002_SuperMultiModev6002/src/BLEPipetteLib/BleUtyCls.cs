@@ -1317,10 +1317,10 @@ namespace LormeNix.UserClass
             return bRcode;
         }
 
-        public static bool fnGetPipettyFunction(ref SharedMemoryCtrl BleSharedMemory, ref UInt16 uPptFunction, short nDeviceNo)
+        public static bool fnGetPipettyFunction(ref SharedMemoryCtrl BleSharedMemory, ref UInt16 uPptFunction, short nDeviceNo, byte[] byReadBuff = null)
         {
             byte[] byCommand = new byte[32];
-            byte[] byReadBuff = new byte[32];
+            byReadBuff = byReadBuff ?? new byte[32];
             bool bRcode = false;
 
             uPptFunction = 0;

@@ -55,7 +55,7 @@ namespace SuperMultiMode
                     try
                     {
                         m_SMMutex.WaitOne();
-                        bRet = BleUtyCls.fnGetPipettyFunction(ref m_SharedMemoryCtrl, ref uwPptFunction, m_nDeviceNo);
+                        bRet = BleUtyCls.fnGetPipettyFunction(ref m_SharedMemoryCtrl, ref uwPptFunction, m_nDeviceNo, bReceiveBuff);
                         if (bRet == false)
                         {
                             nConnectRetryCnt++;
@@ -434,7 +434,7 @@ namespace SuperMultiMode
                     try
                     {
                         m_SMMutex.WaitOne();
-                        bRet = BleUtyCls.fnGetPipettyFunction(ref m_SharedMemoryCtrl, ref uwPptFunction, m_nDeviceNo);
+                        bRet = BleUtyCls.fnGetPipettyFunction(ref m_SharedMemoryCtrl, ref uwPptFunction, m_nDeviceNo, bReceiveBuff);
                         if (bRet == false)
                         {
                             nConnectRetryCnt++;
