@@ -110,24 +110,6 @@ namespace SuperMultiMode.Tests
 
         private static readonly string[] m_strSFPattern = { "21325,1,1,0,4,2", "1,100,0,0,-1,50", "0,100,0,0,-1,50", "1,200,1,1,-1,0", "0,200,1,1,-1,0" };
 
-        [Fact]
-        public void SFRunAbsorbsAndDispensesEachRow()
-        {
-            Inspect(Frm =>
-            {
-                LoadPattern(Frm, "sf.smp", m_strSFPattern);
-                Execute(Frm, false);
-                Application.DoEvents();
-                Assert.Equal(100, FormDriver.Get<ProgressBar>(Frm, "prgrsBat1").Value);     // 'F'の応答[6]のバッテリー残量（3: 満）
-            });
-            Assert.Empty(m_Driver.m_Messages);
-            Assert.Equal(0, BleStandIn.BleCentralStandIn.Start().m_Pipettes[1].m_byMode);                     // 終了: 検査モード終了、リモート終了、切断
-            Assert.False(BleStandIn.BleCentralStandIn.Start().m_Pipettes[1].m_bRemote);
-            Assert.Equal(-1, FormDriver.Get<PIPETTY_REGIST_INFO>(m_StartForm, "m_PipettyRegist").m_PipettyInfo[0].nDeviceNo);
-            Assert.Equal(new[] { "1|" + Op(Res.ids_LogAbsorb) + "|-|-|10.0|5.0|3", "2|" + Op(Res.ids_LogDispense) + "|A|1|10.0|5.0|3",
-                                 "3|" + Op(Res.ids_LogAbsorb) + "|-|-|20.0|0.0|3", "4|" + Op(Res.ids_LogDispense) + "|B|2|20.0|0.0|3" }, ReadLog("SF_", 8));
-        }
-
         // 登録一覧のセルに入力する（範囲外は拒まれる）
         private static bool Enter(DataGridView Regist, int nRow, int nColumn, string strValue)
         {
@@ -182,17 +164,27 @@ namespace SuperMultiMode.Tests
             Assert.Equal(new object[] { "A", "1", "10.0", "5.0", "B", "2", "20", "", "" }, Loaded);
         }
 
+        // SFで実行し、同じ画面で実行モードをSuperMultiにして実行、終了する
         [Fact]
-        public void SMRunAbsorbsOnceAndDispensesEachRow()
+        public void SFThenSMRunOnTheSameScreen()
         {
             Inspect(Frm =>
             {
+                LoadPattern(Frm, "sf.smp", m_strSFPattern);
+                Execute(Frm, false);
+                Application.DoEvents();
+                Assert.Equal(100, FormDriver.Get<ProgressBar>(Frm, "prgrsBat1").Value);     // 'F'の応答[6]のバッテリー残量（3: 満）
                 FormDriver.Get<ComboBox>(Frm, "cmbExecuteMode").SelectedIndex = 1;
                 Assert.Equal(0x10, BleStandIn.BleCentralStandIn.Start().m_Pipettes[1].m_byMode);
                 LoadPattern(Frm, "sm.smp", "21325,1,0,0,3,1", "1,300,2,-1,-1,-1", "0,100,0,0,-1,-1", "0,200,1,0,-1,-1");
                 Execute(Frm, false);
             });
             Assert.Empty(m_Driver.m_Messages);
+            Assert.Equal(0, BleStandIn.BleCentralStandIn.Start().m_Pipettes[1].m_byMode);                     // 終了: 検査モード終了、リモート終了、切断
+            Assert.False(BleStandIn.BleCentralStandIn.Start().m_Pipettes[1].m_bRemote);
+            Assert.Equal(-1, FormDriver.Get<PIPETTY_REGIST_INFO>(m_StartForm, "m_PipettyRegist").m_PipettyInfo[0].nDeviceNo);
+            Assert.Equal(new[] { "1|" + Op(Res.ids_LogAbsorb) + "|-|-|10.0|5.0|3", "2|" + Op(Res.ids_LogDispense) + "|A|1|10.0|5.0|3",
+                                 "3|" + Op(Res.ids_LogAbsorb) + "|-|-|20.0|0.0|3", "4|" + Op(Res.ids_LogDispense) + "|B|2|20.0|0.0|3" }, ReadLog("SF_", 8));
             Assert.Equal(new[] { "1|" + Op(Res.ids_LogAbsorb) + "|-|-|30.0|3", "2|" + Op(Res.ids_LogDispense) + "|A|1|10.0|3",
                                  "3|" + Op(Res.ids_LogDispense) + "|A|2|20.0|3" }, ReadLog("SM_", 7));
         }

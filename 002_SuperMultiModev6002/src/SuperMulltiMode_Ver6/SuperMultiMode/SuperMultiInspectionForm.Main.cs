@@ -695,6 +695,7 @@ namespace SuperMultiMode
                 cmbPipetty.SelectedIndex = data.InspectionHeader.nPipettyType;
                 cmbPipetty_SelectedIndexChanged(cmbPipetty, EventArgs.Empty);
             }
+            CheckandLogSave();      // 前の実行のログを保存してから入れ替える
             m_SuperMultiData = data;
             return true;
         }

@@ -727,6 +727,7 @@ namespace SuperMultiMode
             UInt32 dwPreFunctionMode;
             dwPreFunctionMode = m_dwFunctionMode;
 
+            CheckandLogSave();      // 実行モードを変える前に前の実行のログを保存
             cmbExecuteMode.Enabled = false;
 
             if (m_dwFunctionMode == SM_REGISTRATION_MODE)
