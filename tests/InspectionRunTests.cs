@@ -164,6 +164,29 @@ namespace SuperMultiMode.Tests
             Assert.Equal(new object[] { "A", "1", "10.0", "5.0", "B", "2", "20", "", "" }, Loaded);
         }
 
+        // SMの登録は分注の合計を1回で吸引する
+        [Fact]
+        public void SMPatternIsSavedWithOneAbsorbForItsDispenses()
+        {
+            m_Driver.OnShown<SuperMultiInspectionForm>(Frm =>
+            {
+                DataGridView Regist = FormDriver.Get<DataGridView>(Frm, "dataGridViewRegist");
+                FormDriver.Get<ComboBox>(Frm, "cmbPipetty").SelectedIndex = 1;
+                for (int i = 0; i < 2; i++)
+                {
+                    Regist.CurrentCell = Regist.Rows[i].Cells[1];
+                    ClickWell(Frm, i, 0);
+                    Assert.True(Enter(Regist, i, 3, ((i + 1) * 10).ToString()));
+                }
+                m_Driver.OnFileDialog("regsm.smp");
+                FormDriver.Click(Frm, "btnPatternRegist");
+                FormDriver.Click(Frm, "btnEnd");
+            });
+            FormDriver.Click(m_StartForm, "btnPatRegiSMMode");
+            Assert.Empty(m_Driver.m_Messages);
+            Assert.Equal(new[] { "21325,1,0,0,3,1", "1,300,2,-1,-1,-1", "0,100,0,0,-1,-1", "0,200,1,0,-1,-1" }, File.ReadAllLines(Path.Combine(m_strProgram, "regsm.smp")));
+        }
+
         // SFで実行し、同じ画面で実行モードをSuperMultiにして実行、終了する
         [Fact]
         public void SFThenSMRunOnTheSameScreen()

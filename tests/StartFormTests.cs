@@ -118,6 +118,23 @@ namespace SuperMultiMode.Tests
             Assert.Equal(new object[] { "334401 : D0 11 22 33 44 01 ", "334402 : D0 11 22 33 44 02 ", "334403 : D0 11 22 33 44 03 " }, new System.Collections.ArrayList(Found.Items).ToArray());
         }
 
+        // ポップアップ表示の設定（0: 表示する、1: 表示しない）は保存される
+        [Fact]
+        public void PopupSettingIsSaved()
+        {
+            foreach (int nSel in new[] { 0, 1 })
+            {
+                m_Driver.OnShown<BaseSettingForm>(Frm =>
+                {
+                    FormDriver.Get<ComboBox>(Frm, "cmbPopupMessageSet").SelectedIndex = nSel;
+                    Frm.Close();
+                });
+                FormDriver.Click(m_StartForm, "btnBaseSetting");
+                Properties.Settings.Default.Reload();
+                Assert.Equal(nSel == 0, Properties.Settings.Default.m_bPopupMessage);
+            }
+        }
+
         [Fact]
         public void LogFolderIsChanged()
         {
