@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -18,10 +17,7 @@ namespace SuperMultiMode.Tests
 
         public LoggingTests()
         {
-            foreach (string strFile in Directory.GetFiles(Path.GetDirectoryName(StartFormTests.m_strPersonal), Path.GetFileName(StartFormTests.m_strDataDir) + "*"))
-            {
-                File.Delete(strFile);
-            }
+            StartFormTests.DeleteFiles(StartFormTests.m_strDataDir);
             m_StartForm = StartFormTests.OpenStartForm();
         }
 
