@@ -164,7 +164,7 @@ namespace SuperMultiMode.Tests
             Assert.Equal(new object[] { "A", "1", "10.0", "5.0", "B", "2", "20", "", "" }, Loaded);
         }
 
-        // SMの登録は分注の合計を1回で吸引する
+        // SMの登録は分注の合計を1回で吸引する（行ヘッダーで選んだ3行目は1行削除で消す）
         [Fact]
         public void SMPatternIsSavedWithOneAbsorbForItsDispenses()
         {
@@ -172,12 +172,16 @@ namespace SuperMultiMode.Tests
             {
                 DataGridView Regist = FormDriver.Get<DataGridView>(Frm, "dataGridViewRegist");
                 FormDriver.Get<ComboBox>(Frm, "cmbPipetty").SelectedIndex = 1;
-                for (int i = 0; i < 2; i++)
+                for (int i = 0; i < 3; i++)
                 {
                     Regist.CurrentCell = Regist.Rows[i].Cells[1];
                     ClickWell(Frm, i, 0);
                     Assert.True(Enter(Regist, i, 3, ((i + 1) * 10).ToString()));
                 }
+                System.Drawing.Rectangle Header = Regist.GetCellDisplayRectangle(-1, 2, false);
+                typeof(DataGridView).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(Regist, new object[] { new MouseEventArgs(MouseButtons.Left, 1, Header.X + 5, Header.Y + 5, 0) });
+                FormDriver.Click(Frm, "btnDelete");
                 m_Driver.OnFileDialog("regsm.smp");
                 FormDriver.Click(Frm, "btnPatternRegist");
                 FormDriver.Click(Frm, "btnEnd");

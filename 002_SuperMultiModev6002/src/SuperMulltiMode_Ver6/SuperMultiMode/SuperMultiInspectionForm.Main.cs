@@ -354,6 +354,8 @@ namespace SuperMultiMode
             btnPatternRegist.Enabled = true;
             btnPatternSelect.Enabled = true;
             btnDelete.Enabled = true;
+            // 1行削除は行ヘッダーで選択した行を消す（実行終了後と同じ選択モード）
+            dataGridViewRegist.SelectionMode = DataGridViewSelectionMode.RowHeaderSelect;
 
             SetDisplaybyPortOpenMode();
 
