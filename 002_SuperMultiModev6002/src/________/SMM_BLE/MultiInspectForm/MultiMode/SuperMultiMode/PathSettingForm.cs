@@ -32,21 +32,22 @@ namespace SuperMultiMode
 
         private void btnPatternBrowse_Click(object sender, EventArgs e)
         {
-            folderBrowserDialog.Description = SuperMultiMode.Properties.Resources.ids_TitlePathForm_Pattern;
-            folderBrowserDialog.SelectedPath = textPattern.Text;
-            if (folderBrowserDialog.ShowDialog(this) == DialogResult.OK)
-            {
-                textPattern.Text = folderBrowserDialog.SelectedPath;
-            }
+            BrowseFolder(textPattern, SuperMultiMode.Properties.Resources.ids_TitlePathForm_Pattern);
         }
 
         private void btnLogBrowse_Click(object sender, EventArgs e)
         {
-            folderBrowserDialog.Description = SuperMultiMode.Properties.Resources.ids_TitlePathForm_Log;
-            folderBrowserDialog.SelectedPath = textLog.Text;
+            BrowseFolder(textLog, SuperMultiMode.Properties.Resources.ids_TitlePathForm_Log);
+        }
+
+        // フォルダを選んでテキストボックスに入れる
+        private void BrowseFolder(TextBox textPath, string strDescription)
+        {
+            folderBrowserDialog.Description = strDescription;
+            folderBrowserDialog.SelectedPath = textPath.Text;
             if (folderBrowserDialog.ShowDialog(this) == DialogResult.OK)
             {
-                textLog.Text = folderBrowserDialog.SelectedPath;
+                textPath.Text = folderBrowserDialog.SelectedPath;
             }
         }
 
