@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.ComponentModel;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -79,19 +80,7 @@ namespace SuperMultiMode.Tests
         {
             string[] strFiles = Directory.GetFiles(Path.GetDirectoryName(m_strLog), Path.GetFileName(m_strLog) + "\\" + strPrefix + "*.pdf");
             Assert.Single(strFiles);
-            byte[] byContent = new PdfReader(strFiles[0]).GetPageContent(1);
-            List<string> Texts = new List<string>();
-            List<byte> Text = null;
-            for (int i = 0; i < byContent.Length; i++)
-            {
-                if (Text == null && byContent[i] == '(') Text = new List<byte>();
-                else if (Text != null && byContent[i] == ')')
-                {
-                    Texts.Add(Encoding.BigEndianUnicode.GetString(Text.ToArray()));
-                    Text = null;
-                }
-                else if (Text != null) Text.Add(byContent[i] == '\\' ? byContent[++i] : byContent[i]);
-            }
+            List<string> Texts = ReadPdfStrings(strFiles[0]);
             List<string> Lines = new List<string>();
             for (int nStart = Texts.IndexOf("Time") + 1, nEnd = nStart; nEnd < Texts.Count; nEnd++)
             {
@@ -101,6 +90,19 @@ namespace SuperMultiMode.Tests
                 nStart = nEnd + 1;
             }
             return Lines;
+        }
+
+        // PDFの1ページ目の文字列（書かれた順）
+        public static List<string> ReadPdfStrings(string strFile)
+        {
+            PdfContentParser Parser = new PdfContentParser(new PrTokeniser(new PdfReader(strFile).GetPageContent(1)));
+            List<PdfObject> Operands = new List<PdfObject>();
+            List<string> Texts = new List<string>();
+            while (Parser.Parse(Operands).Count > 0)
+            {
+                Texts.AddRange(Operands.OfType<PdfString>().Select(s => Encoding.BigEndianUnicode.GetString(s.GetBytes())));
+            }
+            return Texts;
         }
 
         private static string Op(string strText)

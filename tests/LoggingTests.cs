@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using BleStandIn;
-using iTextSharp.text.pdf;
 using Xunit;
 
 namespace SuperMultiMode.Tests
@@ -81,13 +79,7 @@ namespace SuperMultiMode.Tests
             Assert.Equal(-1, FormDriver.Get<short>(LogForm, "m_nDeviceNo"));      // 切断
             Assert.Equal(-1, FormDriver.Get<int>(Pipette, "m_nLogIndex"));          // ロギング終了を受けた
 
-            PdfContentParser Parser = new PdfContentParser(new PrTokeniser(new PdfReader(FormDriver.Get<string>(LogForm, "m_strLogFileName")).GetPageContent(1)));
-            List<PdfObject> Operands = new List<PdfObject>();
-            strPdfText = "";
-            while (Parser.Parse(Operands).Count > 0)
-            {
-                strPdfText += string.Concat(Operands.OfType<PdfString>().Select(s => Encoding.BigEndianUnicode.GetString(s.GetBytes()).Replace(" ", "")));
-            }
+            strPdfText = string.Concat(InspectionRunTests.ReadPdfStrings(FormDriver.Get<string>(LogForm, "m_strLogFileName"))).Replace(" ", "");
             return FormDriver.Get<DataGridView>(LogForm, "dataGridViewLogging").Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => (string)c.Value).ToArray()).ToArray();
         }
 
