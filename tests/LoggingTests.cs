@@ -40,14 +40,7 @@ namespace SuperMultiMode.Tests
                 Frm.Close();
             });
             FormDriver.Click(m_StartForm, "btnBaseSetting");
-            m_Driver.OnShown<pipettyRegistForm>(Frm =>
-            {
-                FormDriver.Get<ComboBox>(Frm, "cmbPipettyProSel").SelectedIndex = 0;
-                FormDriver.Get<ComboBox>(Frm, "cmbMacAddress").Text = "D0 11 22 33 44 02";
-                FormDriver.Click(Frm, "btnRegist");
-                Frm.Close();
-            });
-            FormDriver.Click(m_StartForm, "btnPipettyRegist");
+            StartFormTests.RegisterPipette(m_Driver, m_StartForm);
 
             PipetteStandIn Pipette = BleCentralStandIn.Start().m_Pipettes[1];
             BTLoggingForm LogForm = null;

@@ -53,6 +53,19 @@ namespace SuperMultiMode.Tests
             m_Driver.Dispose();
         }
 
+        // ピペット登録画面でpipetty Pro 1にスタンドインのピペット LA0002 を登録する
+        public static void RegisterPipette(FormDriver Driver, SuperMultiStartForm StartForm)
+        {
+            Driver.OnShown<pipettyRegistForm>(Frm =>
+            {
+                FormDriver.Get<ComboBox>(Frm, "cmbPipettyProSel").SelectedIndex = 0;
+                FormDriver.Get<ComboBox>(Frm, "cmbMacAddress").Text = "D0 11 22 33 44 02";
+                FormDriver.Click(Frm, "btnRegist");
+                Frm.Close();
+            });
+            FormDriver.Click(StartForm, "btnPipettyRegist");
+        }
+
         private static REGIST_LIST LoadList(string strFile)
         {
             REGIST_LIST List = new REGIST_LIST();
@@ -154,14 +167,7 @@ namespace SuperMultiMode.Tests
         [Fact]
         public void PipetteIsRegisteredInSlot1()
         {
-            m_Driver.OnShown<pipettyRegistForm>(Frm =>
-            {
-                FormDriver.Get<ComboBox>(Frm, "cmbPipettyProSel").SelectedIndex = 0;
-                FormDriver.Get<ComboBox>(Frm, "cmbMacAddress").Text = "D0 11 22 33 44 02";
-                FormDriver.Click(Frm, "btnRegist");
-                Frm.Close();
-            });
-            FormDriver.Click(m_StartForm, "btnPipettyRegist");
+            RegisterPipette(m_Driver, m_StartForm);
 
             PIPETTY_REGIST_INFO Info = new PIPETTY_REGIST_INFO();
             Info.Init();
