@@ -218,6 +218,25 @@ namespace SuperMultiMode.Tests
                                  "3|" + Op(Res.ids_LogDispense) + "|A|2|20.0|3" }, ReadLog("SM_", 7));
         }
 
+        // 予備メモリー: スタート画面では接続せず、検査画面でPro1を選んで接続し、実行して終了する
+        [Fact]
+        public void SpareMemoryRunConnectsThePipetteOnTheInspectionScreen()
+        {
+            m_Driver.OnShown<SuperMultiInspectionForm>(Frm =>
+            {
+                FormDriver.Get<ComboBox>(Frm, "cmbPipettyProSel").SelectedIndex = 0;
+                FormDriver.Click(Frm, "btnConnect");
+                LoadPattern(Frm, "sf.smp", m_strSFPattern);
+                Execute(Frm, false);
+                FormDriver.Click(Frm, "btnEnd");
+            });
+            FormDriver.Get<CheckBox>(m_StartForm, "chkPipettyPro0").Checked = true;
+            FormDriver.Click(m_StartForm, "btnSFInspection");
+            Assert.Empty(m_Driver.m_Messages);
+            Assert.False(BleStandIn.BleCentralStandIn.Start().m_Pipettes[1].m_bRemote);         // 切断: リモート終了
+            Assert.Equal(4, ReadLog("SF_", 8).Count);
+        }
+
         [Fact]
         public void StopEndsTheRunAfterTheFirstAbsorb()
         {

@@ -1,7 +1,8 @@
 // Stand-in pipette, inspection part (see PipetteStandIn.cs): in remote/inspection mode it plays the operator.
 // The 'F' poll (fnGetPipettyFunction) reports the phase; the absorb/exhaust/mixing/abort commands of
-// SuperMultiInspectionForm move it through the SM or SF sequence (pipette-protocol.md §4), with the counts
-// and values of their payloads, so a run ends when the program's pattern is done. It never sends unsolicited.
+// SuperMultiInspectionForm move it through the SM sequence (one absorb, then one dispense per count of the absorb)
+// or the SF sequence (absorb, exhaust permit, then mixing or none, per row), with the counts and values of their
+// payloads, so a run ends when the program's pattern is done. It never sends unsolicited.
 using System.Collections.Generic;
 using LormeNix.UserClass;
 using SuperMultiMode;

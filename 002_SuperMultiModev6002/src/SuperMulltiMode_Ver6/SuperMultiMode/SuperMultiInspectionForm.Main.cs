@@ -300,8 +300,8 @@ namespace SuperMultiMode
             m_strToolStrip1Text = "";
             m_SuperMultiData.DataReset();
 
-            // SF実行はスタート画面で接続したピペットを選択、その他は画面で個別に接続
-            m_bSelIndividually = (m_dwFunctionMode != RUN_SUPERFACE_MODE);
+            // SF実行はスタート画面で接続したピペットを選択、その他と予備メモリー（スタート画面で接続なし）は画面で個別に接続
+            m_bSelIndividually = (m_dwFunctionMode != RUN_SUPERFACE_MODE) || m_PipettyRegist.m_PipettyInfo[GARMETRO_PIPETTY_RESERVE].bSelected;
 
             nCnt = m_WorkerList.GetRegistNum();
             cmbWorker.Items.Clear();
