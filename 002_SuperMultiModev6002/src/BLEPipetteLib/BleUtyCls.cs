@@ -464,7 +464,7 @@ namespace LormeNix.UserClass
             bool bRCode = true;
 
             nTimeOutCounter = Environment.TickCount & Int32.MaxValue;
-            while ((nTimeOutCounter - nCtrlTimeCounter) < nMsec)
+            while (((nTimeOutCounter - nCtrlTimeCounter) < nMsec) || (nMsec == 0))
             {
                 nWaitSize = BleSharedMemory.GetReceiveBuffDataNumber(nDeviceNo);
                 if (nWaitSize > 0)
@@ -718,7 +718,7 @@ namespace LormeNix.UserClass
             {
                 bCheck = true;
             }
-            else
+            else if (iCRPos <= nDataNum)
             {
                 byTmpBuf[iCRPos] = CR;
                 if (fnCalcCheckSum(byTmpBuf, (short)(j - 2)) == byTmpBuf[j - 2])
@@ -766,6 +766,7 @@ namespace LormeNix.UserClass
             nPoint = 0;
 
             // STX検索
+            if (nDataNum == 0) return false;
             while (byBufET[nPoint] != STX)
             {
                 if (nPoint >= (nDataNum - 4)) return false;
@@ -789,6 +790,7 @@ namespace LormeNix.UserClass
             // シリアルコードを見て、データCRやLF入っていたら、LFを挿入して格納する
             for (nI = 0; nI < nJ; nI++)
             {
+                if (nPoint >= nDataNum) return false;
                 if (nI < 3)
                 {
                     byTmpBuf[nPoint2++] = byBufET[nPoint++];
@@ -812,7 +814,7 @@ namespace LormeNix.UserClass
             {
                 bCheck = true;
             }
-            else
+            else if (iHeartLF < byTmpBuf.Length)
             {
                 byTmpBuf[iHeartLF] = CR;
                 if (fnCalcCheckSum(byTmpBuf, (short)(nPoint2 - 2)) == byTmpBuf[nPoint2 - 2])
@@ -959,10 +961,10 @@ namespace LormeNix.UserClass
                     j = 0;
 
                     // 先にバイト列を入れておいて、書き換える
-                    for (i = nESCPos; i < ESC_PACKET_SIZE; i++)
+                    for (i = nESCPos; i < nESCPos + ESC_PACKET_SIZE; i++)
                     {
                         byTmpBuf[j++] = byBufOrg[i];
-                        if (i == 3)
+                        if (i == nESCPos + 3)
                         {
                             byTmpBuf[j++] = eValue;
                         }
@@ -1406,8 +1408,10 @@ namespace LormeNix.UserClass
             strKeyData += "\\Device Parameters";
 
             RegistryKey cRegistryKey = Registry.LocalMachine.OpenSubKey(strKeyData);
+            if (cRegistryKey == null) return strMacAddress;
 
-            String Bthaddr = BitConverter.ToString((byte[])cRegistryKey.GetValue("BDAddress"));
+            byte[] byAddress = (byte[])cRegistryKey.GetValue("BDAddress");
+            String Bthaddr = (byAddress != null) ? BitConverter.ToString(byAddress) : "";
             cRegistryKey.Close();
 
             // アドレスは、FFFFFFFFFF

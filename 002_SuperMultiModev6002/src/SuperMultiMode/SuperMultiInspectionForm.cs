@@ -125,7 +125,7 @@ namespace SuperMultiMode
 
             }
 
-            for (i = nDelIndex; i < nLastNo - nSelCount; i++)
+            for (i = nDelIndex; i <= nLastNo - nSelCount; i++)
             {
                 dataGridViewRegist.Rows[i].Cells[1].Value = dataGridViewRegist.Rows[i + nSelCount].Cells[1].Value;
                 dataGridViewRegist.Rows[i].Cells[2].Value = dataGridViewRegist.Rows[i + nSelCount].Cells[2].Value;
@@ -138,7 +138,7 @@ namespace SuperMultiMode
                 m_DispData[i].nAddressY = m_DispData[i + nSelCount].nAddressY;
             }
 
-            for (i = nLastNo - nSelCount; i <= nLastNo; i++)
+            for (i = nLastNo - nSelCount + 1; i <= nLastNo; i++)
             {
                 dataGridViewRegist.Rows[i].Cells[1].Value = "";
                 dataGridViewRegist.Rows[i].Cells[2].Value = "";
@@ -182,6 +182,7 @@ namespace SuperMultiMode
                 MessageBox.Show(Resources.ids_Running,
                                 Resources.ids_AplTitle, MessageBoxButtons.OK,
                                 MessageBoxIcon.Error);
+                return;
             }
 
             if (backgroundSMWorker.IsBusy == true)
@@ -307,6 +308,7 @@ namespace SuperMultiMode
                 }
                 catch (System.Threading.AbandonedMutexException)
                 {
+                    m_SMMutex.ReleaseMutex();
                     m_nPipettySpeedSel = -1;
                     m_nPipettySpeedPps = -1;
                 }
@@ -419,6 +421,7 @@ namespace SuperMultiMode
                 }
                 catch (System.Threading.AbandonedMutexException)
                 {
+                    m_SMMutex.ReleaseMutex();
                     bRetVal = false;
                 }
 
@@ -498,6 +501,7 @@ namespace SuperMultiMode
                 }
                 catch (System.Threading.AbandonedMutexException)
                 {
+                    m_SMMutex.ReleaseMutex();
                     bRetVal = false;
                 }
 

@@ -817,8 +817,9 @@ namespace SuperMultiMode
                     DialogResult ret =  System.Windows.Forms.MessageBox.Show( SuperMultiMode.Properties.Resources.ids_CutOff_r,SuperMultiMode.Properties.Resources.ids_AplTitle,  System.Windows.Forms.MessageBoxButtons.RetryCancel, System.Windows.Forms.MessageBoxIcon.Error );
                     if (DialogResult.Retry == ret)
                     {
-                        // 再接続処理
+                        // 再接続処理（開始要求を送り直す）
                         ReConnectionBT();
+                        LormeNix.UserClass.BleUtyCls.fnSendSTXPacketData(ref m_SharedMemoryCtrl, SendPacketData, (short)(nWaitTime + 2), m_nDeviceNo);
                     }
                     else
                     {
@@ -884,8 +885,9 @@ namespace SuperMultiMode
                     DialogResult ret = System.Windows.Forms.MessageBox.Show(SuperMultiMode.Properties.Resources.ids_CutOff_r, SuperMultiMode.Properties.Resources.ids_AplTitle, System.Windows.Forms.MessageBoxButtons.RetryCancel, System.Windows.Forms.MessageBoxIcon.Error);
                     if (DialogResult.Retry == ret)
                     {
-                        // 再接続処理
+                        // 再接続処理（開始要求を送り直す）
                         ReConnectionBT();
+                        LormeNix.UserClass.BleUtyCls.fnSendSTXPacketData(ref m_SharedMemoryCtrl, SendPacketData, (short)(nWaitTime + 2), m_nDeviceNo);
                     }
                     else
                     {
@@ -910,6 +912,10 @@ namespace SuperMultiMode
                     {
                         bRtn = false;
                     }
+                }
+                else
+                {
+                    bRtn = false;
                 }
             }
             return bRtn;
@@ -1266,9 +1272,10 @@ namespace SuperMultiMode
         /// </summary>
         private void MakeLoggingFileCSV(string strLogFile)
         {
+            System.IO.StreamWriter sw = null;
             try
             {
-                System.IO.StreamWriter sw = new System.IO.StreamWriter(strLogFile, false, System.Text.Encoding.GetEncoding("Shift_Jis"));
+                sw = new System.IO.StreamWriter(strLogFile, false, System.Text.Encoding.GetEncoding("Shift_Jis"));
                 string strDispLine;
 
                 // 先頭行をテーブルに出力
@@ -1342,6 +1349,10 @@ namespace SuperMultiMode
                 // 例外エラー
                 System.Diagnostics.Debug.WriteLine("---\r\n" + ex.Message + "\r\n" + ex.StackTrace);
                 System.Windows.Forms.MessageBox.Show(ex.Message, SuperMultiMode.Properties.Resources.ids_Error);
+            }
+            finally
+            {
+                if (sw != null) sw.Close();
             }
         }
 
@@ -1459,6 +1470,7 @@ namespace SuperMultiMode
                         }
                         else
                         {
+                            LormeNix.UserClass.BleUtyCls.fnCloseBlePort(ref m_SharedMemoryCtrl, ref m_nDeviceNo);
                             cmbPipettyProSel.Enabled = true;
                             btnConnect.Enabled = true;
                             btnDisconnect.Enabled = false;
@@ -1505,6 +1517,7 @@ namespace SuperMultiMode
             bool bRtn = false;
 
             int SelectNo = cmbPipettyProSel.SelectedIndex;
+            if (SelectNo < 0) return bRtn;      // ピペット未選択
             string strMacNo = this.m_PipettyRegist.m_PipettyInfo[(int)SelectNo].strMacAddress;
             short nRet = (short)BLE_ERROR.BLE_I_NO;
             m_bReconnectReq = true;

@@ -362,6 +362,7 @@ namespace BleCentralTool
 
             foreach (var device in devices)
             {
+                if (nNumber >= (short)ConstParameters.ENumOfChannel.MAX_CHANNEL) break;     // チャンネル数まで
                 if (device.Name == "Nordic_UART")
                 {
                     // addressaの解析にてNullReferenceが発生した時の補足

@@ -56,6 +56,7 @@ namespace SuperMultiMode
 
         // SingleForward 実行状態（m_uPptSFStatus）
         public const uint P_SF_ABSORB_BUSY = 0x00020020;
+        public const uint P_SF_ABSORB_SW_WAIT = 0x00020028;
         public const uint P_SF_EXHAUST_PERMIT = 0x00020030;
         public const uint P_SF_MIXING_CMD_WAIT = 0x00060000;
         public const uint P_SF_MIXING_WAIT = 0x00060010;
@@ -798,17 +799,13 @@ namespace SuperMultiMode
                     }
                 }
 
-                // SFは吸引、分注の組で1行：SetInspectionDispDataは1データ1行なので分注データだけ残す
-                if (bSM || rec[0] == 0)
-                {
-                    int nIndex = bSM ? i : nDispNumber;
-                    data.InspectionData[nIndex].nMode = rec[0];
-                    data.InspectionData[nIndex].nValue = rec[1];
-                    data.InspectionData[nIndex].nAddressX = rec[2];
-                    data.InspectionData[nIndex].nAddressY = rec[3];
-                    data.InspectionData[nIndex].nSpeed = rec[4];
-                    data.InspectionData[nIndex].nMixingVal = rec[5];
-                }
+                // SFは吸引、分注の組で1行（SetInspectionDispDataが分注データを1行に表示する）
+                data.InspectionData[i].nMode = rec[0];
+                data.InspectionData[i].nValue = rec[1];
+                data.InspectionData[i].nAddressX = rec[2];
+                data.InspectionData[i].nAddressY = rec[3];
+                data.InspectionData[i].nSpeed = rec[4];
+                data.InspectionData[i].nMixingVal = rec[5];
                 if (rec[0] == 0)
                 {
                     nDispNumber++;
@@ -819,7 +816,7 @@ namespace SuperMultiMode
             {
                 return Resources.ids_InvalidFileOrder;
             }
-            data.InspectionHeader.nRegistNumber = bSM ? head[4] : nDispNumber;
+            data.InspectionHeader.nRegistNumber = head[4];
             return "";
         }
 

@@ -89,6 +89,7 @@ namespace SuperMultiMode
                                             == DialogResult.Retry)
                                 {
                                     ReConnectionBT(true);
+                                    nConnectRetryCnt = 0;
                                 }
                                 else
                                 {
@@ -122,6 +123,7 @@ namespace SuperMultiMode
                     }
                     catch (AbandonedMutexException)
                     {
+                        m_SMMutex.ReleaseMutex();
                         bRet = false;
                     }
                 }
@@ -453,6 +455,7 @@ namespace SuperMultiMode
                                             == DialogResult.Retry)
                                 {
                                     ReConnectionBT(true);
+                                    nConnectRetryCnt = 0;
                                     m_SMMutex.ReleaseMutex();
                                     continue;
                                 }
@@ -487,6 +490,7 @@ namespace SuperMultiMode
                     }
                     catch (AbandonedMutexException)
                     {
+                        m_SMMutex.ReleaseMutex();
                         bRet = false;
                     }
                 }
@@ -558,10 +562,10 @@ namespace SuperMultiMode
                             break;
 
                         case 0xB2C:     /* 0xB2C */
-                            if (m_uPptSFStatus != P_SF_ABSORB_BUSY)
+                            if (m_uPptSFStatus != P_SF_ABSORB_SW_WAIT)
                             {
                                 m_strToolStrip1Text = Properties.Resources.ids_WaitOffAbsorbSW;
-                                m_uPptSFStatus = P_SF_ABSORB_BUSY;
+                                m_uPptSFStatus = P_SF_ABSORB_SW_WAIT;
                             }
                             uwPrePptFunction = uwPptFunction;
                             break;
@@ -690,7 +694,7 @@ namespace SuperMultiMode
                             break;
 
                         default:
-                            if ((m_uPptSFStatus & 0xFF00) == 0xB00)
+                            if ((uwPptFunction & 0xFF00) == 0xB00)
                             {
                                 m_uPptSFStatus = 0x00000000;
                             }

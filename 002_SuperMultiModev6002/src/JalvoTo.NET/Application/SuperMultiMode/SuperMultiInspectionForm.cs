@@ -354,7 +354,7 @@ namespace SuperMultiMode
 						{
 							nMixVal = 0;
 						}
-						if (fDispVal > m_dPipettyMaxVal)
+						if (fMixVal > m_dPipettyMaxVal)
 						{
 							System.Windows.Forms.MessageBox.Show(
 								Resources.ids_OverMixingValue,
@@ -363,7 +363,7 @@ namespace SuperMultiMode
 								System.Windows.Forms.MessageBoxIcon.Hand);
 							return false;
 						}
-						if (fDispVal < 0)
+						if (fMixVal < 0)
 						{
 							System.Windows.Forms.MessageBox.Show(
 								Resources.ids_InvalidMixingValue,
@@ -479,7 +479,7 @@ namespace SuperMultiMode
 						nDataCount++;
 					}
 				}
-				else if ((m_dwFunctionMode == 0x010000) || (m_dwFunctionMode == SuperMultiInspectionForm.SF_REGISTRATION_MODE))
+				else if (((m_dwFunctionMode == 0x010000) || (m_dwFunctionMode == SuperMultiInspectionForm.SF_REGISTRATION_MODE)) && (m_SuperMultiData.InspectionData[i].nMode == 0))
 				{
 					dataGridViewRegist.Rows[nDataCount].Cells[2].Value = GetAddressXString(m_SuperMultiData.InspectionData[i].nAddressX);
 					dataGridViewRegist.Rows[nDataCount].Cells[1].Value = GetAddressYString(m_SuperMultiData.InspectionData[i].nAddressY);

@@ -303,17 +303,14 @@ namespace SuperMultiMode
                 }
 
                 m_bAnimationRefresh = true;
-                Invalidate();
-                Application.DoEvents();
+                BeginInvoke(new MethodInvoker(Invalidate));     // 再描画はUIスレッドで
 
                 // 2017.01.10
                 // 400ms → 800ms
                 System.Threading.Thread.Sleep(ANIMATION_THREAD_INTERVAL);
             }
             m_bAnimationEnd = true;
-            pictureBox1.Invalidate(false);
-            Invalidate();
-            Application.DoEvents();
+            BeginInvoke(new MethodInvoker(delegate { pictureBox1.Invalidate(false); Invalidate(); }));
 
 
         }
@@ -344,11 +341,11 @@ namespace SuperMultiMode
                 // waiting for pipetty communication to end
                 if (m_dwFunctionMode == 0x00000000 || m_dwFunctionMode == 0x00010000)
                 {
-                    while (!m_bReconnectReqLoop)
+                    while (m_bReconnectReqLoop && backgroundSMWorker.IsBusy)
                     {
                         Application.DoEvents();
                         System.Threading.Thread.Sleep(1);
-                        if (!m_bReconnectRes) m_bReconnectReqLoop = false;
+                        if (m_bReconnectRes) m_bReconnectReqLoop = false;
                     }
                 }
             }
@@ -359,7 +356,8 @@ namespace SuperMultiMode
                 LormeNix.UserClass.BleUtyCls.fnCloseBlePort(ref m_SharedMemoryCtrl, ref m_nDeviceNo);     // ver.5.1.0.6
             }
 
-            // ピペティへ再接続要求する
+            // ピペティへ再接続要求する（ピペティ未選択なら要求しない）
+            if (m_nPipettySelected < 0) m_bReconnectReq = false;
             while (m_bReconnectReq)
             {
                 // ピペティ通信の再接続を要求
@@ -389,6 +387,8 @@ namespace SuperMultiMode
                     bRet = false;
                     m_bReconnectReq = false;
                 }
+                // 接続できなかった時は要求を終える
+                if (m_nDeviceNo < 0) m_bReconnectReq = false;
             }
             m_bReconnectRes = false;
             m_bReconnectReq = false;                    // ver.5.0.0.8 added line

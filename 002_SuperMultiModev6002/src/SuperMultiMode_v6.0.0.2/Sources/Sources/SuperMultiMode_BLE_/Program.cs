@@ -34,7 +34,11 @@ namespace SuperMultiMode
             {
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
-                Application.Run(new SuperMultiStartForm());
+                SuperMultiStartForm StartForm = new SuperMultiStartForm();
+                if (!StartForm.IsDisposed)      // BLEツールが起動しない時は閉じている
+                {
+                    Application.Run(StartForm);
+                }
 
                 objMutex.ReleaseMutex();
             }

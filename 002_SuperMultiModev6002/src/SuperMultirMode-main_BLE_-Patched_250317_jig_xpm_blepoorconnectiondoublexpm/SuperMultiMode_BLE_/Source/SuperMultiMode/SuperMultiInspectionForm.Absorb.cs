@@ -45,6 +45,7 @@ namespace SuperMultiMode
                 {
                     if (!LormeNix.UserClass.BleUtyCls.fnGetBleSTXPacket(ref m_SharedMemoryCtrl, ref bPktData, 7, 3000, m_nDeviceNo))
                     {
+                        bRetc = false;      // 応答なし
                         break;
                     }
                     //リプライ
@@ -124,6 +125,7 @@ namespace SuperMultiMode
             }
             catch (System.Threading.AbandonedMutexException)
             {
+                m_SMMutex.ReleaseMutex();
                 bRetc = false;
             }
 
@@ -245,6 +247,7 @@ namespace SuperMultiMode
                 }
                 catch (System.Threading.AbandonedMutexException)
                 {
+                    m_SMMutex.ReleaseMutex();
                     m_uPptSMStatus = uint.MaxValue;
                 }
             }
@@ -412,6 +415,7 @@ namespace SuperMultiMode
                     {
                         if (!LormeNix.UserClass.BleUtyCls.fnGetBleSTXPacket(ref m_SharedMemoryCtrl, ref bPktData, 8, 3000, m_nDeviceNo))
                         {
+                            bRetc = false;      // 応答なし
                             break;
                         }
                         //リプライ
@@ -562,6 +566,7 @@ namespace SuperMultiMode
                 }
                 catch (System.Threading.AbandonedMutexException)
                 {
+                    m_SMMutex.ReleaseMutex();
                     m_uPptSFStatus = uint.MaxValue;
                     bRetc = false;
                 }
@@ -624,6 +629,7 @@ namespace SuperMultiMode
                 {
                     if (!LormeNix.UserClass.BleUtyCls.fnGetBleSTXPacket(ref m_SharedMemoryCtrl, ref bPktData, 8, 3000, m_nDeviceNo))
                     {
+                        bRetc = false;      // 応答なし
                         break;
                     }
                     //リプライ
@@ -684,6 +690,7 @@ namespace SuperMultiMode
             }
             catch (System.Threading.AbandonedMutexException)
             {
+                m_SMMutex.ReleaseMutex();
                 m_uPptSFStatus = uint.MaxValue;
                 bRetc = false;
             }
@@ -742,6 +749,7 @@ namespace SuperMultiMode
                 {
                     if (!LormeNix.UserClass.BleUtyCls.fnGetBleSTXPacket(ref m_SharedMemoryCtrl, ref bPktData, 7, 3000, m_nDeviceNo))
                     {
+                        bRetc = false;      // 応答なし
                         break;
                     }
                     //リプライ
@@ -778,6 +786,7 @@ namespace SuperMultiMode
             }
             catch (System.Threading.AbandonedMutexException)
             {
+                m_SMMutex.ReleaseMutex();
                 m_uPptSFStatus = uint.MaxValue;
                 bRetc = false;
             }

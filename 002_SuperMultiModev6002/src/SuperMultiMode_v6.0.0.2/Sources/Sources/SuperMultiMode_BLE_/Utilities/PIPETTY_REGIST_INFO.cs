@@ -67,7 +67,7 @@ namespace SuperMultiMode
 		{
 			if( File.Exists( m_strFilePath ) )
 			{
-				LoadFile( m_strFilePath );
+				if( !LoadFile( m_strFilePath ) ) return false;
 			}
 			else
 			{
@@ -154,10 +154,12 @@ namespace SuperMultiMode
 			{
 				bRes = false;
 			}
-
-			// Cleanup
-			rijndaelReader.Close();
-			fileStream.Close();
+			finally
+			{
+				// Cleanup
+				rijndaelReader.Close();
+				fileStream.Close();
+			}
 
 			return bRes;
 		}

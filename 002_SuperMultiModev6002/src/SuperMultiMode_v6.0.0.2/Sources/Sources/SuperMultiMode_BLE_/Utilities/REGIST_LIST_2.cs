@@ -238,9 +238,14 @@ namespace SuperMultiMode
 		{
 			BinaryFormatter binaryFormatter= new BinaryFormatter();
 			FileStream fileStream= new FileStream(filename,FileMode.Create);
-
-			binaryFormatter.Serialize(fileStream,ar );
-			fileStream.Close();
+			try
+			{
+				binaryFormatter.Serialize(fileStream,ar );
+			}
+			finally
+			{
+				fileStream.Close();
+			}
 		}
 		#endregion
 
@@ -250,9 +255,15 @@ namespace SuperMultiMode
 			BinaryFormatter binaryFormatter = new BinaryFormatter();
 			binaryFormatter.Binder = new RegistListBinder();
 			FileStream fileStream = new FileStream( filename, FileMode.Open);
-
-			ArrayList ar = (ArrayList) binaryFormatter.Deserialize(fileStream);
-			fileStream.Close();
+			ArrayList ar;
+			try
+			{
+				ar = (ArrayList) binaryFormatter.Deserialize(fileStream);
+			}
+			finally
+			{
+				fileStream.Close();
+			}
 
 			return ar;
 		}

@@ -82,8 +82,9 @@ namespace SuperMultiMode
 			strKey += strSource;
 			strKey += @"\Device Parameters";
             RegistryKey Key = Registry.LocalMachine.OpenSubKey(strKey);
+            if( Key == null ) return strMacAddress;
             byte[]      byVal = (byte[])Key.GetValue("BDAddress");
-            string		strGet = BitConverter.ToString(byVal);
+            string		strGet = (byVal != null) ? BitConverter.ToString(byVal) : "";
             Key.Close();
             if( strGet.Length >= 16 )
             {

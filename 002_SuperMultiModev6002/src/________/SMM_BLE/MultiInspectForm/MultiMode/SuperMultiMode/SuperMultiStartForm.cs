@@ -128,8 +128,8 @@ namespace SuperMultiMode
                         if (nCnt > 50)
                         {
                             MessageBox.Show("not connect ble tools.", SuperMultiMode.Properties.Resources.ids_AplTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            this.Close();
-                            break;
+                            this.Close();       // 表示前なので破棄される（Mainは表示しない）
+                            return;
                         }
                     }
                     else
