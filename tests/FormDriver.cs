@@ -47,7 +47,7 @@ namespace SuperMultiMode.Tests
         }
 
         // ファイルダイアログ（MonoではCommonDialogのDialogForm）が開いたらファイル名を入れて開く/保存を押す
-        public void OnFileDialog(string strFileName)
+        public Timer OnFileDialog(string strFileName)
         {
             Timer StepTimer = new Timer { Interval = 100 };
             StepTimer.Tick += (s, e) =>
@@ -65,6 +65,7 @@ namespace SuperMultiMode.Tests
                 }
             };
             StepTimer.Start();
+            return StepTimer;
         }
 
         public static void Click(Form Frm, string strButton)

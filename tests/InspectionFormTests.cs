@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using LormeNix.UserClass;
 using MultiMode;
@@ -39,6 +40,27 @@ namespace SuperMultiMode.Tests
                 for (int i = 1; i < Palette.ColumnCount; i++) if (Palette.Columns[i].Visible) nVisible++;
                 Assert.Equal(nWells, nVisible);
                 Assert.Equal(nRegistRows, FormDriver.Get<DataGridView>(Frm, "dataGridViewRegist").RowCount);
+            }
+        }
+
+        // パレットの最後の穴まで登録した一覧で1行削除すると、最後の行まで詰める（8Well）
+        [Fact]
+        public void DeleteMovesUpTheRowsUpToTheLastOne()
+        {
+            using (SuperMultiInspectionForm Frm = Open((int)MULTI_FUNCTION_MODE.SINGLE_MODE | (int)MULTI_FUNCTION_MODE.REGIST_PATTERN_MODE, 2, 5, 3))
+            {
+                DataGridView Regist = FormDriver.Get<DataGridView>(Frm, "dataGridViewRegist");
+                FormDriver.Get<ComboBox>(Frm, "cmbPipetty").SelectedIndex = 1;
+                for (int i = 0; i < 8; i++)
+                {
+                    Regist.CurrentCell = Regist.Rows[i].Cells[1];
+                    InspectionRunTests.ClickWell(Frm, 0, i);
+                    Assert.True(InspectionRunTests.Enter(Regist, i, 3, ((i + 1) * 10).ToString()));
+                }
+                string[] Before = Regist.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[3].Value).ToArray();
+                InspectionRunTests.ClickRowHeader(Regist, 0);
+                FormDriver.Click(Frm, "btnDelete");
+                Assert.Equal(Before.Skip(1).Concat(new[] { "" }), Regist.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[3].Value));
             }
         }
 

@@ -20,7 +20,7 @@ namespace SuperMultiMode.Tests
         private FormDriver m_Driver = new FormDriver();
         private SuperMultiStartForm m_StartForm;
 
-        // Pro1にスタンドインのピペット（200μL）を登録してスタート画面を開く（パレット 12x8）
+        // Pro1にスタンドインのピペット（200μL）、Pro2に電源の入っていないピペット（スタンドインにないMAC）を登録してスタート画面を開く（パレット 12x8）
         public InspectionRunTests()
         {
             StartFormTests.DeleteFiles(StartFormTests.m_strDataDir);
@@ -31,6 +31,10 @@ namespace SuperMultiMode.Tests
             Info.m_PipettyInfo[0].wMaxVolume = 200;
             Info.m_PipettyInfo[0].strId = "LA0002";
             Info.m_PipettyInfo[0].strMacAddress = "D0 11 22 33 44 02";
+            Info.m_PipettyInfo[1].nType = (short)PIPETTY_CLASS.USM_PIPETTY_CLASS_SM;
+            Info.m_PipettyInfo[1].wMaxVolume = 200;
+            Info.m_PipettyInfo[1].strId = "LA0009";
+            Info.m_PipettyInfo[1].strMacAddress = "D0 11 22 33 44 09";
             Info.SetFilePath(StartFormTests.m_strDataDir + "\\PipettyRegistInfo.dat");
             Info.SaveData();
             m_StartForm = StartFormTests.OpenStartForm();
@@ -113,7 +117,7 @@ namespace SuperMultiMode.Tests
         private static readonly string[] m_strSFPattern = { "21325,1,1,0,4,2", "1,100,0,0,-1,50", "0,100,0,0,-1,50", "1,200,1,1,-1,0", "0,200,1,1,-1,0" };
 
         // 登録一覧のセルに入力する（範囲外は拒まれる）
-        private static bool Enter(DataGridView Regist, int nRow, int nColumn, string strValue)
+        internal static bool Enter(DataGridView Regist, int nRow, int nColumn, string strValue)
         {
             Regist.CurrentCell = Regist.Rows[nRow].Cells[nColumn];
             Regist.BeginEdit(false);
@@ -122,10 +126,19 @@ namespace SuperMultiMode.Tests
         }
 
         // パレットの穴（x, y）をクリックする
-        private static void ClickWell(SuperMultiInspectionForm Frm, int x, int y)
+        internal static void ClickWell(SuperMultiInspectionForm Frm, int x, int y)
         {
             typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(FormDriver.Get<DataGridView>(Frm, "dGV96PatInspect"), new object[] { new DataGridViewCellEventArgs(x + 1, y) });
+        }
+
+        // 登録一覧の行ヘッダーをクリックして行を選ぶ（現在のセルもその行にする）
+        internal static void ClickRowHeader(DataGridView Regist, int nRow)
+        {
+            Regist.CurrentCell = Regist.Rows[nRow].Cells[1];
+            System.Drawing.Rectangle Header = Regist.GetCellDisplayRectangle(-1, nRow, false);
+            typeof(DataGridView).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(Regist, new object[] { new MouseEventArgs(MouseButtons.Left, 1, Header.X + 5, Header.Y + 5, 0) });
         }
 
         [Fact]
@@ -166,6 +179,30 @@ namespace SuperMultiMode.Tests
             Assert.Equal(new object[] { "A", "1", "10.0", "5.0", "B", "2", "20", "", "" }, Loaded);
         }
 
+        // 混和量も選んだピペットの最大量まで（250μLで入れた50μLの混和は、20μLに変えると登録しない）
+        [Fact]
+        public void SFMixingAboveThePipetteMaximumIsNotRegistered()
+        {
+            Timer Dialog = null;
+            m_Driver.OnShown<SuperMultiInspectionForm>(Frm =>
+            {
+                DataGridView Regist = FormDriver.Get<DataGridView>(Frm, "dataGridViewRegist");
+                FormDriver.Get<ComboBox>(Frm, "cmbPipetty").SelectedIndex = 1;
+                Regist.CurrentCell = Regist.Rows[0].Cells[1];
+                ClickWell(Frm, 0, 0);
+                Assert.True(Enter(Regist, 0, 3, "10"));
+                Assert.True(Enter(Regist, 0, 4, "50"));
+                FormDriver.Get<ComboBox>(Frm, "cmbPipetty").SelectedIndex = 0;
+                Dialog = m_Driver.OnFileDialog("mix.smp");
+                FormDriver.Click(Frm, "btnPatternRegist");
+                FormDriver.Click(Frm, "btnEnd");
+            });
+            FormDriver.Click(m_StartForm, "btnPatRegiSFMode");
+            Dialog.Dispose();
+            Assert.Equal(new[] { Res.ids_OverMixingValue }, m_Driver.m_Messages);
+            Assert.False(File.Exists(Path.Combine(m_strProgram, "mix.smp")));
+        }
+
         // SMの登録は分注の合計を1回で吸引する（行ヘッダーで選んだ3行目は1行削除で消す）
         [Fact]
         public void SMPatternIsSavedWithOneAbsorbForItsDispenses()
@@ -180,9 +217,7 @@ namespace SuperMultiMode.Tests
                     ClickWell(Frm, i, 0);
                     Assert.True(Enter(Regist, i, 3, ((i + 1) * 10).ToString()));
                 }
-                System.Drawing.Rectangle Header = Regist.GetCellDisplayRectangle(-1, 2, false);
-                typeof(DataGridView).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(Regist, new object[] { new MouseEventArgs(MouseButtons.Left, 1, Header.X + 5, Header.Y + 5, 0) });
+                ClickRowHeader(Regist, 2);
                 FormDriver.Click(Frm, "btnDelete");
                 m_Driver.OnFileDialog("regsm.smp");
                 FormDriver.Click(Frm, "btnPatternRegist");
@@ -235,6 +270,29 @@ namespace SuperMultiMode.Tests
             Assert.Empty(m_Driver.m_Messages);
             Assert.False(BleStandIn.BleCentralStandIn.Start().m_Pipettes[1].m_bRemote);         // 切断: リモート終了
             Assert.Equal(4, ReadLog("SF_", 8).Count);
+        }
+
+        // 予備メモリー: Pro1に接続後、電源の入っていないPro2を選んで再接続すると、つながらずに戻る。切れたままの実行は断る
+        [Fact]
+        public void ReconnectToAnUnreachablePipetteReturnsAndExecuteIsRefused()
+        {
+            object[] State = null;
+            m_Driver.OnShown<SuperMultiInspectionForm>(Frm =>
+            {
+                FormDriver.Get<ComboBox>(Frm, "cmbPipettyProSel").SelectedIndex = 0;
+                FormDriver.Click(Frm, "btnConnect");
+                FormDriver.Get<ComboBox>(Frm, "cmbPipettyProSel").SelectedIndex = 1;
+                LoadPattern(Frm, "sf.smp", m_strSFPattern);
+                FormDriver.Click(Frm, "btnReConnection");
+                FormDriver.Click(Frm, "btnExecute");
+                State = new object[] { FormDriver.Get<short>(Frm, "m_nDeviceNo"), FormDriver.Get<BackgroundWorker>(Frm, "backgroundSMWorker").IsBusy };
+                FormDriver.Click(Frm, "btnDisconnect");
+                FormDriver.Click(Frm, "btnEnd");
+            });
+            FormDriver.Get<CheckBox>(m_StartForm, "chkPipettyPro0").Checked = true;
+            FormDriver.Click(m_StartForm, "btnSFInspection");
+            Assert.Equal(new object[] { (short)-1, false }, State);
+            Assert.Equal(new[] { Res.ids_Running }, m_Driver.m_Messages);
         }
 
         [Fact]

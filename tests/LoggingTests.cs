@@ -99,6 +99,29 @@ namespace SuperMultiMode.Tests
                 Properties.Resources.ids_LogDispense + "|50|Hi", Properties.Resources.ids_LogDispenseRest + "|----|Hi");
         }
 
+        // 未選択の再接続は何もしない。連続の開始にピペットが応答しない時はロギングせず、ポートを閉じて接続に戻る
+        [Fact]
+        public void NoLoggingWithoutASelectionOrAStartReply()
+        {
+            StartFormTests.RegisterPipette(m_Driver, m_StartForm);
+            PipetteStandIn Pipette = BleCentralStandIn.Start().m_Pipettes[1];
+            object[] State = null;
+            m_Driver.OnShown<BTLoggingForm>(Frm =>
+            {
+                FormDriver.Click(Frm, "btnReconnection");
+                Pipette.m_byNoReply = (byte)COMMON.CODE_X;
+                FormDriver.Get<ComboBox>(Frm, "cmbPipettyProSel").SelectedIndex = 0;
+                FormDriver.Click(Frm, "btnConnect");
+                State = new object[] { FormDriver.Get<Button>(Frm, "btnConnect").Enabled, FormDriver.Get<System.ComponentModel.BackgroundWorker>(Frm, "bkgWorkerLogger").IsBusy, FormDriver.Get<short>(Frm, "m_nDeviceNo") };
+                FormDriver.Click(Frm, "btnEnd");
+            });
+            FormDriver.Click(m_StartForm, "btnLoggingSMMode");
+
+            Assert.Equal(new object[] { true, false, (short)-1 }, State);
+            Assert.Equal(-1, FormDriver.Get<int>(Pipette, "m_nLogIndex"));
+            Assert.Empty(m_Driver.m_Messages);
+        }
+
         [Fact]
         public void MultiModeLogsEachRecordInTheGridAndThePdf()
         {

@@ -22,6 +22,7 @@ namespace BleStandIn
         public int m_nSpeedSel = 2;
         public int m_nSpeedPps = 1000;
         public int m_nBatLevel = 3;                         // バッテリー残量 0..3
+        public byte m_byNoReply;                            // 届かなかったことにするSTXコマンド（1回、0: なし）
 
         // ロギング: 開始後にログを1件ずつ送り、PCのACKを待って次を送る
         private const int LOG_SEND_INTERVAL = 150;
@@ -72,6 +73,11 @@ namespace BleStandIn
         private byte[] Command(byte[] byPayload)
         {
             byte byCommand = byPayload[0];
+            if (byCommand == m_byNoReply)
+            {
+                m_byNoReply = 0;
+                return null;
+            }
             switch (byCommand)
             {
                 case 0x13:      // リモート開始 fnCheckRemoteResponse2
