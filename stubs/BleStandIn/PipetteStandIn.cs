@@ -1,5 +1,6 @@
 // Stand-in for one pipetty Pro pipette (part of the BLE stand-in, see BleCentralStandIn.cs): it answers the
 // packets BleUtyCls sends (STX and ESC framing, ENQ) from its own state, built from its line in pipettes.txt.
+// m_byNoReply lets a test lose one STX command on the way (the pipette neither acts on it nor answers).
 using System;
 using System.Collections.Generic;
 using LormeNix.UserClass;
