@@ -50,7 +50,7 @@ namespace SuperMultiMode.Tests
             }
         }
 
-        // チェックサム違い（CR/LFなし）のパケットはどの読み方でも拒み、空や短い受信データで再編成はしない
+        // チェックサム違い（CR/LFなし）のパケットはどの読み方でも拒み、空や短い（データ長の途中までの）受信データで再編成はしない
         [Fact]
         public void DamagedPacketsAreRejected()
         {
@@ -67,6 +67,8 @@ namespace SuperMultiMode.Tests
             Receive(nDeviceNo, new byte[0]);
             Assert.False(BleUtyCls.fnGetBleSTXPacketReMake(ref m_SharedMemoryCtrl, ref byRead, 7, nDeviceNo));
             Receive(nDeviceNo, new byte[] { byPacket[0], byPacket[1], byPacket[2], byPacket[3], byPacket[4], byPacket[5] });
+            Assert.False(BleUtyCls.fnGetBleSTXPacketReMake(ref m_SharedMemoryCtrl, ref byRead, 7, nDeviceNo));
+            Receive(nDeviceNo, new byte[] { byPacket[0], byPacket[1] });
             Assert.False(BleUtyCls.fnGetBleSTXPacketReMake(ref m_SharedMemoryCtrl, ref byRead, 7, nDeviceNo));
         }
 

@@ -766,7 +766,7 @@ namespace LormeNix.UserClass
             nPoint = 0;
 
             // STX検索
-            if (nDataNum == 0) return false;
+            if (nDataNum < 3) return false;     // STXとデータ長まで届いていない
             while (byBufET[nPoint] != STX)
             {
                 if (nPoint >= (nDataNum - 4)) return false;
