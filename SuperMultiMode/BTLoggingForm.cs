@@ -664,11 +664,11 @@ namespace SuperMultiMode
             byte[] pbPacketData = new byte[32];
             ushort wPacketSize = 11;
 
-            int nWaitTime;
+            int nLength;
             bool    bRtn;
             uint dwWaitMill = 3000;
 
-            nWaitTime = 0;
+            nLength = 0;
             int nCnt = 0;
 
             bool bReceiveMoji = false;
@@ -738,14 +738,14 @@ namespace SuperMultiMode
 
                         if (bRtn)
                         {
-                            nWaitTime = 0;
+                            nLength = 0;
 
-                            SendPacketData[nWaitTime++] = (int)BT_COMMAND_LIST.CND_USML_LOGGING;     // ロギング
-                            SendPacketData[nWaitTime++] = (byte)(wCmdWork & 0xFF);
-                            SendPacketData[nWaitTime++] = (byte)((wCmdWork >> 8) & 0xFF);
-                            SendPacketData[nWaitTime++] = (byte)STATUS_CODE.USM_STATUS_SUCCESS;
+                            SendPacketData[nLength++] = (int)BT_COMMAND_LIST.CND_USML_LOGGING;     // ロギング
+                            SendPacketData[nLength++] = (byte)(wCmdWork & 0xFF);
+                            SendPacketData[nLength++] = (byte)((wCmdWork >> 8) & 0xFF);
+                            SendPacketData[nLength++] = (byte)STATUS_CODE.USM_STATUS_SUCCESS;
 
-                            LormeNix.UserClass.BleUtyCls.fnSendSTXPacketData(ref m_SharedMemoryCtrl, SendPacketData, (short)(nWaitTime + 2), m_nDeviceNo);
+                            LormeNix.UserClass.BleUtyCls.fnSendSTXPacketData(ref m_SharedMemoryCtrl, SendPacketData, (short)(nLength + 2), m_nDeviceNo);
                         }
                     }
                 }
@@ -792,20 +792,20 @@ namespace SuperMultiMode
         public bool LogSingleModeStart()
         {
             bool bRtn = false;
-            int  nWaitTime;
+            int  nLength;
             byte[] SendPacketData = new byte[32];
 
             if( !bkgWorkerLogger.IsBusy )
             {
-                nWaitTime = 0;
+                nLength = 0;
 
-                SendPacketData[nWaitTime++] = (byte)COMMON.CODE_X;
-                SendPacketData[nWaitTime++] = (byte)COMMON.CODE_S;
+                SendPacketData[nLength++] = (byte)COMMON.CODE_X;
+                SendPacketData[nLength++] = (byte)COMMON.CODE_S;
 
                 LormeNix.UserClass.BleUtyCls.fnClearBleBuffermsec(ref m_SharedMemoryCtrl, 200, m_nDeviceNo);
 
                 // 接続要求を送信
-                if ( LormeNix.UserClass.BleUtyCls.fnSendSTXPacketData( ref m_SharedMemoryCtrl, SendPacketData, (short)(nWaitTime + 2), m_nDeviceNo ) )
+                if ( LormeNix.UserClass.BleUtyCls.fnSendSTXPacketData( ref m_SharedMemoryCtrl, SendPacketData, (short)(nLength + 2), m_nDeviceNo ) )
                 {
                     bRtn = true;
                 }
@@ -819,7 +819,7 @@ namespace SuperMultiMode
                     {
                         // 再接続処理（開始要求を送り直す）
                         ReConnectionBT();
-                        LormeNix.UserClass.BleUtyCls.fnSendSTXPacketData(ref m_SharedMemoryCtrl, SendPacketData, (short)(nWaitTime + 2), m_nDeviceNo);
+                        LormeNix.UserClass.BleUtyCls.fnSendSTXPacketData(ref m_SharedMemoryCtrl, SendPacketData, (short)(nLength + 2), m_nDeviceNo);
                     }
                     else
                     {
@@ -859,20 +859,20 @@ namespace SuperMultiMode
         public bool LogMultiModeStart()
         {
             bool bRtn = false;
-            int nWaitTime;
+            int nLength;
             byte[] SendPacketData = new byte[32];
 
             if (!bkgWorkerLogger.IsBusy)
             {
-                nWaitTime = 0;
+                nLength = 0;
 
-                SendPacketData[nWaitTime++] = (byte)COMMON.CODE_X;
-                SendPacketData[nWaitTime++] = (byte)COMMON.CODE_M;
+                SendPacketData[nLength++] = (byte)COMMON.CODE_X;
+                SendPacketData[nLength++] = (byte)COMMON.CODE_M;
 
                 LormeNix.UserClass.BleUtyCls.fnClearBleBuffermsec(ref m_SharedMemoryCtrl, 200, m_nDeviceNo);
 
                 // 接続要求を送信
-                if (LormeNix.UserClass.BleUtyCls.fnSendSTXPacketData(ref m_SharedMemoryCtrl, SendPacketData, (short)(nWaitTime + 2), m_nDeviceNo))
+                if (LormeNix.UserClass.BleUtyCls.fnSendSTXPacketData(ref m_SharedMemoryCtrl, SendPacketData, (short)(nLength + 2), m_nDeviceNo))
                 {
                     bRtn = true;
                 }
@@ -887,7 +887,7 @@ namespace SuperMultiMode
                     {
                         // 再接続処理（開始要求を送り直す）
                         ReConnectionBT();
-                        LormeNix.UserClass.BleUtyCls.fnSendSTXPacketData(ref m_SharedMemoryCtrl, SendPacketData, (short)(nWaitTime + 2), m_nDeviceNo);
+                        LormeNix.UserClass.BleUtyCls.fnSendSTXPacketData(ref m_SharedMemoryCtrl, SendPacketData, (short)(nLength + 2), m_nDeviceNo);
                     }
                     else
                     {
@@ -929,16 +929,16 @@ namespace SuperMultiMode
             bool bRtn = false;
             byte[] SendPacketData = new byte[32];
 
-            int  nWaitTime;
+            int  nLength;
 
-            nWaitTime = 0;
+            nLength = 0;
 
-            SendPacketData[nWaitTime++] = (byte)COMMON.CODE_Y;
+            SendPacketData[nLength++] = (byte)COMMON.CODE_Y;
 
             LormeNix.UserClass.BleUtyCls.fnClearBleBuffermsec(ref m_SharedMemoryCtrl, 200, m_nDeviceNo);
 
             // 接続要求を送信
-            if( LormeNix.UserClass.BleUtyCls.fnSendSTXPacketData( ref m_SharedMemoryCtrl, SendPacketData, (short)(nWaitTime + 2), m_nDeviceNo ) )
+            if( LormeNix.UserClass.BleUtyCls.fnSendSTXPacketData( ref m_SharedMemoryCtrl, SendPacketData, (short)(nLength + 2), m_nDeviceNo ) )
             {
                 bRtn = true;
             }
