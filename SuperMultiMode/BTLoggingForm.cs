@@ -26,75 +26,75 @@ namespace SuperMultiMode
             public string strBikou;             // 備考
             public bool   DataCompare(LOG_HEADER TempHeader)
             {
-                bool err = true;
+                bool bEqual = true;
 
-                if( ( this.strPipettyNo != TempHeader.strPipettyNo) && err)
+                if( ( this.strPipettyNo != TempHeader.strPipettyNo) && bEqual)
                 {
-                    err = false;
+                    bEqual = false;
                 }
-                if( (this.strDate != TempHeader.strDate) && err)
+                if( (this.strDate != TempHeader.strDate) && bEqual)
                 {
-                    err = false;
+                    bEqual = false;
                 }                
-                if( (this.strReagent != TempHeader.strReagent) && err)
+                if( (this.strReagent != TempHeader.strReagent) && bEqual)
                 {
-                    err = false;
+                    bEqual = false;
                 }
-                if( (this.strPipetty != TempHeader.strPipetty) && err)
+                if( (this.strPipetty != TempHeader.strPipetty) && bEqual)
                 {
-                    err = false;
+                    bEqual = false;
                 }
-                if( (this.strWorker != TempHeader.strWorker) && err)
+                if( (this.strWorker != TempHeader.strWorker) && bEqual)
                 {
-                    err = false;
+                    bEqual = false;
                 }
-                if( ( this.strChip != TempHeader.strChip) && err)
+                if( ( this.strChip != TempHeader.strChip) && bEqual)
                 {
-                    err = false;
+                    bEqual = false;
                 }
-                if( (this.strTemperature != TempHeader.strTemperature) && err)
+                if( (this.strTemperature != TempHeader.strTemperature) && bEqual)
                 {
-                    err = false;
+                    bEqual = false;
                 }                
-                if( (this.strHumidity != TempHeader.strHumidity) && err)
+                if( (this.strHumidity != TempHeader.strHumidity) && bEqual)
                 {
-                    err = false;
+                    bEqual = false;
                 }
-                if( (this.strBikou != TempHeader.strBikou) && err)
+                if( (this.strBikou != TempHeader.strBikou) && bEqual)
                 {
-                    err = false;
+                    bEqual = false;
                 }
-                return err;
+                return bEqual;
             }
             public bool DataCompare2(LOG_HEADER TempHeader)
             {
-                bool err = true;
+                bool bEqual = true;
 
-                if ((this.strPipettyNo != TempHeader.strPipettyNo) && err)
+                if ((this.strPipettyNo != TempHeader.strPipettyNo) && bEqual)
                 {
-                    err = false;
+                    bEqual = false;
                 }
-                if ((this.strDate != TempHeader.strDate) && err)
+                if ((this.strDate != TempHeader.strDate) && bEqual)
                 {
-                    err = false;
+                    bEqual = false;
                 }
-                if ((this.strReagent != TempHeader.strReagent) && err)
+                if ((this.strReagent != TempHeader.strReagent) && bEqual)
                 {
-                    err = false;
+                    bEqual = false;
                 }
-                if ((this.strPipetty != TempHeader.strPipetty) && err)
+                if ((this.strPipetty != TempHeader.strPipetty) && bEqual)
                 {
-                    err = false;
+                    bEqual = false;
                 }
-                if ((this.strWorker != TempHeader.strWorker) && err)
+                if ((this.strWorker != TempHeader.strWorker) && bEqual)
                 {
-                    err = false;
+                    bEqual = false;
                 }
-                if ((this.strChip != TempHeader.strChip) && err)
+                if ((this.strChip != TempHeader.strChip) && bEqual)
                 {
-                    err = false;
+                    bEqual = false;
                 }
-                return err;
+                return bEqual;
             }
         }
 
