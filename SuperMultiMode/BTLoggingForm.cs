@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using System.Runtime.InteropServices;
 using System.IO;
 
 namespace SuperMultiMode
@@ -490,7 +489,7 @@ namespace SuperMultiMode
                         case (byte)LOG_MODE_BIT.LOG_SET_NUMBER:
                             // 設定回数
                             strLogMode = SuperMultiMode.Properties.Resources.ids_LogSetNumber;
-                            strDispLine1 = m_LogData[i].wLogValue.ToString(); ;
+                            strDispLine1 = m_LogData[i].wLogValue.ToString();
                             strDispLine4 = "--";
                             break;
                         case (byte)LOG_MODE_BIT.LOG_DISPENSE:
@@ -1366,7 +1365,7 @@ namespace SuperMultiMode
             SelectNo = cmbPipettyProSel.SelectedIndex;
             if (SelectNo != -1)
             {
-                textPipettyNo.Text = m_PipettyRegist.m_PipettyInfo[(int)SelectNo].strId;
+                textPipettyNo.Text = m_PipettyRegist.m_PipettyInfo[SelectNo].strId;
                 m_strPipettyNo = textPipettyNo.Text;
 
                 m_HeaderRegist.strPipettyNo = m_strPipettyNo;
@@ -1447,7 +1446,7 @@ namespace SuperMultiMode
 
                         cmbPipetty.SelectedIndex = (int)m_dwPipettyClass;
 
-                        textPipettyNo.Text = m_PipettyRegist.m_PipettyInfo[(int)nSelectNo].strId;
+                        textPipettyNo.Text = m_PipettyRegist.m_PipettyInfo[nSelectNo].strId;
                         SetPipettyNo(textPipettyNo.Text);
 
                         if( m_bSFModeLogging )
@@ -1518,7 +1517,7 @@ namespace SuperMultiMode
 
             int SelectNo = cmbPipettyProSel.SelectedIndex;
             if (SelectNo < 0) return bRtn;      // ピペット未選択
-            string strMacNo = this.m_PipettyRegist.m_PipettyInfo[(int)SelectNo].strMacAddress;
+            string strMacNo = this.m_PipettyRegist.m_PipettyInfo[SelectNo].strMacAddress;
             short nRet = (short)BLE_ERROR.BLE_I_NO;
             m_bReconnectReq = true;
             m_bReconnectResLoop = false;
