@@ -97,7 +97,7 @@ namespace BleCentralTool
                 m_textReceiveBuffer[nIndex] = null;
 
                 m_strRecvData[nIndex] = "";
-                m_byRecvData[nIndex] = new byte[(short)ConstParameters.EByteSzie.BYTE_SIZE_256];
+                m_byRecvData[nIndex] = new byte[(short)ConstParameters.EByteSize.BYTE_SIZE_256];
             }
 
             return true;

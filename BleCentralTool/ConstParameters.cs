@@ -10,7 +10,7 @@ namespace BleCentralTool
         }
 
         // バイトサイズ
-        public enum EByteSzie
+        public enum EByteSize
         {
             BYTE_SIZE_256 = 256,    // 256バイト（受信バッファ）
         }

@@ -120,7 +120,7 @@ namespace BleCentralTool
                 if (strCmd.StartsWith(SharedMemoryCtrl.GARMETRO_SHARED_MEMCMD_DEV_OPEN))
                 {
                     // アドレスで接続し、チャンネル番号を2桁で返す（該当なしは"-1"）
-                    Int16 nDeviceNo = m_SharedMemory.ConnectDvicebyAddress(strCmd.Substring(SharedMemoryCtrl.GARMETRO_SHARED_MEMCMD_DEV_OPEN.Length));
+                    Int16 nDeviceNo = m_SharedMemory.ConnectDeviceByAddress(strCmd.Substring(SharedMemoryCtrl.GARMETRO_SHARED_MEMCMD_DEV_OPEN.Length));
                     m_SharedMemory.SetReceiveDataByString(SharedMemoryCtrl.GARMETRO_BLEDEV_COMMON, nDeviceNo.ToString("00;-0"));
                 }
                 else if (strCmd.StartsWith(SharedMemoryCtrl.GARMETRO_SHARED_MEMCMD_DEV_CLOSE))

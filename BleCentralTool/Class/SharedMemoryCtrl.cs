@@ -307,7 +307,7 @@ namespace LormeNix.BleCentralClass
         }
 
         //該当するアドレスに気づき、それのデバイスをConnectする
-        public Int16 ConnectDvicebyAddress(
+        public Int16 ConnectDeviceByAddress(
             string strAddress   //接続対象デバイス番号
             )
         {
