@@ -377,7 +377,7 @@ namespace BleCentralTool
                         m_bBleConnect[nNumber] = false;
                         m_labelDeviceName[nNumber].Content = "NullReferenceException";
                         // 共有メモリ エラー設定
-                        m_SharedMemory.SetBleDeviceStatus(nNumber, -2);
+                        m_SharedMemory.SetBleDeviceStatus(nNumber, SharedMemoryCtrl.GARMETRO_BLEDEV_NULL_CONDITION);
                     }
                 }
             }
@@ -449,7 +449,7 @@ namespace BleCentralTool
                                     m_labelDeviceName[nDeviceNo].Content = strName;
 
                                     // 共有メモリ 接続設定
-                                    m_SharedMemory.SetBleDeviceStatus(nDeviceNo, 1);
+                                    m_SharedMemory.SetBleDeviceStatus(nDeviceNo, SharedMemoryCtrl.GARMETRO_BLEDEV_CONNECT);
 
                                     switch (nDeviceNo)
                                     {
@@ -491,7 +491,7 @@ namespace BleCentralTool
                                     m_labelDeviceName[nDeviceNo].Content = "Unreachable";
 
                                     // 共有メモリ非接続
-                                    m_SharedMemory.SetBleDeviceStatus(nDeviceNo, -1);
+                                    m_SharedMemory.SetBleDeviceStatus(nDeviceNo, SharedMemoryCtrl.GARMETRO_BLEDEV_UNREACH);
                                 }
                             }
                             catch (NullReferenceException)
@@ -501,7 +501,7 @@ namespace BleCentralTool
                                 m_labelDeviceName[nDeviceNo].Content = "NullReferenceException";
 
                                 // 共有メモリ非接続
-                                m_SharedMemory.SetBleDeviceStatus(nDeviceNo, -2);
+                                m_SharedMemory.SetBleDeviceStatus(nDeviceNo, SharedMemoryCtrl.GARMETRO_BLEDEV_NULL_CONDITION);
                             }
                         }
                         // ホリゾンタルリストの表示位置をカウントアップ
@@ -521,7 +521,7 @@ namespace BleCentralTool
                 m_bBleConnect[nDeviceNo] = false;
 
                 // 共有メモリ非接続
-                m_SharedMemory.SetBleDeviceStatus(nDeviceNo, 0);
+                m_SharedMemory.SetBleDeviceStatus(nDeviceNo, SharedMemoryCtrl.GARMETRO_BLEDEV_NONE);
             }
 
             return true;
