@@ -295,15 +295,15 @@ namespace BleCentralTool
             string strTemp = "{" + GattServiceUuids.Nordic_UART.ToString("D") + "}_";
             string strResult = "00 00 00 00 00 00";
 
-            string strSrcTemp = strTemp.ToUpper();
+            string strUuidUpper = strTemp.ToUpper();
             string strSrcUpper = strSource.ToUpper();
 
-            int nIndex = strSrcUpper.IndexOf(strSrcTemp);
+            int nIndex = strSrcUpper.IndexOf(strUuidUpper);
 
             if (nSrcLength > 12 && nIndex > 0)
             {
                 // 大文字のMACアドレスが含まれている場合は最後の12桁(=MACアドレスの文字数)を取り出して変数に格納
-                nStartIdx = nIndex + strSrcTemp.Length;
+                nStartIdx = nIndex + strUuidUpper.Length;
                 strTemp = strSrcUpper.Substring(nStartIdx, 12);
                 strResult = "";
                 nIndex = 0;
@@ -324,17 +324,17 @@ namespace BleCentralTool
             short nLoop = (short)ConstParameters.ENumOfChannel.MAX_CHANNEL;
 
             // 最後のチャンネルの情報があるか確認
-            string strSrcString;
-            strSrcString = m_SharedMemory.GetBleDeviceAddress((short)(nLoop - 1));
-            if (strSrcString.Length != 0)
+            string strAddress;
+            strAddress = m_SharedMemory.GetBleDeviceAddress((short)(nLoop - 1));
+            if (strAddress.Length != 0)
             {
                 // 一度画面に出力して次へ
                 // 検索文字列が追加されます
                 for (short nIndex=0; nIndex < nLoop; nIndex++)
                 {
                     // 1チャンネルずつ取り出して画面に出力
-                    strSrcString = m_SharedMemory.GetBleDeviceAddress(nIndex);
-                    m_labelDeviceAddress[nIndex].Content = strSrcString;
+                    strAddress = m_SharedMemory.GetBleDeviceAddress(nIndex);
+                    m_labelDeviceAddress[nIndex].Content = strAddress;
                 }
 
                 bResult = true;
