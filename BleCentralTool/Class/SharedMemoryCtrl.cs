@@ -69,12 +69,12 @@ namespace LormeNix.BleCentralClass
         //終了
         public bool Terminate()
         {
-            for (short Loop = 0; Loop < GARMETRO_SHARED_MEM_LOOP; Loop++)
+            for (short nDeviceNo = 0; nDeviceNo < GARMETRO_SHARED_MEM_LOOP; nDeviceNo++)
             {
                 // 確保した共有メモリの解放
-                CloseSharedMemory(Loop);
+                CloseSharedMemory(nDeviceNo);
                 // 各通信メモリの使用可否初期化
-                m_bIsOpen[Loop] = false;
+                m_bIsOpen[nDeviceNo] = false;
             }
             return true;
         }
@@ -343,27 +343,27 @@ namespace LormeNix.BleCentralClass
             bool bRet = false;
 
             // ----- チャンネル1～8用デバイス共通送受信領域 -----
-            for (int Loop = 0; Loop < 8; Loop++)
+            for (int nDeviceNo = 0; nDeviceNo < (int)BleCentralTool.ConstParameters.ENumOfChannel.MAX_CHANNEL; nDeviceNo++)
             {
                 // 通信用共有メモリの生成
                 try
                 {
                     //通信用共有メモリの生成
-                    m_MemMappedFile[Loop] = MemoryMappedFile.CreateNew(
-                        GARMETRO_SHARED_MEM_NAME[Loop],                // 共有メモリ名
+                    m_MemMappedFile[nDeviceNo] = MemoryMappedFile.CreateNew(
+                        GARMETRO_SHARED_MEM_NAME[nDeviceNo],           // 共有メモリ名
                         GARMETRO_SHARED_MEM_SIZE,                          // 共有メモリサイズ
                         MemoryMappedFileAccess.ReadWrite              // アクセス設定
                         );
 
                     // アクセス用のポインタ取得
-                    m_Accessor[Loop] = m_MemMappedFile[Loop].CreateViewAccessor(
+                    m_Accessor[nDeviceNo] = m_MemMappedFile[nDeviceNo].CreateViewAccessor(
                         0,
                         GARMETRO_SHARED_MEM_SIZE,
                         MemoryMappedFileAccess.ReadWrite
                         );
 
                     // 共有メモリ使用可否をTrueで初期化
-                    m_bIsOpen[Loop] = true;
+                    m_bIsOpen[nDeviceNo] = true;
 
                     bRet = true;
                 }
@@ -482,7 +482,7 @@ namespace LormeNix.BleCentralClass
 
             if (nNum > 0)
             {
-                byte[] byBuff = new byte[(int)nNum];
+                byte[] byBuff = new byte[nNum];
 
                 if ((m_bIsOpen[nDeviceNo] == true) && (m_Accessor[nDeviceNo] != null))
                 {
