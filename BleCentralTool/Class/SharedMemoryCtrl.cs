@@ -132,7 +132,6 @@ namespace LormeNix.BleCentralClass
 
 
         //該当データを送信バッファに書き込み
-        //ペリフェラル A3
         public bool SetSendBuffData(
             Int16 nDeviceNo,    //対象デバイス番号
             Int16 nNum,         //書き込みデータ数
@@ -467,7 +466,6 @@ namespace LormeNix.BleCentralClass
 
 
         //送信データのStringの取得
-        //ペリフェラルA4
         public string GetSendDataByString(
             Int16 nDeviceNo,    //対象デバイス番号
             Int16 nNum          //受信文字列サイズ
@@ -524,7 +522,6 @@ namespace LormeNix.BleCentralClass
 
 
         //受信バッファに文字列データをセットする
-        //ペリフェラルA5
         public bool SetReceiveDataByString(
             Int16 nDeviceNo,       //対象デバイス番号
             string strData      //受信文字列
@@ -635,7 +632,7 @@ namespace LormeNix.BleCentralClass
         public const string GARMETRO_SHARED_MEMCMD_SHUT_DOWN     = "__Shut Down_____";     //Device Shut Down
         public const string GARMETRO_SHARED_MEMCMD_RESEARCH      = "__Re-Search_____";     //Device Re-Search
 
-        public const string GARMETRO_SHARED_MEMCMD_DEV_OPEN      = "__DeviceOpen___:";     //該当チャンネルにデバイスを接続          はA2参照
+        public const string GARMETRO_SHARED_MEMCMD_DEV_OPEN      = "__DeviceOpen___:";     //該当チャンネルにデバイスを接続
         public const string GARMETRO_SHARED_MEMCMD_DEV_CLOSE     = "__DeviceClose__:";     //該当チャンネルのデバイスを切断 
         #endregion
     }
