@@ -97,7 +97,7 @@ namespace BleCentralTool
                 m_textReceiveBuffer[nIndex] = null;
 
                 m_strRecvData[nIndex] = "";
-                m_byRecvData[nIndex] = new byte[(short)ConstParameters.EByteSzie.BYTE_SIZE_256];
+                m_byRecvData[nIndex] = new byte[(short)ConstParameters.EByteSize.BYTE_SIZE_256];
             }
 
             return true;
@@ -295,15 +295,15 @@ namespace BleCentralTool
             string strTemp = "{" + GattServiceUuids.Nordic_UART.ToString("D") + "}_";
             string strResult = "00 00 00 00 00 00";
 
-            string strSrcTemp = strTemp.ToUpper();
+            string strUuidUpper = strTemp.ToUpper();
             string strSrcUpper = strSource.ToUpper();
 
-            int nIndex = strSrcUpper.IndexOf(strSrcTemp);
+            int nIndex = strSrcUpper.IndexOf(strUuidUpper);
 
             if (nSrcLength > 12 && nIndex > 0)
             {
                 // 大文字のMACアドレスが含まれている場合は最後の12桁(=MACアドレスの文字数)を取り出して変数に格納
-                nStartIdx = nIndex + strSrcTemp.Length;
+                nStartIdx = nIndex + strUuidUpper.Length;
                 strTemp = strSrcUpper.Substring(nStartIdx, 12);
                 strResult = "";
                 nIndex = 0;
@@ -324,17 +324,17 @@ namespace BleCentralTool
             short nLoop = (short)ConstParameters.ENumOfChannel.MAX_CHANNEL;
 
             // 最後のチャンネルの情報があるか確認
-            string strSrcString;
-            strSrcString = m_SharedMemory.GetBleDeviceAddress((short)(nLoop - 1));
-            if (strSrcString.Length != 0)
+            string strAddress;
+            strAddress = m_SharedMemory.GetBleDeviceAddress((short)(nLoop - 1));
+            if (strAddress.Length != 0)
             {
                 // 一度画面に出力して次へ
                 // 検索文字列が追加されます
                 for (short nIndex=0; nIndex < nLoop; nIndex++)
                 {
                     // 1チャンネルずつ取り出して画面に出力
-                    strSrcString = m_SharedMemory.GetBleDeviceAddress(nIndex);
-                    m_labelDeviceAddress[nIndex].Content = strSrcString;
+                    strAddress = m_SharedMemory.GetBleDeviceAddress(nIndex);
+                    m_labelDeviceAddress[nIndex].Content = strAddress;
                 }
 
                 bResult = true;
@@ -377,7 +377,7 @@ namespace BleCentralTool
                         m_bBleConnect[nNumber] = false;
                         m_labelDeviceName[nNumber].Content = "NullReferenceException";
                         // 共有メモリ エラー設定
-                        m_SharedMemory.SetBleDeviceStatus(nNumber, -2);
+                        m_SharedMemory.SetBleDeviceStatus(nNumber, SharedMemoryCtrl.GARMETRO_BLEDEV_NULL_CONDITION);
                     }
                 }
             }
@@ -449,7 +449,7 @@ namespace BleCentralTool
                                     m_labelDeviceName[nDeviceNo].Content = strName;
 
                                     // 共有メモリ 接続設定
-                                    m_SharedMemory.SetBleDeviceStatus(nDeviceNo, 1);
+                                    m_SharedMemory.SetBleDeviceStatus(nDeviceNo, SharedMemoryCtrl.GARMETRO_BLEDEV_CONNECT);
 
                                     switch (nDeviceNo)
                                     {
@@ -491,7 +491,7 @@ namespace BleCentralTool
                                     m_labelDeviceName[nDeviceNo].Content = "Unreachable";
 
                                     // 共有メモリ非接続
-                                    m_SharedMemory.SetBleDeviceStatus(nDeviceNo, -1);
+                                    m_SharedMemory.SetBleDeviceStatus(nDeviceNo, SharedMemoryCtrl.GARMETRO_BLEDEV_UNREACH);
                                 }
                             }
                             catch (NullReferenceException)
@@ -501,7 +501,7 @@ namespace BleCentralTool
                                 m_labelDeviceName[nDeviceNo].Content = "NullReferenceException";
 
                                 // 共有メモリ非接続
-                                m_SharedMemory.SetBleDeviceStatus(nDeviceNo, -2);
+                                m_SharedMemory.SetBleDeviceStatus(nDeviceNo, SharedMemoryCtrl.GARMETRO_BLEDEV_NULL_CONDITION);
                             }
                         }
                         // ホリゾンタルリストの表示位置をカウントアップ
@@ -521,7 +521,7 @@ namespace BleCentralTool
                 m_bBleConnect[nDeviceNo] = false;
 
                 // 共有メモリ非接続
-                m_SharedMemory.SetBleDeviceStatus(nDeviceNo, 0);
+                m_SharedMemory.SetBleDeviceStatus(nDeviceNo, SharedMemoryCtrl.GARMETRO_BLEDEV_NONE);
             }
 
             return true;

@@ -69,12 +69,12 @@ namespace LormeNix.BleCentralClass
         //終了
         public bool Terminate()
         {
-            for (short Loop = 0; Loop < GARMETRO_SHARED_MEM_LOOP; Loop++)
+            for (short nDeviceNo = 0; nDeviceNo < GARMETRO_SHARED_MEM_LOOP; nDeviceNo++)
             {
                 // 確保した共有メモリの解放
-                CloseSharedMemory(Loop);
+                CloseSharedMemory(nDeviceNo);
                 // 各通信メモリの使用可否初期化
-                m_bIsOpen[Loop] = false;
+                m_bIsOpen[nDeviceNo] = false;
             }
             return true;
         }
@@ -132,7 +132,6 @@ namespace LormeNix.BleCentralClass
 
 
         //該当データを送信バッファに書き込み
-        //ペリフェラル A3
         public bool SetSendBuffData(
             Int16 nDeviceNo,    //対象デバイス番号
             Int16 nNum,         //書き込みデータ数
@@ -307,7 +306,7 @@ namespace LormeNix.BleCentralClass
         }
 
         //該当するアドレスに気づき、それのデバイスをConnectする
-        public Int16 ConnectDvicebyAddress(
+        public Int16 ConnectDeviceByAddress(
             string strAddress   //接続対象デバイス番号
             )
         {
@@ -343,27 +342,27 @@ namespace LormeNix.BleCentralClass
             bool bRet = false;
 
             // ----- チャンネル1～8用デバイス共通送受信領域 -----
-            for (int Loop = 0; Loop < 8; Loop++)
+            for (int nDeviceNo = 0; nDeviceNo < (int)BleCentralTool.ConstParameters.ENumOfChannel.MAX_CHANNEL; nDeviceNo++)
             {
                 // 通信用共有メモリの生成
                 try
                 {
                     //通信用共有メモリの生成
-                    m_MemMappedFile[Loop] = MemoryMappedFile.CreateNew(
-                        GARMETRO_SHARED_MEM_NAME[Loop],                // 共有メモリ名
+                    m_MemMappedFile[nDeviceNo] = MemoryMappedFile.CreateNew(
+                        GARMETRO_SHARED_MEM_NAME[nDeviceNo],           // 共有メモリ名
                         GARMETRO_SHARED_MEM_SIZE,                          // 共有メモリサイズ
                         MemoryMappedFileAccess.ReadWrite              // アクセス設定
                         );
 
                     // アクセス用のポインタ取得
-                    m_Accessor[Loop] = m_MemMappedFile[Loop].CreateViewAccessor(
+                    m_Accessor[nDeviceNo] = m_MemMappedFile[nDeviceNo].CreateViewAccessor(
                         0,
                         GARMETRO_SHARED_MEM_SIZE,
                         MemoryMappedFileAccess.ReadWrite
                         );
 
                     // 共有メモリ使用可否をTrueで初期化
-                    m_bIsOpen[Loop] = true;
+                    m_bIsOpen[nDeviceNo] = true;
 
                     bRet = true;
                 }
@@ -467,7 +466,6 @@ namespace LormeNix.BleCentralClass
 
 
         //送信データのStringの取得
-        //ペリフェラルA4
         public string GetSendDataByString(
             Int16 nDeviceNo,    //対象デバイス番号
             Int16 nNum          //受信文字列サイズ
@@ -482,7 +480,7 @@ namespace LormeNix.BleCentralClass
 
             if (nNum > 0)
             {
-                byte[] byBuff = new byte[(int)nNum];
+                byte[] byBuff = new byte[nNum];
 
                 if ((m_bIsOpen[nDeviceNo] == true) && (m_Accessor[nDeviceNo] != null))
                 {
@@ -524,7 +522,6 @@ namespace LormeNix.BleCentralClass
 
 
         //受信バッファに文字列データをセットする
-        //ペリフェラルA5
         public bool SetReceiveDataByString(
             Int16 nDeviceNo,       //対象デバイス番号
             string strData      //受信文字列
@@ -635,7 +632,7 @@ namespace LormeNix.BleCentralClass
         public const string GARMETRO_SHARED_MEMCMD_SHUT_DOWN     = "__Shut Down_____";     //Device Shut Down
         public const string GARMETRO_SHARED_MEMCMD_RESEARCH      = "__Re-Search_____";     //Device Re-Search
 
-        public const string GARMETRO_SHARED_MEMCMD_DEV_OPEN      = "__DeviceOpen___:";     //該当チャンネルにデバイスを接続          はA2参照
+        public const string GARMETRO_SHARED_MEMCMD_DEV_OPEN      = "__DeviceOpen___:";     //該当チャンネルにデバイスを接続
         public const string GARMETRO_SHARED_MEMCMD_DEV_CLOSE     = "__DeviceClose__:";     //該当チャンネルのデバイスを切断 
         #endregion
     }
