@@ -2,7 +2,6 @@ using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Binary;
-using System.Security.Cryptography;
 
 ///////////////////////////////////////////////////////////////////////////////
 // 説明  接続成功したピペクリ情報を格納しておく構造体 
@@ -94,19 +93,19 @@ namespace SuperMultiMode
 		{
 			bool bRes;
 			FileStream fileStream= new FileStream(filename,FileMode.Create);
-			BinaryWriter rijndaelWriter;
+			BinaryWriter binaryWriter;
 
-			rijndaelWriter = new BinaryWriter(fileStream);
+			binaryWriter = new BinaryWriter(fileStream);
 
 			try 
 			{
 				for (int i = 0;i < 3;i++)
 				{
-					rijndaelWriter.Write(m_PipettyInfo[i].nType);
-					rijndaelWriter.Write(m_PipettyInfo[i].wMaxVolume) ;
-					rijndaelWriter.Write(m_PipettyInfo[i].strId) ;
-					rijndaelWriter.Write(m_PipettyInfo[i].strMacAddress);
-					rijndaelWriter.Write(m_PipettyInfo[i].strComPort);
+					binaryWriter.Write(m_PipettyInfo[i].nType);
+					binaryWriter.Write(m_PipettyInfo[i].wMaxVolume) ;
+					binaryWriter.Write(m_PipettyInfo[i].strId) ;
+					binaryWriter.Write(m_PipettyInfo[i].strMacAddress);
+					binaryWriter.Write(m_PipettyInfo[i].strComPort);
 				}
 
 				bRes = true;
@@ -117,7 +116,7 @@ namespace SuperMultiMode
 			}
 
 			// Cleanup
-			rijndaelWriter.Close();
+			binaryWriter.Close();
 			fileStream.Close();
 
 			return bRes;
@@ -128,20 +127,20 @@ namespace SuperMultiMode
 		bool LoadFile(string filename)
 		{
 			FileStream fileStream = new FileStream( filename, FileMode.Open);
-			BinaryReader rijndaelReader;
+			BinaryReader binaryReader;
 
-			rijndaelReader = new BinaryReader(fileStream);
+			binaryReader = new BinaryReader(fileStream);
 
 			bool bRes;
 			try 
 			{
 				for (int i = 0;i < 3;i++)
 				{
-					m_PipettyInfo[i].nType			= rijndaelReader.ReadInt16();
-					m_PipettyInfo[i].wMaxVolume		= rijndaelReader.ReadUInt16() ;
-					m_PipettyInfo[i].strId			= rijndaelReader.ReadString() ;
-					m_PipettyInfo[i].strMacAddress	= rijndaelReader.ReadString();
-					m_PipettyInfo[i].strComPort		= rijndaelReader.ReadString();
+					m_PipettyInfo[i].nType			= binaryReader.ReadInt16();
+					m_PipettyInfo[i].wMaxVolume		= binaryReader.ReadUInt16() ;
+					m_PipettyInfo[i].strId			= binaryReader.ReadString() ;
+					m_PipettyInfo[i].strMacAddress	= binaryReader.ReadString();
+					m_PipettyInfo[i].strComPort		= binaryReader.ReadString();
 				}
 
 				bRes = true;
@@ -157,7 +156,7 @@ namespace SuperMultiMode
 			finally
 			{
 				// Cleanup
-				rijndaelReader.Close();
+				binaryReader.Close();
 				fileStream.Close();
 			}
 
@@ -179,7 +178,7 @@ namespace SuperMultiMode
 			return bRes;
 		}
 
-		public int SerachMacAddressIndex(string strMacAddress)
+		public int SearchMacAddressIndex(string strMacAddress)
         {
 			int nRes = -1;
 

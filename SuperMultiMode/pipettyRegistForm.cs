@@ -74,7 +74,7 @@ namespace SuperMultiMode
                 MessageBox.Show(SuperMultiMode.Properties.Resources.ids_Invalidate, SuperMultiMode.Properties.Resources.ids_AplTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            int nSlot = m_PipettyRegist.SerachMacAddressIndex(strMac);
+            int nSlot = m_PipettyRegist.SearchMacAddressIndex(strMac);
             if ((nSlot >= 0) && (nSlot != nSel))
             {
                 MessageBox.Show(SuperMultiMode.Properties.Resources.ids_DoubleRegistration, SuperMultiMode.Properties.Resources.ids_AplTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);

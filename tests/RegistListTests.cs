@@ -64,7 +64,7 @@ namespace SuperMultiMode.Tests
             Loaded.Init();
             Loaded.SetFilePath(Info.m_strFilePath);
             Assert.True(Loaded.LoadData());
-            Assert.Equal(2, Loaded.SerachMacAddressIndex("D0 11 22 33 44 02"));
+            Assert.Equal(2, Loaded.SearchMacAddressIndex("D0 11 22 33 44 02"));
             Assert.Equal("LA0002", Loaded.GetData(2).strId);
             Assert.Equal(200, Loaded.GetData(2).wMaxVolume);
             Assert.Equal(-1, Loaded.GetData(0).nType);
