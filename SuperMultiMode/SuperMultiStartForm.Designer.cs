@@ -172,7 +172,7 @@ namespace SuperMultiMode
             resources.ApplyResources(this.btnLoggingSFMode, "btnLoggingSFMode");
             this.btnLoggingSFMode.Name = "btnLoggingSFMode";
             this.btnLoggingSFMode.UseVisualStyleBackColor = true;
-            this.btnLoggingSFMode.Click += new System.EventHandler(this.btnLoggingMode_Click);
+            this.btnLoggingSFMode.Click += new System.EventHandler(this.btnLoggingSFMode_Click);
             // 
             // groupBox4
             // 

@@ -87,9 +87,9 @@ namespace SuperMultiMode
             //ピペッティ　ＭＡＣアドレス情報読込
             m_PipettyBTList.Init();
 
-            string PipettyMacList = strWorkPath + "\\" + m_strPipettyMacFile;
-            string PipettyIdList = strWorkPath + "\\" + m_strPipettyIdFile;
-            m_PipettyBTList.SetFilePath(PipettyMacList, PipettyIdList);
+            string strPipettyMacPath = strWorkPath + "\\" + m_strPipettyMacFile;
+            string strPipettyIdPath = strWorkPath + "\\" + m_strPipettyIdFile;
+            m_PipettyBTList.SetFilePath(strPipettyMacPath, strPipettyIdPath);
             m_PipettyBTList.LoadData();
 
 
@@ -112,7 +112,6 @@ namespace SuperMultiMode
                 int nCnt = 0;
 
                 ProcessStartInfo psi = new ProcessStartInfo();
-                psi = new ProcessStartInfo();
                 psi.FileName = System.Windows.Forms.Application.StartupPath + @"\BleCentralTool.exe";
 
                 Process p = Process.Start(psi);
@@ -415,7 +414,7 @@ namespace SuperMultiMode
             btnPatRegiSMMode.Enabled = true;
         }
 
-        private void btnLoggingMode_Click(object sender, EventArgs e)
+        private void btnLoggingSFMode_Click(object sender, EventArgs e)
         {
             btnLoggingSFMode.Enabled = false;
 
@@ -597,7 +596,7 @@ namespace SuperMultiMode
         {
             bool bRtn;
             bRtn = false;
-            short bRet = -2;
+            short nRet = -2;
 
             //有線選択をＯｆｆ
             if (chkPipettyPro0.Checked == true)
@@ -618,10 +617,10 @@ namespace SuperMultiMode
                 //BTPro1利用
                 if (chkPipettyPro1.Checked == true)
                 {
-                    bRet = BleUtyCls.fnOpenBlePort2(ref m_SharedMemoryCtrl, ref m_PipettyRegist.m_PipettyInfo[0].nDeviceNo, m_PipettyRegist.m_PipettyInfo[0].strMacAddress);
-                    if (bRet == (int)BleCommon.BLE_CONNECT_RESULT.SUCCESS)
+                    nRet = BleUtyCls.fnOpenBlePort2(ref m_SharedMemoryCtrl, ref m_PipettyRegist.m_PipettyInfo[0].nDeviceNo, m_PipettyRegist.m_PipettyInfo[0].strMacAddress);
+                    if (nRet == (int)BleCommon.BLE_CONNECT_RESULT.SUCCESS)
                     {
-                        BleUtyCls.fnClearBleBuffermsec(ref m_SharedMemoryCtrl, 300, m_PipettyRegist.m_PipettyInfo[0].nDeviceNo);
+                        BleUtyCls.fnClearBleBuffermsec(ref m_SharedMemoryCtrl, BleUtyCls.CLEAR_BUFF_TIME3, m_PipettyRegist.m_PipettyInfo[0].nDeviceNo);
                         if (BleUtyCls.fnCheckRemoteResponse2(ref m_SharedMemoryCtrl, m_PipettyRegist.m_PipettyInfo[0].nDeviceNo) == false)
                         {
                             MessageBox.Show(SuperMultiMode.Properties.Resources.ids_PipettyNotReady, SuperMultiMode.Properties.Resources.ids_AplTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -632,13 +631,13 @@ namespace SuperMultiMode
                         m_PipettyRegist.m_PipettyInfo[0].bSelected = true;
                         bRtn = true;
                     }
-                    else if (bRet == (int)BleCommon.BLE_CONNECT_RESULT.ABORTED)
+                    else if (nRet == (int)BleCommon.BLE_CONNECT_RESULT.ABORTED)
                     {
                         BleUtyCls.fnCloseBlePort(ref m_SharedMemoryCtrl, ref m_PipettyRegist.m_PipettyInfo[0].nDeviceNo);
                         CloseUsePipetty();
                         return (false);
                     }
-                    else if (bRet != (int)BleCommon.BLE_CONNECT_RESULT.ABORTED)
+                    else if (nRet != (int)BleCommon.BLE_CONNECT_RESULT.ABORTED)
                     {
                         CloseUsePipetty();
                         return (false);
@@ -652,10 +651,10 @@ namespace SuperMultiMode
                 //BTPro2利用
                 if (chkPipettyPro2.Checked == true)
                 {
-                    bRet = BleUtyCls.fnOpenBlePort2(ref m_SharedMemoryCtrl, ref m_PipettyRegist.m_PipettyInfo[1].nDeviceNo, m_PipettyRegist.m_PipettyInfo[1].strMacAddress);
-                    if (bRet == (int)BleCommon.BLE_CONNECT_RESULT.SUCCESS)
+                    nRet = BleUtyCls.fnOpenBlePort2(ref m_SharedMemoryCtrl, ref m_PipettyRegist.m_PipettyInfo[1].nDeviceNo, m_PipettyRegist.m_PipettyInfo[1].strMacAddress);
+                    if (nRet == (int)BleCommon.BLE_CONNECT_RESULT.SUCCESS)
                     {
-                        BleUtyCls.fnClearBleBuffermsec(ref m_SharedMemoryCtrl, 300, m_PipettyRegist.m_PipettyInfo[1].nDeviceNo);
+                        BleUtyCls.fnClearBleBuffermsec(ref m_SharedMemoryCtrl, BleUtyCls.CLEAR_BUFF_TIME3, m_PipettyRegist.m_PipettyInfo[1].nDeviceNo);
                         if (BleUtyCls.fnCheckRemoteResponse2(ref m_SharedMemoryCtrl, m_PipettyRegist.m_PipettyInfo[1].nDeviceNo) == false)
                         {
                             MessageBox.Show(SuperMultiMode.Properties.Resources.ids_PipettyNotReady, SuperMultiMode.Properties.Resources.ids_AplTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -666,7 +665,7 @@ namespace SuperMultiMode
                         m_PipettyRegist.m_PipettyInfo[1].bSelected = true;
                         bRtn = true;
                     }
-                    else if (bRet == (int)BleCommon.BLE_CONNECT_RESULT.ABORTED)
+                    else if (nRet == (int)BleCommon.BLE_CONNECT_RESULT.ABORTED)
                     {
                         BleUtyCls.fnCloseBlePort(ref m_SharedMemoryCtrl, ref m_PipettyRegist.m_PipettyInfo[1].nDeviceNo);
                         CloseUsePipetty();
@@ -686,10 +685,10 @@ namespace SuperMultiMode
                 //BTPro3利用
                 if (chkPipettyPro3.Checked == true)
                 {
-                    bRet = BleUtyCls.fnOpenBlePort2(ref m_SharedMemoryCtrl, ref m_PipettyRegist.m_PipettyInfo[2].nDeviceNo, m_PipettyRegist.m_PipettyInfo[2].strMacAddress);
-                    if (bRet == (int)BleCommon.BLE_CONNECT_RESULT.SUCCESS)
+                    nRet = BleUtyCls.fnOpenBlePort2(ref m_SharedMemoryCtrl, ref m_PipettyRegist.m_PipettyInfo[2].nDeviceNo, m_PipettyRegist.m_PipettyInfo[2].strMacAddress);
+                    if (nRet == (int)BleCommon.BLE_CONNECT_RESULT.SUCCESS)
                     {
-                        BleUtyCls.fnClearBleBuffermsec(ref m_SharedMemoryCtrl, 300, m_PipettyRegist.m_PipettyInfo[2].nDeviceNo);
+                        BleUtyCls.fnClearBleBuffermsec(ref m_SharedMemoryCtrl, BleUtyCls.CLEAR_BUFF_TIME3, m_PipettyRegist.m_PipettyInfo[2].nDeviceNo);
                         if (BleUtyCls.fnCheckRemoteResponse2(ref m_SharedMemoryCtrl, m_PipettyRegist.m_PipettyInfo[2].nDeviceNo) == false)
                         {
                             MessageBox.Show(SuperMultiMode.Properties.Resources.ids_PipettyNotReady, SuperMultiMode.Properties.Resources.ids_AplTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -700,7 +699,7 @@ namespace SuperMultiMode
                         m_PipettyRegist.m_PipettyInfo[2].bSelected = true;
                         bRtn = true;
                     }
-                    else if (bRet == (int)BleCommon.BLE_CONNECT_RESULT.ABORTED)
+                    else if (nRet == (int)BleCommon.BLE_CONNECT_RESULT.ABORTED)
                     {
 
                         BleUtyCls.fnCloseBlePort(ref m_SharedMemoryCtrl, ref m_PipettyRegist.m_PipettyInfo[2].nDeviceNo);
