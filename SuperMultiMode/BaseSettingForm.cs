@@ -96,36 +96,36 @@ namespace SuperMultiMode
             int screenHight = Screen.GetBounds(this).Height;
             int screenWidth = Screen.GetBounds(this).Width;
 
-            Size formSize = this.ClientSize;
-            Size SettingSize = this.Size;
+            Size clientSize = this.ClientSize;
+            Size formSize = this.Size;
 
-            if ((SettingSize.Width > screenWidth) || (SettingSize.Height > screenHight))
+            if ((formSize.Width > screenWidth) || (formSize.Height > screenHight))
             {
                 Int32 borderSize;
 
-                borderSize = SettingSize.Width - formSize.Width;
+                borderSize = formSize.Width - clientSize.Width;
 
-                if (SettingSize.Width > screenWidth)
+                if (formSize.Width > screenWidth)
                 {
-                    formSize.Width = screenWidth - borderSize;
+                    clientSize.Width = screenWidth - borderSize;
                 }
                 else
                 {
-                    formSize.Width = SettingSize.Width;
+                    clientSize.Width = formSize.Width;
                 }
 
-                borderSize = SettingSize.Height - formSize.Height;
+                borderSize = formSize.Height - clientSize.Height;
 
-                if (SettingSize.Height > screenHight)
+                if (formSize.Height > screenHight)
                 {
-                    formSize.Height = screenHight - borderSize;
+                    clientSize.Height = screenHight - borderSize;
                 }
                 else
                 {
-                    formSize.Height = SettingSize.Height;
+                    clientSize.Height = formSize.Height;
                 }
 
-                this.SetDesktopBounds(0, 0, formSize.Width, formSize.Height);
+                this.SetDesktopBounds(0, 0, clientSize.Width, clientSize.Height);
             }
         }
 
@@ -257,7 +257,7 @@ namespace SuperMultiMode
                 strMac = cmbSetMacAddress1.Items[i].ToString();
 
                 ret = BleUtyCls.fnOpenBlePort2(ref m_SharedMemoryCtrl, ref m_nDeviceNo, strMac);
-                if ((m_nDeviceNo >= 0) && (ret == 0))
+                if ((m_nDeviceNo >= 0) && (ret == (int)BleCommon.BLE_CONNECT_RESULT.SUCCESS))
                 {
                     strPipettyID = BleUtyCls.fnGetPipettyNo(ref m_SharedMemoryCtrl, m_nDeviceNo);
                     if (strPipettyID != PipettyName)
