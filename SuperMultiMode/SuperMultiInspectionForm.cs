@@ -286,7 +286,7 @@ namespace SuperMultiMode
         /// <summary>
         /// ロード時の処理（表示毎の初期化）
         /// </summary>
-        private void SuperMultiInspectionForn_Load(object sender, EventArgs e)
+        private void SuperMultiInspectionForm_Load(object sender, EventArgs e)
         {
             int i, nCnt;
 
@@ -393,7 +393,7 @@ namespace SuperMultiMode
         /// <summary>
         /// 閉じる時の処理（スレッド停止、切断）
         /// </summary>
-        private void SuperMultiInspectionForn_FormClosing(object sender, FormClosingEventArgs e)
+        private void SuperMultiInspectionForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             m_bSMThreadLoop = false;
             m_bSMExeThreadLoop = false;
@@ -430,7 +430,7 @@ namespace SuperMultiMode
         /// <summary>
         /// 閉じた後の処理
         /// </summary>
-        private void SuperMultiInspectionForn_FormClosed(object sender, FormClosedEventArgs e)
+        private void SuperMultiInspectionForm_FormClosed(object sender, FormClosedEventArgs e)
         {
         }
 
