@@ -67,7 +67,7 @@ namespace BleStandIn
                     return Stx(byCommand, BleUtyCls.ACK);
                 case SuperMultiInspectionForm.CMD_SUPERMULTI_ABORT:
                     SetPhases(P_SM_NEXT_ABSORB, P_SM_ABSORB_START);
-                    return Stx(byCommand, SuperMultiInspectionForm.CMD_RESULT_LEN);
+                    return Stx(byCommand, SuperMultiInspectionForm.CMD_RESULT_ACK);
                 case (byte)SuperMultiInspectionForm.Command.SF_ABSORB:      // 容量L,H,ID（IDを返す）
                     SetPhases(P_SF_WAIT_ABSORB, P_SF_ABSORB, P_SF_ABSORB_SW, P_SF_EXHAUST_REQ);
                     return Stx(byCommand, byPayload[3], BleUtyCls.ACK);
@@ -80,9 +80,9 @@ namespace BleStandIn
                     else
                         SetPhases(P_SF_HOMING, P_SF_ABSORB_START);
                     return Stx(byCommand, BleUtyCls.ACK);
-                case SuperMultiInspectionForm.CMD_SUPERFACE_ABORT:
+                case SuperMultiInspectionForm.CMD_SUPERFORWARD_ABORT:
                     SetPhases(P_SF_ABSORB_START);
-                    return Stx(byCommand, SuperMultiInspectionForm.CMD_RESULT_LEN);
+                    return Stx(byCommand, SuperMultiInspectionForm.CMD_RESULT_ACK);
             }
             return null;
         }
