@@ -1,15 +1,12 @@
 using System.Windows.Forms;
 using System.Drawing;
 
-using iTextSharp.text;
-using iTextSharp.text.pdf;
-
 using LormeNix.UserClass;
 
 namespace SuperMultiMode
 {
     /// <summary>
-    /// platform化対応
+    /// マルチ機能検査フォーム
     /// </summary>
     /// 
     public partial class SuperMultiInspectionForm : Form
@@ -21,9 +18,8 @@ namespace SuperMultiMode
         /// </summary>
         private void DisplayPatternRegistFormInit()
         {
-            int nCount = 0;
             string[] alphabets ={"A","B","C","D","E","F","G","H","I","J","K","L","M","N","O","P"};
-            bool bComment = false;
+            bool bSM = false;
             int nTargetSize = GetPaletteMaxNumber();
             
             string strTitle;
@@ -56,35 +52,35 @@ namespace SuperMultiMode
 
             if (m_dwFunctionMode == SM_REGISTRATION_MODE || m_dwFunctionMode == POWER_EXE_MODE)
             {
-                bComment = true;
+                bSM = true;
 
                 dataGridViewRegist.Columns[INDEX_NUMBER].MinimumWidth = 98;
                 dataGridViewRegist.Columns[INDEX_NUMBER].Width = 98;
-                dataGridViewRegist.Columns[INDEX_NAME].MinimumWidth = 113;
-                dataGridViewRegist.Columns[INDEX_NAME].Width = 113;
-                dataGridViewRegist.Columns[INDEX_COMMENT].MinimumWidth = 113;
-                dataGridViewRegist.Columns[INDEX_COMMENT].Width = 113;
-                dataGridViewRegist.Columns[INDEX_AIR_GAP].MinimumWidth = 120;
-                dataGridViewRegist.Columns[INDEX_AIR_GAP].Width = 120;
+                dataGridViewRegist.Columns[INDEX_ADDRESS_Y].MinimumWidth = 113;
+                dataGridViewRegist.Columns[INDEX_ADDRESS_Y].Width = 113;
+                dataGridViewRegist.Columns[INDEX_ADDRESS_X].MinimumWidth = 113;
+                dataGridViewRegist.Columns[INDEX_ADDRESS_X].Width = 113;
+                dataGridViewRegist.Columns[INDEX_VALUE].MinimumWidth = 120;
+                dataGridViewRegist.Columns[INDEX_VALUE].Width = 120;
 
-                dataGridViewRegist.Columns[INDEX_PATTERN_TIME].Visible = false;
+                dataGridViewRegist.Columns[INDEX_MIXING].Visible = false;
             }
             else
             {
-                bComment = false;
+                bSM = false;
 
                 dataGridViewRegist.Columns[INDEX_NUMBER].MinimumWidth = 90;
                 dataGridViewRegist.Columns[INDEX_NUMBER].Width = 90;
-                dataGridViewRegist.Columns[INDEX_NAME].MinimumWidth = 93;
-                dataGridViewRegist.Columns[INDEX_NAME].Width = 93;
-                dataGridViewRegist.Columns[INDEX_COMMENT].MinimumWidth = 93;
-                dataGridViewRegist.Columns[INDEX_COMMENT].Width = 93;
-                dataGridViewRegist.Columns[INDEX_AIR_GAP].MinimumWidth = 90;
-                dataGridViewRegist.Columns[INDEX_AIR_GAP].Width = 90;
-                dataGridViewRegist.Columns[INDEX_PATTERN_TIME].MinimumWidth = 80;
-                dataGridViewRegist.Columns[INDEX_PATTERN_TIME].Width = 80;
+                dataGridViewRegist.Columns[INDEX_ADDRESS_Y].MinimumWidth = 93;
+                dataGridViewRegist.Columns[INDEX_ADDRESS_Y].Width = 93;
+                dataGridViewRegist.Columns[INDEX_ADDRESS_X].MinimumWidth = 93;
+                dataGridViewRegist.Columns[INDEX_ADDRESS_X].Width = 93;
+                dataGridViewRegist.Columns[INDEX_VALUE].MinimumWidth = 90;
+                dataGridViewRegist.Columns[INDEX_VALUE].Width = 90;
+                dataGridViewRegist.Columns[INDEX_MIXING].MinimumWidth = 80;
+                dataGridViewRegist.Columns[INDEX_MIXING].Width = 80;
 
-                dataGridViewRegist.Columns[INDEX_PATTERN_TIME].Visible = true;
+                dataGridViewRegist.Columns[INDEX_MIXING].Visible = true;
             }
 
             dataGridViewRegist.Rows.Clear();
@@ -103,13 +99,13 @@ namespace SuperMultiMode
                 dataGridViewRegist.Rows[nRow].Cells[INDEX_NUMBER].Value = j.ToString();
                 dataGridViewRegist.Rows[nRow].Cells[INDEX_NUMBER].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 dataGridViewRegist.Rows[nRow].Cells[INDEX_NUMBER].ReadOnly = true;
-                dataGridViewRegist.Rows[nRow].Cells[INDEX_NAME].Value = "";
-                dataGridViewRegist.Rows[nRow].Cells[INDEX_COMMENT].Value = "";
-                dataGridViewRegist.Rows[nRow].Cells[INDEX_AIR_GAP].Value = "";
+                dataGridViewRegist.Rows[nRow].Cells[INDEX_ADDRESS_Y].Value = "";
+                dataGridViewRegist.Rows[nRow].Cells[INDEX_ADDRESS_X].Value = "";
+                dataGridViewRegist.Rows[nRow].Cells[INDEX_VALUE].Value = "";
                 
-                if (!bComment)
+                if (!bSM)
                 {
-                    dataGridViewRegist.Rows[nRow].Cells[INDEX_PATTERN_TIME].Value = "";
+                    dataGridViewRegist.Rows[nRow].Cells[INDEX_MIXING].Value = "";
                 }
             }
             dataGridViewRegist.FirstDisplayedScrollingRowIndex = 0;
@@ -204,22 +200,22 @@ namespace SuperMultiMode
             if (m_nPaletteSel != 7)
             {
                 dGV96PatInspect.Enabled = true;
-                dataGridViewRegist.Columns[INDEX_NAME].ReadOnly = false;
-                dataGridViewRegist.Columns[INDEX_NAME].Visible = true;
+                dataGridViewRegist.Columns[INDEX_ADDRESS_Y].ReadOnly = false;
+                dataGridViewRegist.Columns[INDEX_ADDRESS_Y].Visible = true;
 
-                dataGridViewRegist.Columns[INDEX_COMMENT].ReadOnly = false;
-                dataGridViewRegist.Columns[INDEX_COMMENT].Visible = true;
+                dataGridViewRegist.Columns[INDEX_ADDRESS_X].ReadOnly = false;
+                dataGridViewRegist.Columns[INDEX_ADDRESS_X].Visible = true;
 
             }
             else
             {
                 dGV96PatInspect.Enabled = false;
 
-                dataGridViewRegist.Columns[INDEX_NAME].ReadOnly = true;
-                dataGridViewRegist.Columns[INDEX_NAME].Visible = false;
+                dataGridViewRegist.Columns[INDEX_ADDRESS_Y].ReadOnly = true;
+                dataGridViewRegist.Columns[INDEX_ADDRESS_Y].Visible = false;
 
-                dataGridViewRegist.Columns[INDEX_COMMENT].ReadOnly = true;
-                dataGridViewRegist.Columns[INDEX_COMMENT].Visible = false;
+                dataGridViewRegist.Columns[INDEX_ADDRESS_X].ReadOnly = true;
+                dataGridViewRegist.Columns[INDEX_ADDRESS_X].Visible = false;
             }
         }
 
@@ -370,7 +366,7 @@ namespace SuperMultiMode
                 if (m_PipettyRegist.m_PipettyInfo[nSel].nDeviceNo >= 0 && m_PipettyRegist.m_PipettyInfo[nSel].bSelected)
                 {
                     m_nPipettySelected = nSel;
-                    m_nDeviceNo = (short)m_PipettyRegist.m_PipettyInfo[nSel].nDeviceNo;
+                    m_nDeviceNo = m_PipettyRegist.m_PipettyInfo[nSel].nDeviceNo;
 
                     if (m_dwFunctionMode == EXIT_EXE_MODE)
                     {
@@ -405,11 +401,11 @@ namespace SuperMultiMode
                 {
                     if (m_dwFunctionMode == EXIT_EXE_MODE)
                     {
-                        bRet = BleUtyCls.fnExitInspectionMode(ref m_SharedMemoryCtrl, false, true, (short)(m_PipettyRegist.m_PipettyInfo[nSel].nDeviceNo));
+                        bRet = BleUtyCls.fnExitInspectionMode(ref m_SharedMemoryCtrl, false, true, m_PipettyRegist.m_PipettyInfo[nSel].nDeviceNo);
                     }
                     else if (m_dwFunctionMode == POWER_EXE_MODE)
                     {
-                        bRet = BleUtyCls.fnExitInspectionMode(ref m_SharedMemoryCtrl, true, true, (short)(m_PipettyRegist.m_PipettyInfo[nSel].nDeviceNo));
+                        bRet = BleUtyCls.fnExitInspectionMode(ref m_SharedMemoryCtrl, true, true, m_PipettyRegist.m_PipettyInfo[nSel].nDeviceNo);
                     }
                 }
                 if (bRet)
@@ -552,7 +548,7 @@ namespace SuperMultiMode
         /// <returns>結果</returns>
         private bool CheckSelectedPpettyData(int nIndex, bool bConnectBtn)
         {
-            bool bRet;
+            bool bSuperMulti;
 
             if (!BleUtyCls.fnGetFlashDataA(ref m_SharedMemoryCtrl, ref m_byFlashBuffA, 0, m_nDeviceNo))
             {
@@ -571,20 +567,20 @@ namespace SuperMultiMode
 
             if (m_dwFunctionMode == POWER_EXE_MODE)             //　吸引登録モード
             {
-                bRet = true;                        // 点検モードに入る情報なので吸引モードにして入る
+                bSuperMulti = true;                 // 点検モードに入る情報なので吸引モードにして入る
             }
             else if (m_dwFunctionMode == EXIT_EXE_MODE)             //　排出登録モード
             {
-                bRet = false;                        // 排出動作モードにして点検モードに入る
+                bSuperMulti = false;                 // 排出動作モードにして点検モードに入る
             }
             else                                  //　本体装着モード
             {
-                bRet = false;                        // 排出動作モードにして点検モードに入る
+                bSuperMulti = false;                 // 排出動作モードにして点検モードに入る
             }
 
             if (bConnectBtn)
             {
-                if (!(BleUtyCls.fnSetInspectionMode(ref m_SharedMemoryCtrl, bRet, m_nDeviceNo)))
+                if (!(BleUtyCls.fnSetInspectionMode(ref m_SharedMemoryCtrl, bSuperMulti, m_nDeviceNo)))
                 {
                     BleUtyCls.fnCloseBlePort(ref m_SharedMemoryCtrl, ref m_nDeviceNo);
                     return (false);
@@ -648,10 +644,10 @@ namespace SuperMultiMode
 
         // 登録一覧の列インデックス
         private const int INDEX_NUMBER = 0;
-        private const int INDEX_NAME = 1;
-        private const int INDEX_COMMENT = 2;
-        private const int INDEX_AIR_GAP = 3;
-        private const int INDEX_PATTERN_TIME = 4;
+        private const int INDEX_ADDRESS_Y = 1;
+        private const int INDEX_ADDRESS_X = 2;
+        private const int INDEX_VALUE = 3;
+        private const int INDEX_MIXING = 4;
 
         // ピペティの動作モード
         private const int PIPETTY_POWER_EXE_MODE = 0x0A00;
