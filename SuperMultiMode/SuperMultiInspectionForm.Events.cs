@@ -1058,9 +1058,9 @@ namespace SuperMultiMode
                                             || (m_nInspect[x, y] == EXE_EXHAUST)
                                             || (m_nInspect[x, y] == EXE_ABSORBED)
                                             || (m_nInspect[x, y] == EXE_PREPARED)
-                                            || (m_nInspect[x, y] == 256))
+                                            || (m_nInspect[x, y] == EXE_RUN))
                                         {
-                                            m_nInspect[x, y] = 4;
+                                            m_nInspect[x, y] = EXE_REGISTERED;
                                         }
 
 
@@ -1121,7 +1121,7 @@ namespace SuperMultiMode
 
         private void DispDataInit()
         {
-            for (int i = 0; i < 384; i++)
+            for (int i = 0; i < MAX_DISPENSE_NUMBER; i++)
             {
                 m_DispData[i].dValue = -1;
                 m_DispData[i].dMixValue = -1;

@@ -472,7 +472,7 @@ namespace SuperMultiMode
 						nAddrX = m_SuperMultiData.InspectionData[i].nAddressX;
 						nAddrY = m_SuperMultiData.InspectionData[i].nAddressY;
 						if (CheckPaletteAddress(nAddrX, nAddrY) == true)
-						{ m_nInspect[nAddrX, nAddrY] = 4; }
+						{ m_nInspect[nAddrX, nAddrY] = EXE_REGISTERED; }
 						m_DispData[nDataCount].dValue = fDat;
 						m_DispData[nDataCount].nAddressX = m_SuperMultiData.InspectionData[i].nAddressX;
 						m_DispData[nDataCount].nAddressY = m_SuperMultiData.InspectionData[i].nAddressY;
@@ -517,7 +517,7 @@ namespace SuperMultiMode
 					nAddrX = m_SuperMultiData.InspectionData[i].nAddressX;
 					nAddrY = m_SuperMultiData.InspectionData[i].nAddressY;
 					if (CheckPaletteAddress(nAddrX, nAddrY) == true)
-					{ m_nInspect[nAddrX, nAddrY] = 4; }
+					{ m_nInspect[nAddrX, nAddrY] = EXE_REGISTERED; }
 					m_DispData[nDataCount].dValue = fDat;
 					m_DispData[nDataCount].dMixValue = fMix;
 					m_DispData[nDataCount].nAddressX = m_SuperMultiData.InspectionData[i].nAddressX;
@@ -644,7 +644,7 @@ namespace SuperMultiMode
 						}
 						else
 						{
-							m_nInspect[nDataAdX, nDataAdY] = 4;
+							m_nInspect[nDataAdX, nDataAdY] = EXE_REGISTERED;
 						}
 					}
 				}
@@ -701,7 +701,7 @@ namespace SuperMultiMode
 						}
 						else
 						{
-							m_nInspect[nDataAdX, nDataAdY] = 4;
+							m_nInspect[nDataAdX, nDataAdY] = EXE_REGISTERED;
 						}
 					}
 				}
@@ -743,7 +743,7 @@ namespace SuperMultiMode
 						}
 						else
 						{
-							m_nInspect[nDataAdX, nDataAdY] = 4;
+							m_nInspect[nDataAdX, nDataAdY] = EXE_REGISTERED;
 						}
 					}
 				}
@@ -757,7 +757,7 @@ namespace SuperMultiMode
 						}
 						else
 						{
-							m_nInspect[nDataAdX, nDataAdY] = 4;
+							m_nInspect[nDataAdX, nDataAdY] = EXE_REGISTERED;
 						}
 					}
 				}

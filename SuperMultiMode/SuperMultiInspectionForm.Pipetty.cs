@@ -486,7 +486,7 @@ namespace SuperMultiMode
                                     m_nInspect[i, j] == EXE_ABSORBED || m_nInspect[i, j] == EXE_PREPARED ||
                                     m_nInspect[i, j] == EXE_RUN)
                             {
-                                m_nInspect[i, j] = EXE_FAILED;
+                                m_nInspect[i, j] = EXE_REGISTERED;
                             }
                         }
                     }
@@ -669,7 +669,7 @@ namespace SuperMultiMode
 
         // 実行状態
         private const int EXE_RUN = 256;
-        private const int EXE_FAILED = 4;
+        private const int EXE_REGISTERED = 4;
 
         #endregion
     }

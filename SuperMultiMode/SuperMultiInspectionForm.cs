@@ -81,7 +81,7 @@ namespace SuperMultiMode
         private const int ANIME_PHASE_RED = 2;
         private const int ANIME_PHASE_YELLOW_2 = 3;
 
-        // パレットの穴の状態（m_nInspect）: -1 空き、0 選択中、4 登録済(EXE_FAILED)、256 実行中(EXE_RUN)
+        // パレットの穴の状態（m_nInspect）: -1 空き、0 選択中、4 登録済(EXE_REGISTERED)、256 実行中(EXE_RUN)
         private const int PALLETGRID_REGIST_COLOR = -1;
         private const int EXE_PREPARED = 1;
         private const int EXE_ABSORBED = 2;
@@ -452,7 +452,7 @@ namespace SuperMultiMode
             {
                 case PALLETGRID_REGIST_COLOR: e.Value = m_ImgWell[0]; break;
                 case 0: e.Value = m_ImgWell[1]; break;
-                case EXE_FAILED: e.Value = m_ImgWell[2]; break;
+                case EXE_REGISTERED: e.Value = m_ImgWell[2]; break;
                 case EXE_PREPARED: e.Value = m_ImgWell[3]; break;
                 case EXE_ABSORBED: e.Value = m_ImgWell[4]; break;
                 case EXE_EXHAUST: e.Value = m_ImgWell[5]; break;
