@@ -15,7 +15,7 @@ namespace SuperMultiMode
 
 			m_SuperMultiData.InspectionHeader.nPipettyType = (int)m_dwPipettyClass;
 
-			if ((m_dwFunctionMode == SuperMultiInspectionForm.SM_REGISTRATION_MODE) || (m_dwFunctionMode == 0x000))
+			if ((m_dwFunctionMode == SuperMultiInspectionForm.SM_REGISTRATION_MODE) || (m_dwFunctionMode == RUN_SUPERMULTI_MODE))
 			{
 				m_SuperMultiData.InspectionHeader.nInspectionMode = 0;
 			}
@@ -41,7 +41,7 @@ namespace SuperMultiMode
 			int nAddressX = 0;
 			int nRunStart = 0;
 			int nRunEnd = GetPaletteMaxNumber() - 1;
-			int nBefMode = 0;
+			int nMaxCheckedValue = 0;
 			if (bRegist == false)
 			{
 				if ((cmbExeStart.SelectedIndex < 0) && (cmbExeEnd.SelectedIndex < 0))
@@ -110,19 +110,19 @@ namespace SuperMultiMode
 
 			m_SuperMultiData.InspectionHeader.nPaletteSel = m_nPaletteSel;
 
-			if (m_dwFunctionMode == 0x000 || m_dwFunctionMode == SuperMultiInspectionForm.SM_REGISTRATION_MODE)
+			if (m_dwFunctionMode == RUN_SUPERMULTI_MODE || m_dwFunctionMode == SuperMultiInspectionForm.SM_REGISTRATION_MODE)
 			{
 				bool bMultiAbsorb = false;
-				if ((m_dwFunctionMode == 0x000) && (CheckMultiAbsorbValue(60)))
+				if ((m_dwFunctionMode == RUN_SUPERMULTI_MODE) && (CheckMultiAbsorbValue(60)))
 				{
 					bMultiAbsorb = true;
 				}
 				int maxXSize = GetPaletteMaxXSize() - 1;
 				int maxYSize = GetPaletteMaxYSize() - 1;
-				int nMat;
-				for (nMat = nRunStart; nMat < nRunEnd + 1; nMat++)
+				int nRow;
+				for (nRow = nRunStart; nRow < nRunEnd + 1; nRow++)
 				{
-					if (!Double.TryParse((string)dataGridViewRegist.Rows[nMat].Cells[3].Value, out fDispVal))
+					if (!Double.TryParse((string)dataGridViewRegist.Rows[nRow].Cells[3].Value, out fDispVal))
 					{
 						if ((nDispCount != 0) && (nAbsorbValue != 0))
 						{
@@ -168,8 +168,8 @@ namespace SuperMultiMode
 					}
 					else
 					{
-						strAddrX = (string)dataGridViewRegist.Rows[nMat].Cells[2].Value;
-						strAddrY = (string)dataGridViewRegist.Rows[nMat].Cells[1].Value;
+						strAddrX = (string)dataGridViewRegist.Rows[nRow].Cells[2].Value;
+						strAddrY = (string)dataGridViewRegist.Rows[nRow].Cells[1].Value;
 						nAddressX = GetAddressXNumber(strAddrX);
 						nAddressY = GetAddressYNumber(strAddrY);
 						if (nAddressX >= 0 && nAddressX <= maxXSize && nAddressY >= 0 && nAddressY <= maxYSize)
@@ -190,14 +190,14 @@ namespace SuperMultiMode
 							bCheckNext = true;
 						}
 					}
-					else if (m_dwFunctionMode == 0x000)
+					else if (m_dwFunctionMode == RUN_SUPERMULTI_MODE)
 					{
-						if (nBefMode < nDispVal)
+						if (nMaxCheckedValue < nDispVal)
 						{
 							if (CheckMultiAbsorbValue(nDispVal) == false)
 							{
 								string strXY;
-								int nMultiPos = nMat + 1;
+								int nMultiPos = nRow + 1;
 								string strFailMsg = Resources.ids_FailAbsorbValueSM + System.Environment.NewLine;
 								strXY = Resources.ids_PipetteNo + "=" + nMultiPos.ToString();
 								strFailMsg = strFailMsg + " (" + strXY + " , ";
@@ -217,9 +217,9 @@ namespace SuperMultiMode
 							}
 							else
 							{
-								if (nBefMode < nDispVal)
+								if (nMaxCheckedValue < nDispVal)
 								{
-									nBefMode = nDispVal;
+									nMaxCheckedValue = nDispVal;
 								}
 							}
 
@@ -228,7 +228,7 @@ namespace SuperMultiMode
 						{
 							bCheckNext = true;
 						}
-						else if (nBefMode < (nAbsorbValue + nDispVal))
+						else if (nMaxCheckedValue < (nAbsorbValue + nDispVal))
 						{
 							if (CheckMultiAbsorbValue(nAbsorbValue + nDispVal) == false)
 							{
@@ -236,9 +236,9 @@ namespace SuperMultiMode
 							}
 							else
 							{
-								if (nBefMode < (nAbsorbValue + nDispVal))
+								if (nMaxCheckedValue < (nAbsorbValue + nDispVal))
 								{
-									nBefMode = (nAbsorbValue + nDispVal);
+									nMaxCheckedValue = (nAbsorbValue + nDispVal);
 								}
 							}
 						}
@@ -284,7 +284,7 @@ namespace SuperMultiMode
 			}
 			else
 			{
-				if ((m_dwFunctionMode == 0x010000) || (m_dwFunctionMode == SuperMultiInspectionForm.SF_REGISTRATION_MODE))
+				if ((m_dwFunctionMode == RUN_SUPERFORWARD_MODE) || (m_dwFunctionMode == SuperMultiInspectionForm.SF_REGISTRATION_MODE))
 				{
 					int maxXSize = GetPaletteMaxXSize() - 1;
 					int maxYSize = GetPaletteMaxYSize() - 1;
@@ -292,11 +292,11 @@ namespace SuperMultiMode
 					double fMixVal;
 					int nDispVal;
 					int nAddressY;
-					int nMat;
-					for (nMat = nRunStart; nMat < nRunEnd + 1; nMat++)
+					int nRow;
+					for (nRow = nRunStart; nRow < nRunEnd + 1; nRow++)
 					{
-						string strDispVal = (string)dataGridViewRegist.Rows[nMat].Cells[3].Value;
-						string strMixVal = (string)dataGridViewRegist.Rows[nMat].Cells[4].Value;
+						string strDispVal = (string)dataGridViewRegist.Rows[nRow].Cells[3].Value;
+						string strMixVal = (string)dataGridViewRegist.Rows[nRow].Cells[4].Value;
 						if (!Double.TryParse(strDispVal, out fDispVal))
 						{
 							if (nRegistNumber != 0)
@@ -340,8 +340,8 @@ namespace SuperMultiMode
 						}
 						else
 						{
-							string strAddrX = (string)dataGridViewRegist.Rows[nMat].Cells[2].Value;
-							string strAddrY = (string)dataGridViewRegist.Rows[nMat].Cells[1].Value;
+							string strAddrX = (string)dataGridViewRegist.Rows[nRow].Cells[2].Value;
+							string strAddrY = (string)dataGridViewRegist.Rows[nRow].Cells[1].Value;
 							nAddressX = GetAddressXNumber(strAddrX);
 							nAddressY = GetAddressYNumber(strAddrY);
 							if (nAddressX >= 0 && nAddressX <= maxXSize && nAddressY >= 0 && nAddressY <= maxYSize)
@@ -451,13 +451,13 @@ namespace SuperMultiMode
 			int nDataCount = 0;
 			for (int i = 0; i < m_SuperMultiData.InspectionHeader.nRegistNumber; i++)
 			{
-				if ((m_dwFunctionMode == 0x000) || (m_dwFunctionMode == SuperMultiInspectionForm.SM_REGISTRATION_MODE))
+				if ((m_dwFunctionMode == RUN_SUPERMULTI_MODE) || (m_dwFunctionMode == SuperMultiInspectionForm.SM_REGISTRATION_MODE))
 				{
 					if (m_SuperMultiData.InspectionData[i].nMode == 0)
 					{
 						dataGridViewRegist.Rows[nDataCount].Cells[2].Value = GetAddressXString(m_SuperMultiData.InspectionData[i].nAddressX);
 						dataGridViewRegist.Rows[nDataCount].Cells[1].Value = GetAddressYString(m_SuperMultiData.InspectionData[i].nAddressY);
-						fDat = (double)(m_SuperMultiData.InspectionData[i].nValue / 10.0);
+						fDat = m_SuperMultiData.InspectionData[i].nValue / 10.0;
 						dataGridViewRegist.Rows[nDataCount].Cells[3].Value = fDat.ToString("#.#");
 						DataRowView dv = (DataRowView)dataGridViewRegist.Rows[nDataCount].DataBoundItem;
 						if (dv != null)
@@ -479,11 +479,11 @@ namespace SuperMultiMode
 						nDataCount++;
 					}
 				}
-				else if (((m_dwFunctionMode == 0x010000) || (m_dwFunctionMode == SuperMultiInspectionForm.SF_REGISTRATION_MODE)) && (m_SuperMultiData.InspectionData[i].nMode == 0))
+				else if (((m_dwFunctionMode == RUN_SUPERFORWARD_MODE) || (m_dwFunctionMode == SuperMultiInspectionForm.SF_REGISTRATION_MODE)) && (m_SuperMultiData.InspectionData[i].nMode == 0))
 				{
 					dataGridViewRegist.Rows[nDataCount].Cells[2].Value = GetAddressXString(m_SuperMultiData.InspectionData[i].nAddressX);
 					dataGridViewRegist.Rows[nDataCount].Cells[1].Value = GetAddressYString(m_SuperMultiData.InspectionData[i].nAddressY);
-					fDat = (double)(m_SuperMultiData.InspectionData[i].nValue / 10.0);
+					fDat = m_SuperMultiData.InspectionData[i].nValue / 10.0;
 					if (fDat >= 20.0)
 					{
 						dataGridViewRegist.Rows[nDataCount].Cells[3].Value = fDat.ToString("####");
@@ -494,7 +494,7 @@ namespace SuperMultiMode
 					}
 					if (m_SuperMultiData.InspectionData[i].nMixingVal > 0)
 					{
-						fMix = (double)(m_SuperMultiData.InspectionData[i].nMixingVal / 10.0);
+						fMix = m_SuperMultiData.InspectionData[i].nMixingVal / 10.0;
 						if (fMix >= 20.0)
 						{
 							dataGridViewRegist.Rows[nDataCount].Cells[4].Value = fMix.ToString("####");
