@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
-using System.Security.Policy;
 using SuperMultiMode.Properties;
 using LormeNix.UserClass;
 using System.Drawing.Drawing2D;
@@ -175,7 +174,7 @@ namespace SuperMultiMode
         /// <param name="e"></param>
         private void btnExecute_Click(object sender, EventArgs e)
         {
-            int cmbbkup;
+            int nExeStartSel;
 
             if (m_nDeviceNo < 0)
             {
@@ -219,11 +218,11 @@ namespace SuperMultiMode
 
                 dataGridViewRegist.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 
-                cmbbkup = cmbExeStart.SelectedIndex;
+                nExeStartSel = cmbExeStart.SelectedIndex;
                 m_nStartOffs = 0;
-                if (cmbbkup != 0)
+                if (nExeStartSel != 0)
                 {
-                    m_nStartOffs = cmbbkup - 1;
+                    m_nStartOffs = nExeStartSel - 1;
                 }
                 dataGridViewRegist.FirstDisplayedScrollingRowIndex = m_nStartOffs;
                 m_nExeDispNum = -1;
