@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
-using System.Security.Policy;
 using SuperMultiMode.Properties;
 using LormeNix.UserClass;
 using System.Drawing.Drawing2D;
@@ -175,7 +174,7 @@ namespace SuperMultiMode
         /// <param name="e"></param>
         private void btnExecute_Click(object sender, EventArgs e)
         {
-            int cmbbkup;
+            int nExeStartSel;
 
             if (m_nDeviceNo < 0)
             {
@@ -219,11 +218,11 @@ namespace SuperMultiMode
 
                 dataGridViewRegist.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 
-                cmbbkup = cmbExeStart.SelectedIndex;
+                nExeStartSel = cmbExeStart.SelectedIndex;
                 m_nStartOffs = 0;
-                if (cmbbkup != 0)
+                if (nExeStartSel != 0)
                 {
-                    m_nStartOffs = cmbbkup - 1;
+                    m_nStartOffs = nExeStartSel - 1;
                 }
                 dataGridViewRegist.FirstDisplayedScrollingRowIndex = m_nStartOffs;
                 m_nExeDispNum = -1;
@@ -394,7 +393,7 @@ namespace SuperMultiMode
                     BleUtyCls.fnSendSTXPacketData(ref m_SharedMemoryCtrl, txBuff, 3, m_nDeviceNo);
                     if (BleUtyCls.fnGetBleSTXPacket(ref m_SharedMemoryCtrl, ref rxBuff, 7, 3000, m_nDeviceNo) == true)//３秒
                     {
-                        if ((rxBuff[0] == STX) && (rxBuff[3] == CMD_SUPERMULTI_ABORT) && (rxBuff[4] == CMD_RESULT_LEN) && (rxBuff[6] == ETX))
+                        if ((rxBuff[0] == STX) && (rxBuff[3] == CMD_SUPERMULTI_ABORT) && (rxBuff[4] == CMD_RESULT_ACK) && (rxBuff[6] == ETX))
                         {
                             bRetVal = true;
                             m_uPptSMStatus = 0;
@@ -473,7 +472,7 @@ namespace SuperMultiMode
                     BleUtyCls.fnSendSTXPacketData(ref m_SharedMemoryCtrl, txBuff, 3, m_nDeviceNo);
                     if (BleUtyCls.fnGetBleSTXPacket(ref m_SharedMemoryCtrl, ref rxBuff, 7, 3000, m_nDeviceNo) == true)//３秒
                     {
-                        if ((rxBuff[0] == STX) && (rxBuff[3] == CMD_SUPERFACE_ABORT) && (rxBuff[4] == CMD_RESULT_LEN) && (rxBuff[6] == ETX))
+                        if ((rxBuff[0] == STX) && (rxBuff[3] == CMD_SUPERFACE_ABORT) && (rxBuff[4] == CMD_RESULT_ACK) && (rxBuff[6] == ETX))
                         {
                             bRetVal = true;
                             m_uPptSFStatus = 0;
@@ -1058,9 +1057,9 @@ namespace SuperMultiMode
                                             || (m_nInspect[x, y] == EXE_EXHAUST)
                                             || (m_nInspect[x, y] == EXE_ABSORBED)
                                             || (m_nInspect[x, y] == EXE_PREPARED)
-                                            || (m_nInspect[x, y] == 256))
+                                            || (m_nInspect[x, y] == EXE_RUN))
                                         {
-                                            m_nInspect[x, y] = 4;
+                                            m_nInspect[x, y] = EXE_REGISTERED;
                                         }
 
 
@@ -1121,7 +1120,7 @@ namespace SuperMultiMode
 
         private void DispDataInit()
         {
-            for (int i = 0; i < 384; i++)
+            for (int i = 0; i < MAX_DISPENSE_NUMBER; i++)
             {
                 m_DispData[i].dValue = -1;
                 m_DispData[i].dMixValue = -1;

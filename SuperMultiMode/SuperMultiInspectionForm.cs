@@ -34,7 +34,7 @@ namespace SuperMultiMode
         public const byte CMD_GET_VBAT_LEVEL = 0x1E;        // バッテリーレベル取得（応答[5]がレベル）
         public const byte CMD_SUPERMULTI_ABORT = 0x1C;      // SuperMulti 中断
         public const byte CMD_SUPERFACE_ABORT = 0x2C;       // SingleForward 中断
-        public const byte CMD_RESULT_LEN = BleUtyCls.ACK;   // 中断応答[4]：受理
+        public const byte CMD_RESULT_ACK = BleUtyCls.ACK;   // 中断応答[4]：受理
         public const byte CMD_MOVING_ABORT = 0x16;          // 中断応答[4]：中断位置へ移動中
 
         // バッテリーレベル（CMD_GET_VBAT_LEVEL応答[5]）
@@ -81,7 +81,7 @@ namespace SuperMultiMode
         private const int ANIME_PHASE_RED = 2;
         private const int ANIME_PHASE_YELLOW_2 = 3;
 
-        // パレットの穴の状態（m_nInspect）: -1 空き、0 選択中、4 登録済(EXE_FAILED)、256 実行中(EXE_RUN)
+        // パレットの穴の状態（m_nInspect）: -1 空き、0 選択中、4 登録済(EXE_REGISTERED)、256 実行中(EXE_RUN)
         private const int PALLETGRID_REGIST_COLOR = -1;
         private const int EXE_PREPARED = 1;
         private const int EXE_ABSORBED = 2;
@@ -286,7 +286,7 @@ namespace SuperMultiMode
         /// <summary>
         /// ロード時の処理（表示毎の初期化）
         /// </summary>
-        private void SuperMultiInspectionForn_Load(object sender, EventArgs e)
+        private void SuperMultiInspectionForm_Load(object sender, EventArgs e)
         {
             int i, nCnt;
 
@@ -393,7 +393,7 @@ namespace SuperMultiMode
         /// <summary>
         /// 閉じる時の処理（スレッド停止、切断）
         /// </summary>
-        private void SuperMultiInspectionForn_FormClosing(object sender, FormClosingEventArgs e)
+        private void SuperMultiInspectionForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             m_bSMThreadLoop = false;
             m_bSMExeThreadLoop = false;
@@ -430,7 +430,7 @@ namespace SuperMultiMode
         /// <summary>
         /// 閉じた後の処理
         /// </summary>
-        private void SuperMultiInspectionForn_FormClosed(object sender, FormClosedEventArgs e)
+        private void SuperMultiInspectionForm_FormClosed(object sender, FormClosedEventArgs e)
         {
         }
 
@@ -452,7 +452,7 @@ namespace SuperMultiMode
             {
                 case PALLETGRID_REGIST_COLOR: e.Value = m_ImgWell[0]; break;
                 case 0: e.Value = m_ImgWell[1]; break;
-                case EXE_FAILED: e.Value = m_ImgWell[2]; break;
+                case EXE_REGISTERED: e.Value = m_ImgWell[2]; break;
                 case EXE_PREPARED: e.Value = m_ImgWell[3]; break;
                 case EXE_ABSORBED: e.Value = m_ImgWell[4]; break;
                 case EXE_EXHAUST: e.Value = m_ImgWell[5]; break;
