@@ -120,10 +120,10 @@ namespace LormeNix.UserClass
             // Open戻し値を取得する
             short nBufLength;
             nBufLength = BleSharedMemory.GetReceiveBuffDataNumber((short)SharedMemoryCtrl.DEVICE_NAME_TYPE.CONNECT_RESPONSE);
-            byte[] nRecvData = new byte[nBufLength];
-            if (BleSharedMemory.GetReceiveBuffData((short)SharedMemoryCtrl.DEVICE_NAME_TYPE.CONNECT_RESPONSE, nBufLength, ref nRecvData))
+            byte[] byRecvData = new byte[nBufLength];
+            if (BleSharedMemory.GetReceiveBuffData((short)SharedMemoryCtrl.DEVICE_NAME_TYPE.CONNECT_RESPONSE, nBufLength, ref byRecvData))
             {
-                strData = Encoding.ASCII.GetString(nRecvData);
+                strData = Encoding.ASCII.GetString(byRecvData);
                 if (Int16.TryParse(strData, out short nResult))
                 {
                     nDeviceNo = nResult;
@@ -197,11 +197,11 @@ namespace LormeNix.UserClass
                 // Open戻し値取得
                 short nBufLength;
                 nBufLength = BleSharedMemory.GetReceiveBuffDataNumber((short)SharedMemoryCtrl.DEVICE_NAME_TYPE.CONNECT_RESPONSE);
-                byte[] nRecvData = new byte[nBufLength];
-                if (BleSharedMemory.GetReceiveBuffData((short)SharedMemoryCtrl.DEVICE_NAME_TYPE.CONNECT_RESPONSE, nBufLength, ref nRecvData))
+                byte[] byRecvData = new byte[nBufLength];
+                if (BleSharedMemory.GetReceiveBuffData((short)SharedMemoryCtrl.DEVICE_NAME_TYPE.CONNECT_RESPONSE, nBufLength, ref byRecvData))
                 {
                     String strData;
-                    strData = Encoding.ASCII.GetString(nRecvData);
+                    strData = Encoding.ASCII.GetString(byRecvData);
 
                     if (strData == "OK")
                     {
@@ -227,11 +227,11 @@ namespace LormeNix.UserClass
             intP = 0;
             if (bSuperMulti == true)
             {
-                byCommand[intP++] = (byte)(0X10);
+                byCommand[intP++] = 0X10;
             }
             else
             {
-                byCommand[intP++] = (byte)(0X20);
+                byCommand[intP++] = 0X20;
             }
 
             if (fnSendSTXPacketData(ref BleSharedMemory, byCommand, 3, nDeviceNo))
@@ -372,7 +372,7 @@ namespace LormeNix.UserClass
                 {
                     if (fnGetBleSTXPacket(ref BleSharedMemory, ref byReadBuff, 7, COMMAND_READ_TIME, nDeviceNo))
                     {
-                        if ((byReadBuff[0] == STX) && (byReadBuff[3] == (byte)0x13) &&
+                        if ((byReadBuff[0] == STX) && (byReadBuff[3] == 0x13) &&
                             (byReadBuff[4] == ACK) && (byReadBuff[6] == ETX))
                         {
                             bRcode = true;
@@ -405,7 +405,7 @@ namespace LormeNix.UserClass
                     {
                         if (fnGetBleSTXPacket(ref BleSharedMemory, ref byReadBuff, 7, COMMAND_READ_TIME, nDeviceNo))
                         {
-                            if ((byReadBuff[0] == STX) && (byReadBuff[3] == (byte)0x13) &&
+                            if ((byReadBuff[0] == STX) && (byReadBuff[3] == 0x13) &&
                                 (byReadBuff[4] == ACK) && (byReadBuff[6] == ETX))
                             {
                                 bRcode = true;
@@ -441,7 +441,7 @@ namespace LormeNix.UserClass
                 {
                     if (fnGetBleSTXPacket(ref BleSharedMemory, ref byReadBuff, 7, COMMAND_READ_TIME, nDeviceNo))
                     {
-                        if ((byReadBuff[0] == STX) && (byReadBuff[3] == (byte)0x14) &&
+                        if ((byReadBuff[0] == STX) && (byReadBuff[3] == 0x14) &&
                             (byReadBuff[4] == ACK) && (byReadBuff[6] == ETX))
                         {
 
@@ -1088,12 +1088,12 @@ namespace LormeNix.UserClass
             byCommand[nPointW++] = (byte)nBank;
             if (fnSendESCPacketData(ref BleSharedMemory, byCommand, (short)nPointW, nDeviceNo))
             {
-                if (fnWaitSerialReceive(ref BleSharedMemory, 13, 2000, nDeviceNo))
+                if (fnWaitSerialReceive(ref BleSharedMemory, ESC_PACKET_SIZE, 2000, nDeviceNo))
                 {
                     // ESCArrayにETX * CRが存在するようになったため、修正
                     if (fnGetBleESCPacket(ref BleSharedMemory, ref byReadBuff, 500, nDeviceNo))
                     {
-                        if ((byReadBuff[0] == 0x1b) && (byReadBuff[1] == 0x72) && (byReadBuff[2] == (byte)nBank))
+                        if ((byReadBuff[0] == ESC) && (byReadBuff[1] == 0x72) && (byReadBuff[2] == (byte)nBank))
                         {
                             for (nI = 3; nI < (3 + 8); nI++)
                             {
@@ -1160,13 +1160,13 @@ namespace LormeNix.UserClass
 
             if (fnSendESCPacketData(ref BleSharedMemory, byCommand, (short)nPointW, nDeviceNo))
             {
-                if (fnWaitSerialReceive(ref BleSharedMemory, 13, 2000, nDeviceNo))
+                if (fnWaitSerialReceive(ref BleSharedMemory, ESC_PACKET_SIZE, 2000, nDeviceNo))
                 {
                     if (!fnGetBleESCPacket2(ref BleSharedMemory, ref byReadBuff, 500, nDeviceNo))
                     {
                         if (fnGetBleESCPacket(ref BleSharedMemory, ref byReadBuff, 500, nDeviceNo))
                         {
-                            if ((byReadBuff[0] == 0x1b) && (byReadBuff[1] == 0x81) && (byReadBuff[2] == (byte)nBank))
+                            if ((byReadBuff[0] == ESC) && (byReadBuff[1] == 0x81) && (byReadBuff[2] == (byte)nBank))
                             {
                                 for (nI = 3; nI < (3 + 8); nI++)
                                 {
@@ -1178,7 +1178,7 @@ namespace LormeNix.UserClass
                     }
                     else
                     {
-                        if ((byReadBuff[0] == 0x1b) && (byReadBuff[1] == 0x81) && (byReadBuff[2] == (byte)nBank))
+                        if ((byReadBuff[0] == ESC) && (byReadBuff[1] == 0x81) && (byReadBuff[2] == (byte)nBank))
                         {
                             for (nI = 3; nI < (3 + 16); nI += 2)
                             {
@@ -1196,7 +1196,7 @@ namespace LormeNix.UserClass
                     {
                         if (fnGetBleESCPacket(ref BleSharedMemory, ref byReadBuff, 20, nDeviceNo))
                         {
-                            if ((byReadBuff[0] == 0x1b) && (byReadBuff[1] == 0x81) && (byReadBuff[2] == (byte)nBank))
+                            if ((byReadBuff[0] == ESC) && (byReadBuff[1] == 0x81) && (byReadBuff[2] == (byte)nBank))
                             {
                                 for (nI = 3; nI < (3 + 8); nI++)
                                 {
@@ -1366,11 +1366,11 @@ namespace LormeNix.UserClass
             strVersion = "";
             if (fnSendESCPacketData(ref BleSharedMemory, byCommand, (short)intP, nDeviceNo))
             {
-                if (fnWaitSerialReceive(ref BleSharedMemory, 13, COMMAND_RESPONS_TIME, nDeviceNo))
+                if (fnWaitSerialReceive(ref BleSharedMemory, ESC_PACKET_SIZE, COMMAND_RESPONS_TIME, nDeviceNo))
                 {
                     if (fnGetBleESCPacket(ref BleSharedMemory, ref byReadBuff, COMMAND_READ_TIME, nDeviceNo))
                     {
-                        if ((byReadBuff[0] == 0x1b) &&
+                        if ((byReadBuff[0] == ESC) &&
                             (byReadBuff[1] == (byte)'v'))
                         {
                             string strData = "";
@@ -1592,7 +1592,7 @@ namespace LormeNix.UserClass
                 // checksumを付加する
                 byBufET[nPointT++] = fnCalcCheckSum(byBufET, (short)(nCmdLength + 1));
                 // リターンを付加する
-                byBufET[nPointT++] = 0x0d;
+                byBufET[nPointT++] = CR;
 
                 // データ送信前に、従来のACKやENQ、XON、XOFFといった受信データを破棄
                 if (fnClearBleBuffermsec(ref BleSharedMemory, CLEAR_BUFF_TIME0, nDeviceNo))
