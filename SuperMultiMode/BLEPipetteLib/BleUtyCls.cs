@@ -505,7 +505,7 @@ namespace LormeNix.UserClass
             int nByteNum = 0;
             int nState = 0;
             int nI;
-            int nQ = 0;
+            int nDataLength = 0;
             int nRecvCount = 0;
 
             for (nI = 0; nI < nBytes; nI++)
@@ -550,19 +550,19 @@ namespace LormeNix.UserClass
                                 }
                                 break;
                             case 1: // L
-                                nQ = byBufET[nPoint];
+                                nDataLength = byBufET[nPoint];
                                 byBufR[nByteNum++] = byBufET[nPoint++];
                                 nState = 2;
                                 break;
                             case 2: // H
-                                nQ += (byBufET[nPoint] << 8);
+                                nDataLength += (byBufET[nPoint] << 8);
                                 byBufR[nByteNum++] = byBufET[nPoint++];
                                 nState = 3;
                                 break;
                             case 3: // 受信データ
                                 byBufR[nByteNum++] = byBufET[nPoint++];
                                 nRecvCount++;
-                                if (nRecvCount >= nQ)
+                                if (nRecvCount >= nDataLength)
                                 {
                                     if ((nByteNum - 2) < 0) return (false);
                                     if (fnCalcCheckSum(byBufR, (short)(nByteNum - 2)) != byBufR[nByteNum - 2])
@@ -598,7 +598,7 @@ namespace LormeNix.UserClass
             int nByteNum = 0;
             int nState = 0;
             int nI;
-            int nQ = 0;
+            int nDataLength = 0;
             int nRecvCount = 0;
 
             for (nI = 0; nI < nBytes; nI++)
@@ -634,19 +634,19 @@ namespace LormeNix.UserClass
                                 }
                                 break;
                             case 1: // L
-                                nQ = byBufET[nPoint];
+                                nDataLength = byBufET[nPoint];
                                 byBufR[nByteNum++] = byBufET[nPoint++];
                                 nState = 2;
                                 break;
                             case 2: // H
-                                nQ += (byBufET[nPoint] << 8);
+                                nDataLength += (byBufET[nPoint] << 8);
                                 byBufR[nByteNum++] = byBufET[nPoint++];
                                 nState = 3;
                                 break;
                             case 3: // 受信データ
                                 byBufR[nByteNum++] = byBufET[nPoint++];
                                 nRecvCount++;
-                                if (nRecvCount >= nQ)
+                                if (nRecvCount >= nDataLength)
                                 {
                                     if ((nByteNum - 2) < 0) return (false);
                                     if ((fnCalcCheckSum(byBufR, (short)(nByteNum - 2)) == byBufR[nByteNum - 2]) ||
@@ -746,8 +746,8 @@ namespace LormeNix.UserClass
             int nPoint = 0;
             int nPoint2 = 0;
             int nI;
-            int nJ;
-            int iHeartLF = 256;
+            int nDataLength;
+            int iLFPos = 256;
             bool bCheck = false;
 
             // 最初に受信バッファをクリア
@@ -780,15 +780,15 @@ namespace LormeNix.UserClass
             byTmpBuf[nPoint2++] = byBufET[nPoint++];
 
             // データ長格納
-            nJ = byBufET[nPoint];
+            nDataLength = byBufET[nPoint];
             byTmpBuf[nPoint2++] = byBufET[nPoint++];
-            nJ += (byBufET[nPoint] << 8);
+            nDataLength += (byBufET[nPoint] << 8);
             byTmpBuf[nPoint2++] = byBufET[nPoint++];
 
-            if (nJ != (nBytes - 3)) return false;
+            if (nDataLength != (nBytes - 3)) return false;
 
             // シリアルコードを見て、データCRやLF入っていたら、LFを挿入して格納する
-            for (nI = 0; nI < nJ; nI++)
+            for (nI = 0; nI < nDataLength; nI++)
             {
                 if (nPoint >= nDataNum) return false;
                 if (nI < 3)
@@ -800,7 +800,7 @@ namespace LormeNix.UserClass
                 {
                     byTmpBuf[nPoint2++] = byBufET[nPoint++];
                     byTmpBuf[nPoint2] = LF;
-                    iHeartLF = nPoint2;
+                    iLFPos = nPoint2;
                     nPoint2++;
                 }
                 else
@@ -814,9 +814,9 @@ namespace LormeNix.UserClass
             {
                 bCheck = true;
             }
-            else if (iHeartLF < byTmpBuf.Length)
+            else if (iLFPos < byTmpBuf.Length)
             {
-                byTmpBuf[iHeartLF] = CR;
+                byTmpBuf[iLFPos] = CR;
                 if (fnCalcCheckSum(byTmpBuf, (short)(nPoint2 - 2)) == byTmpBuf[nPoint2 - 2])
                 {
                     bCheck = true;
@@ -956,7 +956,7 @@ namespace LormeNix.UserClass
             {
                 Byte[] byRewriteByte = new Byte[] { LF, CR };
 
-                foreach (var eValue in byRewriteByte)
+                foreach (var byValue in byRewriteByte)
                 {
                     j = 0;
 
@@ -966,7 +966,7 @@ namespace LormeNix.UserClass
                         byTmpBuf[j++] = byBufOrg[i];
                         if (i == nESCPos + 3)
                         {
-                            byTmpBuf[j++] = eValue;
+                            byTmpBuf[j++] = byValue;
                         }
                     }
 
