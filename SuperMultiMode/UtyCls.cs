@@ -26,21 +26,21 @@ namespace SuperMultiMode
 
         public static void fnCheckPipettyMaxVal(ref double dPipettyMaxVal, byte[] byFlashBuffA, byte[] byFlashBuffB)
         {
-			double	nValOfFlash = -1;
-			double	nValOfPety = -1;
+			double	dValOfFlash = -1;
+			double	dValOfPety = -1;
 			switch (byFlashBuffA[6])
 			{
-			case 0: nValOfPety =  20d; break;
-			case 1: nValOfPety = 250d; break;
-			case 2: nValOfPety = 1000d; break;
+			case 0: dValOfPety =  20d; break;
+			case 1: dValOfPety = 250d; break;
+			case 2: dValOfPety = 1000d; break;
 			}
 			if (byFlashBuffB[48] != 0xFF && byFlashBuffB[49] != 0xFF)
 			{
-				nValOfFlash = (UInt16)(byFlashBuffB[48] + (byFlashBuffB[49] << 8));
-				nValOfFlash /= 10;
-				if (nValOfPety >= nValOfFlash)
+				dValOfFlash = (UInt16)(byFlashBuffB[48] + (byFlashBuffB[49] << 8));
+				dValOfFlash /= 10;
+				if (dValOfPety >= dValOfFlash)
 				{
-					dPipettyMaxVal = nValOfFlash;
+					dPipettyMaxVal = dValOfFlash;
 				}
 			}
         }
@@ -50,7 +50,7 @@ namespace SuperMultiMode
             string strMacAddress = "00 00 00 00 00 00";
             int		nPos			= 0;
             int		nStrLen			= strSource.Length;
-            int		nDeviceIndex	= 0;
+            int		nCharPos		= 0;
 
             int		i;
             string	strDec;
@@ -61,12 +61,12 @@ namespace SuperMultiMode
                 strDec = strSource.Substring(nPos,12);
 
                 strMacAddress = "";
-                nDeviceIndex = 0;
+                nCharPos = 0;
                 for( i = 0; i < 6; i++ )
                 {
-                    strMacAddress += strDec.Substring(nDeviceIndex,2);
+                    strMacAddress += strDec.Substring(nCharPos,2);
                     strMacAddress += " ";
-                    nDeviceIndex += 2;
+                    nCharPos += 2;
                 }
             }
 
