@@ -77,7 +77,7 @@ namespace SuperMultiMode
         {
             string strMacAddress = "****";
 
-            int     nRes;
+            int     nCharPos;
 			string strKey = @"SYSTEM\CurrentControlSet\Enum\";
 			strKey += strSource;
 			strKey += @"\Device Parameters";
@@ -88,13 +88,13 @@ namespace SuperMultiMode
             Key.Close();
             if( strGet.Length >= 16 )
             {
-                nRes = 15;
+                nCharPos = 15;
                 strMacAddress = "";
                 for( int i = 0; i < 6; i++ )
                 {
-                    strMacAddress += strGet.Substring(nRes,2);
+                    strMacAddress += strGet.Substring(nCharPos,2);
                     strMacAddress += " ";
-                    nRes -= 3;
+                    nCharPos -= 3;
                 }
             }
             return strMacAddress;
@@ -105,7 +105,7 @@ namespace SuperMultiMode
             string strMacAddress = "****";
             int		i;
             int     nPos    = 0;
-            int     nPre    = 0;
+            int     nCharPos = 0;
             int     nLoop   = 9999;
             int     nStrLen = strSource.Length;
             string  strDec;
@@ -123,12 +123,12 @@ namespace SuperMultiMode
             {
                 strDec = strSource.Substring(nPos+1,12);
                 strMacAddress = "";
-                nPre = 0;
+                nCharPos = 0;
                 for( i = 0; i < 6; i++ )
                 {
-                    strMacAddress += strDec.Substring(nPre,2);
+                    strMacAddress += strDec.Substring(nCharPos,2);
                     strMacAddress += " ";
-                    nPre += 2;
+                    nCharPos += 2;
                 }
             }
 
