@@ -120,10 +120,10 @@ namespace LormeNix.UserClass
             // Open戻し値を取得する
             short nBufLength;
             nBufLength = BleSharedMemory.GetReceiveBuffDataNumber((short)SharedMemoryCtrl.DEVICE_NAME_TYPE.CONNECT_RESPONSE);
-            byte[] nRecvData = new byte[nBufLength];
-            if (BleSharedMemory.GetReceiveBuffData((short)SharedMemoryCtrl.DEVICE_NAME_TYPE.CONNECT_RESPONSE, nBufLength, ref nRecvData))
+            byte[] byRecvData = new byte[nBufLength];
+            if (BleSharedMemory.GetReceiveBuffData((short)SharedMemoryCtrl.DEVICE_NAME_TYPE.CONNECT_RESPONSE, nBufLength, ref byRecvData))
             {
-                strData = Encoding.ASCII.GetString(nRecvData);
+                strData = Encoding.ASCII.GetString(byRecvData);
                 if (Int16.TryParse(strData, out short nResult))
                 {
                     nDeviceNo = nResult;
@@ -197,11 +197,11 @@ namespace LormeNix.UserClass
                 // Open戻し値取得
                 short nBufLength;
                 nBufLength = BleSharedMemory.GetReceiveBuffDataNumber((short)SharedMemoryCtrl.DEVICE_NAME_TYPE.CONNECT_RESPONSE);
-                byte[] nRecvData = new byte[nBufLength];
-                if (BleSharedMemory.GetReceiveBuffData((short)SharedMemoryCtrl.DEVICE_NAME_TYPE.CONNECT_RESPONSE, nBufLength, ref nRecvData))
+                byte[] byRecvData = new byte[nBufLength];
+                if (BleSharedMemory.GetReceiveBuffData((short)SharedMemoryCtrl.DEVICE_NAME_TYPE.CONNECT_RESPONSE, nBufLength, ref byRecvData))
                 {
                     String strData;
-                    strData = Encoding.ASCII.GetString(nRecvData);
+                    strData = Encoding.ASCII.GetString(byRecvData);
 
                     if (strData == "OK")
                     {
@@ -227,11 +227,11 @@ namespace LormeNix.UserClass
             intP = 0;
             if (bSuperMulti == true)
             {
-                byCommand[intP++] = (byte)(0X10);
+                byCommand[intP++] = 0X10;
             }
             else
             {
-                byCommand[intP++] = (byte)(0X20);
+                byCommand[intP++] = 0X20;
             }
 
             if (fnSendSTXPacketData(ref BleSharedMemory, byCommand, 3, nDeviceNo))
@@ -372,7 +372,7 @@ namespace LormeNix.UserClass
                 {
                     if (fnGetBleSTXPacket(ref BleSharedMemory, ref byReadBuff, 7, COMMAND_READ_TIME, nDeviceNo))
                     {
-                        if ((byReadBuff[0] == STX) && (byReadBuff[3] == (byte)0x13) &&
+                        if ((byReadBuff[0] == STX) && (byReadBuff[3] == 0x13) &&
                             (byReadBuff[4] == ACK) && (byReadBuff[6] == ETX))
                         {
                             bRcode = true;
@@ -405,7 +405,7 @@ namespace LormeNix.UserClass
                     {
                         if (fnGetBleSTXPacket(ref BleSharedMemory, ref byReadBuff, 7, COMMAND_READ_TIME, nDeviceNo))
                         {
-                            if ((byReadBuff[0] == STX) && (byReadBuff[3] == (byte)0x13) &&
+                            if ((byReadBuff[0] == STX) && (byReadBuff[3] == 0x13) &&
                                 (byReadBuff[4] == ACK) && (byReadBuff[6] == ETX))
                             {
                                 bRcode = true;
@@ -441,7 +441,7 @@ namespace LormeNix.UserClass
                 {
                     if (fnGetBleSTXPacket(ref BleSharedMemory, ref byReadBuff, 7, COMMAND_READ_TIME, nDeviceNo))
                     {
-                        if ((byReadBuff[0] == STX) && (byReadBuff[3] == (byte)0x14) &&
+                        if ((byReadBuff[0] == STX) && (byReadBuff[3] == 0x14) &&
                             (byReadBuff[4] == ACK) && (byReadBuff[6] == ETX))
                         {
 
@@ -505,7 +505,7 @@ namespace LormeNix.UserClass
             int nByteNum = 0;
             int nState = 0;
             int nI;
-            int nQ = 0;
+            int nDataLength = 0;
             int nRecvCount = 0;
 
             for (nI = 0; nI < nBytes; nI++)
@@ -550,19 +550,19 @@ namespace LormeNix.UserClass
                                 }
                                 break;
                             case 1: // L
-                                nQ = byBufET[nPoint];
+                                nDataLength = byBufET[nPoint];
                                 byBufR[nByteNum++] = byBufET[nPoint++];
                                 nState = 2;
                                 break;
                             case 2: // H
-                                nQ += (byBufET[nPoint] << 8);
+                                nDataLength += (byBufET[nPoint] << 8);
                                 byBufR[nByteNum++] = byBufET[nPoint++];
                                 nState = 3;
                                 break;
                             case 3: // 受信データ
                                 byBufR[nByteNum++] = byBufET[nPoint++];
                                 nRecvCount++;
-                                if (nRecvCount >= nQ)
+                                if (nRecvCount >= nDataLength)
                                 {
                                     if ((nByteNum - 2) < 0) return (false);
                                     if (fnCalcCheckSum(byBufR, (short)(nByteNum - 2)) != byBufR[nByteNum - 2])
@@ -598,7 +598,7 @@ namespace LormeNix.UserClass
             int nByteNum = 0;
             int nState = 0;
             int nI;
-            int nQ = 0;
+            int nDataLength = 0;
             int nRecvCount = 0;
 
             for (nI = 0; nI < nBytes; nI++)
@@ -634,19 +634,19 @@ namespace LormeNix.UserClass
                                 }
                                 break;
                             case 1: // L
-                                nQ = byBufET[nPoint];
+                                nDataLength = byBufET[nPoint];
                                 byBufR[nByteNum++] = byBufET[nPoint++];
                                 nState = 2;
                                 break;
                             case 2: // H
-                                nQ += (byBufET[nPoint] << 8);
+                                nDataLength += (byBufET[nPoint] << 8);
                                 byBufR[nByteNum++] = byBufET[nPoint++];
                                 nState = 3;
                                 break;
                             case 3: // 受信データ
                                 byBufR[nByteNum++] = byBufET[nPoint++];
                                 nRecvCount++;
-                                if (nRecvCount >= nQ)
+                                if (nRecvCount >= nDataLength)
                                 {
                                     if ((nByteNum - 2) < 0) return (false);
                                     if ((fnCalcCheckSum(byBufR, (short)(nByteNum - 2)) == byBufR[nByteNum - 2]) ||
@@ -746,8 +746,8 @@ namespace LormeNix.UserClass
             int nPoint = 0;
             int nPoint2 = 0;
             int nI;
-            int nJ;
-            int iHeartLF = 256;
+            int nDataLength;
+            int iLFPos = 256;
             bool bCheck = false;
 
             // 最初に受信バッファをクリア
@@ -780,15 +780,15 @@ namespace LormeNix.UserClass
             byTmpBuf[nPoint2++] = byBufET[nPoint++];
 
             // データ長格納
-            nJ = byBufET[nPoint];
+            nDataLength = byBufET[nPoint];
             byTmpBuf[nPoint2++] = byBufET[nPoint++];
-            nJ += (byBufET[nPoint] << 8);
+            nDataLength += (byBufET[nPoint] << 8);
             byTmpBuf[nPoint2++] = byBufET[nPoint++];
 
-            if (nJ != (nBytes - 3)) return false;
+            if (nDataLength != (nBytes - 3)) return false;
 
             // シリアルコードを見て、データCRやLF入っていたら、LFを挿入して格納する
-            for (nI = 0; nI < nJ; nI++)
+            for (nI = 0; nI < nDataLength; nI++)
             {
                 if (nPoint >= nDataNum) return false;
                 if (nI < 3)
@@ -800,7 +800,7 @@ namespace LormeNix.UserClass
                 {
                     byTmpBuf[nPoint2++] = byBufET[nPoint++];
                     byTmpBuf[nPoint2] = LF;
-                    iHeartLF = nPoint2;
+                    iLFPos = nPoint2;
                     nPoint2++;
                 }
                 else
@@ -814,9 +814,9 @@ namespace LormeNix.UserClass
             {
                 bCheck = true;
             }
-            else if (iHeartLF < byTmpBuf.Length)
+            else if (iLFPos < byTmpBuf.Length)
             {
-                byTmpBuf[iHeartLF] = CR;
+                byTmpBuf[iLFPos] = CR;
                 if (fnCalcCheckSum(byTmpBuf, (short)(nPoint2 - 2)) == byTmpBuf[nPoint2 - 2])
                 {
                     bCheck = true;
@@ -956,7 +956,7 @@ namespace LormeNix.UserClass
             {
                 Byte[] byRewriteByte = new Byte[] { LF, CR };
 
-                foreach (var eValue in byRewriteByte)
+                foreach (var byValue in byRewriteByte)
                 {
                     j = 0;
 
@@ -966,7 +966,7 @@ namespace LormeNix.UserClass
                         byTmpBuf[j++] = byBufOrg[i];
                         if (i == nESCPos + 3)
                         {
-                            byTmpBuf[j++] = eValue;
+                            byTmpBuf[j++] = byValue;
                         }
                     }
 
@@ -1088,12 +1088,12 @@ namespace LormeNix.UserClass
             byCommand[nPointW++] = (byte)nBank;
             if (fnSendESCPacketData(ref BleSharedMemory, byCommand, (short)nPointW, nDeviceNo))
             {
-                if (fnWaitSerialReceive(ref BleSharedMemory, 13, 2000, nDeviceNo))
+                if (fnWaitSerialReceive(ref BleSharedMemory, ESC_PACKET_SIZE, 2000, nDeviceNo))
                 {
                     // ESCArrayにETX * CRが存在するようになったため、修正
                     if (fnGetBleESCPacket(ref BleSharedMemory, ref byReadBuff, 500, nDeviceNo))
                     {
-                        if ((byReadBuff[0] == 0x1b) && (byReadBuff[1] == 0x72) && (byReadBuff[2] == (byte)nBank))
+                        if ((byReadBuff[0] == ESC) && (byReadBuff[1] == 0x72) && (byReadBuff[2] == (byte)nBank))
                         {
                             for (nI = 3; nI < (3 + 8); nI++)
                             {
@@ -1160,13 +1160,13 @@ namespace LormeNix.UserClass
 
             if (fnSendESCPacketData(ref BleSharedMemory, byCommand, (short)nPointW, nDeviceNo))
             {
-                if (fnWaitSerialReceive(ref BleSharedMemory, 13, 2000, nDeviceNo))
+                if (fnWaitSerialReceive(ref BleSharedMemory, ESC_PACKET_SIZE, 2000, nDeviceNo))
                 {
                     if (!fnGetBleESCPacket2(ref BleSharedMemory, ref byReadBuff, 500, nDeviceNo))
                     {
                         if (fnGetBleESCPacket(ref BleSharedMemory, ref byReadBuff, 500, nDeviceNo))
                         {
-                            if ((byReadBuff[0] == 0x1b) && (byReadBuff[1] == 0x81) && (byReadBuff[2] == (byte)nBank))
+                            if ((byReadBuff[0] == ESC) && (byReadBuff[1] == 0x81) && (byReadBuff[2] == (byte)nBank))
                             {
                                 for (nI = 3; nI < (3 + 8); nI++)
                                 {
@@ -1178,7 +1178,7 @@ namespace LormeNix.UserClass
                     }
                     else
                     {
-                        if ((byReadBuff[0] == 0x1b) && (byReadBuff[1] == 0x81) && (byReadBuff[2] == (byte)nBank))
+                        if ((byReadBuff[0] == ESC) && (byReadBuff[1] == 0x81) && (byReadBuff[2] == (byte)nBank))
                         {
                             for (nI = 3; nI < (3 + 16); nI += 2)
                             {
@@ -1196,7 +1196,7 @@ namespace LormeNix.UserClass
                     {
                         if (fnGetBleESCPacket(ref BleSharedMemory, ref byReadBuff, 20, nDeviceNo))
                         {
-                            if ((byReadBuff[0] == 0x1b) && (byReadBuff[1] == 0x81) && (byReadBuff[2] == (byte)nBank))
+                            if ((byReadBuff[0] == ESC) && (byReadBuff[1] == 0x81) && (byReadBuff[2] == (byte)nBank))
                             {
                                 for (nI = 3; nI < (3 + 8); nI++)
                                 {
@@ -1366,11 +1366,11 @@ namespace LormeNix.UserClass
             strVersion = "";
             if (fnSendESCPacketData(ref BleSharedMemory, byCommand, (short)intP, nDeviceNo))
             {
-                if (fnWaitSerialReceive(ref BleSharedMemory, 13, COMMAND_RESPONS_TIME, nDeviceNo))
+                if (fnWaitSerialReceive(ref BleSharedMemory, ESC_PACKET_SIZE, COMMAND_RESPONS_TIME, nDeviceNo))
                 {
                     if (fnGetBleESCPacket(ref BleSharedMemory, ref byReadBuff, COMMAND_READ_TIME, nDeviceNo))
                     {
-                        if ((byReadBuff[0] == 0x1b) &&
+                        if ((byReadBuff[0] == ESC) &&
                             (byReadBuff[1] == (byte)'v'))
                         {
                             string strData = "";
@@ -1592,7 +1592,7 @@ namespace LormeNix.UserClass
                 // checksumを付加する
                 byBufET[nPointT++] = fnCalcCheckSum(byBufET, (short)(nCmdLength + 1));
                 // リターンを付加する
-                byBufET[nPointT++] = 0x0d;
+                byBufET[nPointT++] = CR;
 
                 // データ送信前に、従来のACKやENQ、XON、XOFFといった受信データを破棄
                 if (fnClearBleBuffermsec(ref BleSharedMemory, CLEAR_BUFF_TIME0, nDeviceNo))
