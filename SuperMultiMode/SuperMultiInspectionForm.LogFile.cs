@@ -108,7 +108,7 @@ namespace SuperMultiMode
 		{
 			string path = this.m_DataPathList.GetData(1);
 			string text;
-			if (this.m_dwFunctionMode == 0U)
+			if (this.m_dwFunctionMode == RUN_SUPERMULTI_MODE)
 			{
 				text = "SM_";
 				text += DateTime.Now.ToString("yyyyMMdd_HHmmss");
@@ -145,7 +145,7 @@ namespace SuperMultiMode
 					Spacing = 0f,
 					BorderColor = new BaseColor(0, 0, 0)
 				};
-				if (this.m_dwFunctionMode == 0U)
+				if (this.m_dwFunctionMode == RUN_SUPERMULTI_MODE)
 				{
 					text = Resources.ids_LogTitleSuperMultiMode;
 				}
@@ -223,8 +223,7 @@ namespace SuperMultiMode
 					Colspan = 2
 				};
 				table.AddCell(cell);
-				int lineCount = remarks.Length;
-				for (int i = 1; i < lineCount; i++)
+				for (int i = 1; i < remarks.Length; i++)
 				{
 					text = "            ";
 					text += remarks[i];
@@ -238,7 +237,7 @@ namespace SuperMultiMode
 				document.Add(new Paragraph(" ", font));
 				document.Add(new Paragraph(" ", font));
 				Table table2;
-				if (this.m_dwFunctionMode == 0U)
+				if (this.m_dwFunctionMode == RUN_SUPERMULTI_MODE)
 				{
 					table2 = new Table(7);
 					table2.Width = 100f;
@@ -289,7 +288,7 @@ namespace SuperMultiMode
 				cell = new Cell(new Phrase("Volume", font));
 				cell.GrayFill = 0.8f;
 				table2.AddCell(cell);
-				if (this.m_dwFunctionMode == 65536U)
+				if (this.m_dwFunctionMode == RUN_SUPERFACE_MODE)
 				{
 					cell = new Cell(new Phrase("Mixing", font));
 					cell.GrayFill = 0.8f;
@@ -318,7 +317,7 @@ namespace SuperMultiMode
 						case 1:
 							text = Resources.ids_LogAbsorb;
 							break;
-						case 240:
+						case MODE_SKIP:
 							text = "";
 							break;
 						default:
@@ -411,14 +410,14 @@ namespace SuperMultiMode
 						cell = new Cell(new Phrase(text, font));
 						table2.AddCell(cell);
 					}
-					double volume = (double)this.m_SuperMultiData.InspectionData[i].nValue;
+					double volume = this.m_SuperMultiData.InspectionData[i].nValue;
 					volume /= 10.0;
 					text = volume.ToString("###0.0");
 					cell = new Cell(new Phrase(text, font));
 					table2.AddCell(cell);
-					if (this.m_dwFunctionMode == 65536U)
+					if (this.m_dwFunctionMode == RUN_SUPERFACE_MODE)
 					{
-						volume = (double)this.m_SuperMultiData.InspectionData[i].nMixingVal;
+						volume = this.m_SuperMultiData.InspectionData[i].nMixingVal;
 						volume /= 10.0;
 						text = volume.ToString("###0.0");
 						cell = new Cell(new Phrase(text, font));
@@ -505,13 +504,13 @@ namespace SuperMultiMode
 		{
 			bool result = false;
 			short receiveBuffDataNumber = this.m_SharedMemoryCtrl.GetReceiveBuffDataNumber(this.m_nDeviceNo);
-			byte[] buffer = new byte[(int)receiveBuffDataNumber];
+			byte[] buffer = new byte[receiveBuffDataNumber];
 			if (receiveBuffDataNumber > 0 && this.m_SharedMemoryCtrl.GetReceiveBuffData(this.m_nDeviceNo, receiveBuffDataNumber, ref buffer))
 			{
 				short index = 0;
-				while ((int)index < (int)receiveBuffDataNumber)
+				while (index < receiveBuffDataNumber)
 				{
-					if (buffer[(int)index] == 17)
+					if (buffer[index] == BleUtyCls.XON)
 					{
 						result = true;
 						break;
@@ -527,13 +526,13 @@ namespace SuperMultiMode
 		{
 			bool result = false;
 			short receiveBuffDataNumber = this.m_SharedMemoryCtrl.GetReceiveBuffDataNumber(this.m_nDeviceNo);
-			byte[] buffer = new byte[(int)receiveBuffDataNumber];
+			byte[] buffer = new byte[receiveBuffDataNumber];
 			if (receiveBuffDataNumber > 0 && this.m_SharedMemoryCtrl.GetReceiveBuffData(this.m_nDeviceNo, receiveBuffDataNumber, ref buffer))
 			{
 				short index = 0;
-				while ((int)index < (int)receiveBuffDataNumber)
+				while (index < receiveBuffDataNumber)
 				{
-					if (buffer[(int)index] == 19)
+					if (buffer[index] == BleUtyCls.XOFF)
 					{
 						result = true;
 						break;
@@ -551,7 +550,7 @@ namespace SuperMultiMode
 			string path = this.m_DataPathList.GetData(1);
 			path += "\\";
 			string fileName;
-			if (this.m_dwFunctionMode == 0U)
+			if (this.m_dwFunctionMode == RUN_SUPERMULTI_MODE)
 			{
 				fileName = "SM_";
 				fileName += timeStamp;
@@ -570,7 +569,7 @@ namespace SuperMultiMode
 				string line = "Header_start,";
 				streamWriter.WriteLine(line);
 				line = "Title,";
-				if (this.m_dwFunctionMode == 0U)
+				if (this.m_dwFunctionMode == RUN_SUPERMULTI_MODE)
 				{
 					line += Resources.ids_LogTitleSuperMultiMode;
 				}
@@ -638,8 +637,7 @@ namespace SuperMultiMode
 				line += ",";
 				line += remarks[0];
 				streamWriter.WriteLine(line);
-				int lineCount = remarks.Length;
-				for (int i = 1; i < lineCount; i++)
+				for (int i = 1; i < remarks.Length; i++)
 				{
 					line = ",";
 					line += remarks[i];
@@ -647,7 +645,7 @@ namespace SuperMultiMode
 				}
 				line = "Header_end,";
 				streamWriter.WriteLine(line);
-				if (this.m_dwFunctionMode == 65536U)
+				if (this.m_dwFunctionMode == RUN_SUPERFACE_MODE)
 				{
 					line = "No,in/out,address(Y),(X),volume,mixing,speed,time,,,";
 				}
@@ -672,7 +670,7 @@ namespace SuperMultiMode
 						case 1:
 							line += Resources.ids_LogAbsorb;
 							break;
-						case 240:
+						case MODE_SKIP:
 							break;
 						default:
 							line += this.m_SuperMultiData.InspectionData[i].nMode.ToString();
@@ -758,13 +756,13 @@ namespace SuperMultiMode
 						line += ",";
 						line += ",";
 					}
-					double volume = (double)this.m_SuperMultiData.InspectionData[i].nValue;
+					double volume = this.m_SuperMultiData.InspectionData[i].nValue;
 					volume /= 10.0;
 					line += volume.ToString("###0.0");
 					line += ",";
-					if (this.m_dwFunctionMode == 65536U)
+					if (this.m_dwFunctionMode == RUN_SUPERFACE_MODE)
 					{
-						volume = (double)this.m_SuperMultiData.InspectionData[i].nMixingVal;
+						volume = this.m_SuperMultiData.InspectionData[i].nMixingVal;
 						volume /= 10.0;
 						line += volume.ToString("###0.0");
 						line += ",";
