@@ -2,9 +2,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Threading;
 using LormeNix.UserClass;
-using System.ComponentModel;
-using System.Threading;
-using System.Windows.Forms;
 
 namespace SuperMultiMode
 {
@@ -14,7 +11,7 @@ namespace SuperMultiMode
         private void SuperMultiPhaseCheckThread()
         {
             byte[] bySendBuff = new byte[32];
-            byte[] bReceiveBuff = new byte[32];
+            byte[] byReceiveBuff = new byte[32];
             bool bRet = false;
             ushort uwPptFunction = 0;
             ushort uwPrePptFunction = 0xffff;
@@ -55,7 +52,7 @@ namespace SuperMultiMode
                     try
                     {
                         m_SMMutex.WaitOne();
-                        bRet = BleUtyCls.fnGetPipettyFunction(ref m_SharedMemoryCtrl, ref uwPptFunction, m_nDeviceNo, bReceiveBuff);
+                        bRet = BleUtyCls.fnGetPipettyFunction(ref m_SharedMemoryCtrl, ref uwPptFunction, m_nDeviceNo, byReceiveBuff);
                         if (bRet == false)
                         {
                             nConnectRetryCnt++;
@@ -113,7 +110,7 @@ namespace SuperMultiMode
                                 case P_SM_REST_EXHAUST_WAIT:
                                 case P_SM_RE_START:
                                 case 0x00100000:
-                                    m_nBatLevel = bReceiveBuff[6];
+                                    m_nBatLevel = byReceiveBuff[6];
                                     break;
                                 default:
                                     break;
@@ -139,7 +136,7 @@ namespace SuperMultiMode
                             if (SMStartProc())
                             {
                                 m_uPptSMStatus = 0x00010000;
-                                StartAnimation(1);
+                                StartAnimation(ANIME_TYPE_A1A2A3);
                             }
                         }
                         uwPrePptFunction = uwPptFunction;
@@ -153,7 +150,7 @@ namespace SuperMultiMode
                                 if (SMStartProc())
                                 {
                                     m_uPptSMStatus = 0x00010000;
-                                    StartAnimation(1);
+                                    StartAnimation(ANIME_TYPE_A1A2A3);
                                 }
                             }
                         }
@@ -238,7 +235,7 @@ namespace SuperMultiMode
                         if (SMExhaustProc())
                         {
                             m_uPptSMStatus = 0x00070000;
-                            StartAnimation(2);
+                            StartAnimation(ANIME_TYPE_A3A2A1);
                         }
                         uwPrePptFunction = uwPptFunction;
                         break;
@@ -289,7 +286,7 @@ namespace SuperMultiMode
                         if (m_uPptSMStatus != 0x00010000)
                         {
                             m_uPptSMStatus = 0x00010000;
-                            StartAnimation(1);
+                            StartAnimation(ANIME_TYPE_A1A2A3);
                         }
                         uwPrePptFunction = uwPptFunction;
                         break;
@@ -321,7 +318,7 @@ namespace SuperMultiMode
                             }
 
                             m_uPptSMStatus = P_SM_REST_EXHAUST_WAIT;
-                            StartAnimation(3);
+                            StartAnimation(ANIME_TYPE_B3B2B1);
                         }
                         else
                         {
@@ -397,7 +394,7 @@ namespace SuperMultiMode
         private void SingleForwardPhaseCheckThread()
         {
             byte[] bySendBuff = new byte[32];
-            byte[] bReceiveBuff = new byte[32];
+            byte[] byReceiveBuff = new byte[32];
             bool bRet = false;
             ushort uwPptFunction = 0;
             ushort uwPrePptFunction = 0xffff;
@@ -436,7 +433,7 @@ namespace SuperMultiMode
                     try
                     {
                         m_SMMutex.WaitOne();
-                        bRet = BleUtyCls.fnGetPipettyFunction(ref m_SharedMemoryCtrl, ref uwPptFunction, m_nDeviceNo, bReceiveBuff);
+                        bRet = BleUtyCls.fnGetPipettyFunction(ref m_SharedMemoryCtrl, ref uwPptFunction, m_nDeviceNo, byReceiveBuff);
                         if (bRet == false)
                         {
                             nConnectRetryCnt++;
@@ -480,7 +477,7 @@ namespace SuperMultiMode
                                 case 0x00020010:
                                 case 0x00030000:
                                 case 0x00100000:
-                                    m_nBatLevel = bReceiveBuff[6];
+                                    m_nBatLevel = byReceiveBuff[6];
                                     break;
                                 default:
                                     break;
@@ -516,7 +513,7 @@ namespace SuperMultiMode
                                 if (SFStartFunc())
                                 {
                                     m_uPptSFStatus = 0x00010000;
-                                    StartAnimation(1);
+                                    StartAnimation(ANIME_TYPE_A1A2A3);
                                 }
                             }
                             uwPrePptFunction = uwPptFunction;
@@ -537,7 +534,7 @@ namespace SuperMultiMode
                                 if (SFStartFunc())
                                 {
                                     m_uPptSFStatus = 0x00020000;
-                                    StartAnimation(1);
+                                    StartAnimation(ANIME_TYPE_A1A2A3);
                                 }
                             }
                             uwPrePptFunction = uwPptFunction;
@@ -588,7 +585,7 @@ namespace SuperMultiMode
                                 if (SFExhaustProc())
                                 {
                                     m_uPptSFStatus = 0x00030000;
-                                    StartAnimation(2);
+                                    StartAnimation(ANIME_TYPE_A3A2A1);
                                 }
                             }
                             uwPrePptFunction = uwPptFunction;
@@ -619,7 +616,7 @@ namespace SuperMultiMode
                             {
                                 m_strToolStrip1Text = Properties.Resources.ids_WaitDispenseRest;
                                 m_uPptSFStatus = 0x00070000;
-                                StartAnimation(3);
+                                StartAnimation(ANIME_TYPE_B3B2B1);
                             }
                             uwPrePptFunction = uwPptFunction;
                             break;
@@ -684,7 +681,7 @@ namespace SuperMultiMode
                             if (uwPptFunction == 0x630)
                             {
                                 EndAnimation();
-                                StartAnimation(3);
+                                StartAnimation(ANIME_TYPE_B3B2B1);
                             }
                             else if ((uwPptFunction == 0x634) || (uwPptFunction == 0x638)
                                 || (uwPptFunction == 0x640))
@@ -744,10 +741,10 @@ namespace SuperMultiMode
             Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(m_strCulture, false);
             switch (m_dwFunctionMode)
             {
-            case 0x00000000:
+            case RUN_SUPERMULTI_MODE:
                     SuperMultiPhaseCheckThread();
                 break;
-            case 0x00010000:
+            case RUN_SUPERFACE_MODE:
                     SingleForwardPhaseCheckThread();
                 break;
             default:
