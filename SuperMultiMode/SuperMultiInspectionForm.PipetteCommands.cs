@@ -1,7 +1,6 @@
 using LormeNix.UserClass;
 using System;
 using System.ComponentModel;
-using System.Drawing.Printing;
 using System.IO.Ports;
 using System.Threading;
 using System.Windows.Forms;
@@ -19,22 +18,22 @@ namespace SuperMultiMode
             byte[] bPacket = new byte[32];
             byte[] bPktData = new byte[32];
             int nIndex;
-            ushort uTime;
-            ushort uAdr;
+            ushort uValue;
+            ushort uDispCount;
 
             int x;
             int y;
 
             bool bRetc = true;
 
-            uTime = (ushort)(m_SuperMultiData.InspectionData[m_nExeNum].nValue);
-            uAdr = (ushort)(m_SuperMultiData.InspectionData[m_nExeNum].nAddressX);
+            uValue = (ushort)(m_SuperMultiData.InspectionData[m_nExeNum].nValue);
+            uDispCount = (ushort)(m_SuperMultiData.InspectionData[m_nExeNum].nAddressX);
 
             nIndex = 0;
-            bPacket[nIndex++] = (byte)((int)Command.SM_ABSORB);
-            bPacket[nIndex++] = (byte)(uTime & 0xFF);
-            bPacket[nIndex++] = (byte)(uTime >> 8 & 0xFF);
-            bPacket[nIndex++] = (byte)(uAdr & 0xFF);
+            bPacket[nIndex++] = (byte)Command.SM_ABSORB;
+            bPacket[nIndex++] = (byte)(uValue & 0xFF);
+            bPacket[nIndex++] = (byte)(uValue >> 8 & 0xFF);
+            bPacket[nIndex++] = (byte)(uDispCount & 0xFF);
 
             try
             {
@@ -49,8 +48,8 @@ namespace SuperMultiMode
                         break;
                     }
                     //リプライ
-                    if ((bPktData[0] == 0x02) && (bPktData[3] == (byte)((int)Command.SM_ABSORB)) &&
-                        (bPktData[4] == 0x06) && (bPktData[6] == 0x03))
+                    if ((bPktData[0] == STX) && (bPktData[3] == (byte)Command.SM_ABSORB) &&
+                        (bPktData[4] == BleUtyCls.ACK) && (bPktData[6] == ETX))
                     {
                         if (m_nExeNum > 0)
                         {
@@ -69,7 +68,7 @@ namespace SuperMultiMode
                         }
 
                         int i = m_nExeNum + 1;
-                        for (nIndex = 0; nIndex < uAdr; nIndex++)
+                        for (nIndex = 0; nIndex < uDispCount; nIndex++)
                         {
                             if (m_SuperMultiData.InspectionData[i + nIndex].nMode != 0)
                             {
@@ -89,16 +88,16 @@ namespace SuperMultiMode
 
                         if (m_nExeNum > 0 && m_nAbsorbStart >= 0 && m_nAbsorbEnd >= 0)
                         {
-                            for (int eee = m_nAbsorbStart; eee < m_nAbsorbEnd; eee++)
+                            for (int nRow = m_nAbsorbStart; nRow < m_nAbsorbEnd; nRow++)
                             {
-                                dataGridViewRegist.Rows[eee].DefaultCellStyle.BackColor = m_defaultCellStyle.BackColor;
+                                dataGridViewRegist.Rows[nRow].DefaultCellStyle.BackColor = m_defaultCellStyle.BackColor;
                             }
                         }
                         // 実行中の吸光項目を色付け
                         int j = m_nExeDispNum;
                         m_nAbsorbStart = j;
-                        m_nAbsorbEnd   = m_nAbsorbStart + uAdr;
-                        for (nIndex = 0; nIndex < uAdr; nIndex++)
+                        m_nAbsorbEnd   = m_nAbsorbStart + uDispCount;
+                        for (nIndex = 0; nIndex < uDispCount; nIndex++)
                         {
                             dataGridViewRegist.Rows[j + nIndex].DefaultCellStyle.BackColor = m_absorbeCellStyle.BackColor;
                         }
@@ -141,7 +140,7 @@ namespace SuperMultiMode
             byte[] bPktData = new byte[32];
             int nIndex;
 
-            ushort uTime;
+            ushort uValue;
             ushort uAdr;
 
             int x;
@@ -160,7 +159,7 @@ namespace SuperMultiMode
             if (m_SuperMultiData.InspectionData[m_nExeNum].nMode == 0)
             {
                 m_strToolStrip1Text = Properties.Resources.ids_WaitDispenseCommand;
-                uTime = (ushort)(m_SuperMultiData.InspectionData[m_nExeNum].nValue);
+                uValue = (ushort)(m_SuperMultiData.InspectionData[m_nExeNum].nValue);
                 if (m_SuperMultiData.InspectionData[m_nExeNum - 1].nMode == 0)
                 {
                     uAdr = (ushort)(m_nStartOffs + m_nExeDispNum + 1);
@@ -171,9 +170,9 @@ namespace SuperMultiMode
                 }
 
                 nIndex = 0;
-                bPacket[nIndex++] = (byte)((int)Command.SM_EXHAUST);
-                bPacket[nIndex++] = (byte)(uTime & 0xFF);
-                bPacket[nIndex++] = (byte)(uTime >> 8 & 0xFF);
+                bPacket[nIndex++] = (byte)Command.SM_EXHAUST;
+                bPacket[nIndex++] = (byte)(uValue & 0xFF);
+                bPacket[nIndex++] = (byte)(uValue >> 8 & 0xFF);
                 bPacket[nIndex++] = (byte)(uAdr & 0xFF);
 
                 try
@@ -188,8 +187,8 @@ namespace SuperMultiMode
                             break;
                         }
                         //リプライ
-                        if ((bPktData[0] == 0x02) && (bPktData[3] == (byte)((int)Command.SM_EXHAUST)) &&
-                            (bPktData[4] == 0x06) && (bPktData[6] == 0x03))
+                        if ((bPktData[0] == STX) && (bPktData[3] == (byte)Command.SM_EXHAUST) &&
+                            (bPktData[4] == BleUtyCls.ACK) && (bPktData[6] == ETX))
                         {
                             x = m_SuperMultiData.InspectionData[m_nExeNum].nAddressX;
                             y = m_SuperMultiData.InspectionData[m_nExeNum].nAddressY;
@@ -265,7 +264,7 @@ namespace SuperMultiMode
             return bRetc;
         }
         /// <summary>
-        /// Superの最初の処理
+        /// SuperMultiの最初の処理
         /// </summary>
         /// <returns>true：正常、false：異常</returns>
         private bool SMStartProc()
@@ -373,7 +372,7 @@ namespace SuperMultiMode
         }
 
         /// <summary>
-        /// SuperFormの最初の処理
+        /// SingleForwardの最初の処理
         /// </summary>
         /// <returns>true：正常、false：異常</returns>
         private bool SFStartFunc()
@@ -401,7 +400,7 @@ namespace SuperMultiMode
                 uValue = (ushort)(m_SuperMultiData.InspectionData[m_nExeNum].nValue);
 
                 nIndex = 0;
-                bPacket[nIndex++] = (byte)((int)Command.SF_ABSORB);
+                bPacket[nIndex++] = (byte)Command.SF_ABSORB;
                 bPacket[nIndex++] = (byte)(uValue & 0xFF);
                 bPacket[nIndex++] = (byte)(uValue >> 8 & 0xFF);
                 bPacket[nIndex++] = (byte)(m_nSFIdCount & 0xFF);
@@ -419,9 +418,9 @@ namespace SuperMultiMode
                             break;
                         }
                         //リプライ
-                        if ((bPktData[0] == 0x02) && (bPktData[3] == (byte)((int)Command.SF_ABSORB))
+                        if ((bPktData[0] == STX) && (bPktData[3] == (byte)Command.SF_ABSORB)
                             && (bPktData[4] == (byte)(m_nSFIdCount & 0xFF)) 
-                            && (bPktData[5] == 0x06) && (bPktData[7] == 0x03))
+                            && (bPktData[5] == BleUtyCls.ACK) && (bPktData[7] == ETX))
                         {
                             if (m_nExeNum > 0)
                             {
@@ -458,9 +457,9 @@ namespace SuperMultiMode
                             System.Windows.Forms.Application.DoEvents();
                             break;
                         }
-                        else if ((bPktData[0] == 0x02) && (bPktData[3] == (byte)((int)Command.SF_ABSORB))
+                        else if ((bPktData[0] == STX) && (bPktData[3] == (byte)Command.SF_ABSORB)
                             && (bPktData[4] == (byte)(m_nSFIdCount & 0xFF)) 
-                            && (bPktData[5] == 0x16) && (bPktData[7] == 0x03))
+                            && (bPktData[5] == 0x16) && (bPktData[7] == ETX))
                         {
                             if (m_nExeNum > 0)
                             {
@@ -504,9 +503,9 @@ namespace SuperMultiMode
                             System.Windows.Forms.Application.DoEvents();
                             break;
                         }
-                        else if ((bPktData[0] == 0x02) && (bPktData[3] == (byte)((int)Command.SF_ABSORB))
+                        else if ((bPktData[0] == STX) && (bPktData[3] == (byte)Command.SF_ABSORB)
                             && (bPktData[4] == (byte)(m_nSFIdCount & 0xFF)) 
-                            && (bPktData[5] == 0x15) && (bPktData[7] == 0x03))
+                            && (bPktData[5] == BleUtyCls.NACK) && (bPktData[7] == ETX))
                         {
                             if (m_nExeNum > 0)
                             {
@@ -602,7 +601,7 @@ namespace SuperMultiMode
         }
 
         /// <summary>
-        /// SuperFormのExhaust許可処理
+        /// SingleForwardのExhaust許可処理
         /// </summary>
         /// <returns>true：正常、false：異常</returns>
         private bool SFExhaustPermitProc()
@@ -617,7 +616,7 @@ namespace SuperMultiMode
 
             bool bRetc = true;
             nIndex = 0;
-            bPacket[nIndex++] = (byte)((int)Command.SF_EXHAUST_REQ);
+            bPacket[nIndex++] = (byte)Command.SF_EXHAUST_REQ;
             bPacket[nIndex++] = (byte)(m_nSFIdCount & 0xFF);
 
             try
@@ -633,9 +632,9 @@ namespace SuperMultiMode
                         break;
                     }
                     //リプライ
-                    if ((bPktData[0] == 0x02) && (bPktData[3] == (byte)((int)Command.SF_EXHAUST_REQ))
+                    if ((bPktData[0] == STX) && (bPktData[3] == (byte)Command.SF_EXHAUST_REQ)
                         && (bPktData[4] == (byte)(m_nSFIdCount & 0xFF)) 
-                        && (bPktData[5] == 0x06) && (bPktData[7] == 0x03))
+                        && (bPktData[5] == BleUtyCls.ACK) && (bPktData[7] == ETX))
                     {
                         //Exhaust = In Progress依頼に対し、Exhaust可能なとき
                         m_nSFIdCount++;
@@ -699,7 +698,7 @@ namespace SuperMultiMode
         }
 
         /// <summary>
-        /// SuperFormのExhaust処理
+        /// SingleForwardのExhaust処理
         /// </summary>
         /// <returns>true：正常、false：異常</returns>
         private bool SFExhaustProc()
@@ -717,7 +716,7 @@ namespace SuperMultiMode
             return bRetc;
         }
         /// <summary>
-        /// SuperFormのMixingコマンド送信処理
+        /// SingleForwardのMixingコマンド送信処理
         /// </summary>
         /// <returns>true：正常、false：異常</returns>
         private bool SFMixingProc()
@@ -725,20 +724,20 @@ namespace SuperMultiMode
             byte[] bPacket = new byte[32];
             byte[] bPktData = new byte[32];
             int nIndex;
-            ushort uTBD = 0;
+            ushort uMixingVal = 0;
 
             bool bRetc = true;
 
             if ((m_nExeNum > 0) && (m_SuperMultiData.InspectionData[m_nExeNum - 1].nMixingVal > 0))
             {
                 // Mixingは吸光移注Execute直前の待ち時間なので、移注Stepの最後で設定されている
-                uTBD = (ushort)m_SuperMultiData.InspectionData[m_nExeNum - 1].nMixingVal;
+                uMixingVal = (ushort)m_SuperMultiData.InspectionData[m_nExeNum - 1].nMixingVal;
             }
 
             nIndex = 0;
-            bPacket[nIndex++] = (byte)((int)Command.SF_MIXING);
-            bPacket[nIndex++] = (byte)(uTBD & 0xFF);
-            bPacket[nIndex++] = (byte)(uTBD >> 8 & 0xFF);
+            bPacket[nIndex++] = (byte)Command.SF_MIXING;
+            bPacket[nIndex++] = (byte)(uMixingVal & 0xFF);
+            bPacket[nIndex++] = (byte)(uMixingVal >> 8 & 0xFF);
 
             try
             {
@@ -753,14 +752,14 @@ namespace SuperMultiMode
                         break;
                     }
                     //リプライ
-                    if ((bPktData[0] == 0x02) && (bPktData[3] == (byte)((int)Command.SF_MIXING)) &&
-                        (bPktData[4] == 0x06) && (bPktData[6] == 0x03))
+                    if ((bPktData[0] == STX) && (bPktData[3] == (byte)Command.SF_MIXING) &&
+                        (bPktData[4] == BleUtyCls.ACK) && (bPktData[6] == ETX))
                     {
                         bRetc = true;
                         break;
                     }
-                    else if ((bPktData[0] == 0x02) && (bPktData[3] == (byte)((int)Command.SF_MIXING)) &&
-                        (bPktData[4] == 0x16) && (bPktData[6] == 0x03))
+                    else if ((bPktData[0] == STX) && (bPktData[3] == (byte)Command.SF_MIXING) &&
+                        (bPktData[4] == 0x16) && (bPktData[6] == ETX))
                     {
                         MessageBox.Show(Properties.Resources.ids_FailAbsorbValue, Properties.Resources.ids_AplTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
@@ -793,7 +792,7 @@ namespace SuperMultiMode
             return bRetc;
         }
         /// <summary>
-        /// SuperFormの強制終了処理
+        /// SingleForwardの強制終了処理
         /// </summary>
         private void SFAbortProc()
         {
