@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Drawing;            // 2016.08.08
 using System.Drawing.Drawing2D;  // 2016.08.08
-using System.Drawing.Printing;
 using System.Runtime.InteropServices;  // ver.5.0.0.8
 using SuperMultiMode.Properties;       // ver.5.0.0.8
 using LormeNix.UserClass;//ver.5.1.0.0
@@ -117,7 +116,7 @@ namespace SuperMultiMode
         {
             switch (m_nAnimeType)
             {
-                case 1:     // rect(0, 30) - (12, 43)
+                case ANIME_TYPE_A1A2A3:     // rect(0, 30) - (12, 43)
                     switch (m_nAnimePhase)
                     {
                         case 0:
@@ -132,7 +131,7 @@ namespace SuperMultiMode
                     }
                     break;
 
-                case 2:     // rect(0, 56) - (52, 69)
+                case ANIME_TYPE_A3A2A1:     // rect(0, 56) - (52, 69)
                     switch (m_nAnimePhase)
                     {
                         case 0:
@@ -147,7 +146,7 @@ namespace SuperMultiMode
                     }
                     break;
 
-                case 3:     // rect(64, 17) - (76, 30)
+                case ANIME_TYPE_B3B2B1:     // rect(64, 17) - (76, 30)
                     switch (m_nAnimePhase)
                     {
                         case 0:
@@ -191,7 +190,7 @@ namespace SuperMultiMode
         {
             if (nType == m_nAnimeType) return;
 
-            if (nType == 1 || nType == 2 || nType == 3 ||  nType == 5)
+            if (nType == ANIME_TYPE_A1A2A3 || nType == ANIME_TYPE_A3A2A1 || nType == ANIME_TYPE_B3B2B1 ||  nType == 5)
             {
                 m_nAnimeType = nType;
                 m_nAnimePhase = 0;
@@ -235,7 +234,7 @@ namespace SuperMultiMode
             {
                 switch (m_nAnimeType)
                 {
-                    case 1:     // rect(0, 30) - (12, 43)
+                    case ANIME_TYPE_A1A2A3:     // rect(0, 30) - (12, 43)
                         switch (m_nAnimePhase)
                         {
                             case 0:
@@ -250,7 +249,7 @@ namespace SuperMultiMode
                         }
                         break;
 
-                    case 2:     // rect(0, 56) - (52, 69)
+                    case ANIME_TYPE_A3A2A1:     // rect(0, 56) - (52, 69)
                         switch (m_nAnimePhase)
                         {
                             case 0:
@@ -265,7 +264,7 @@ namespace SuperMultiMode
                         }
                         break;
 
-                    case 3:     // rect(64, 17) - (76, 30)
+                    case ANIME_TYPE_B3B2B1:     // rect(64, 17) - (76, 30)
                         switch (m_nAnimePhase)
                         {
                             case 0:
@@ -339,7 +338,7 @@ namespace SuperMultiMode
             if (!bThreadCall)
             {
                 // waiting for pipetty communication to end
-                if (m_dwFunctionMode == 0x00000000 || m_dwFunctionMode == 0x00010000)
+                if (m_dwFunctionMode == RUN_SUPERMULTI_MODE || m_dwFunctionMode == RUN_SUPERFACE_MODE)
                 {
                     while (m_bReconnectReqLoop && backgroundSMWorker.IsBusy)
                     {
@@ -542,7 +541,7 @@ namespace SuperMultiMode
         private void PipettyConnect()
         {
             Int16 nStatus = -2;    // add ver.5.1.2.0（3）
-            bool bSingleMode = false;
+            bool bSuperMulti = false;
 
             const int nSel = 0;
             string strMacAddress;
@@ -557,7 +556,7 @@ namespace SuperMultiMode
 
             nStatus = LormeNix.UserClass.BleUtyCls.fnOpenBlePort2(ref m_SharedMemoryCtrl, ref m_nDeviceNo, strMacAddress);     // ver.5.1.0.6
 
-            switch ((int)nStatus)
+            switch (nStatus)
             {
                 // Open Port Success.
                 case 0:
@@ -587,17 +586,17 @@ namespace SuperMultiMode
                     
                    
                     // enter inspection mode
-                    if (m_dwFunctionMode == 0x00000000)
+                    if (m_dwFunctionMode == RUN_SUPERMULTI_MODE)
                     {
-                        bSingleMode = true;
+                        bSuperMulti = true;
                     }
-                    else if (m_dwFunctionMode == 0x00010000)
+                    else if (m_dwFunctionMode == RUN_SUPERFACE_MODE)
                     {
-                        bSingleMode = false;
+                        bSuperMulti = false;
                     }
 
 
-                    if (!LormeNix.UserClass.BleUtyCls.fnSetInspectionMode(ref m_SharedMemoryCtrl, bSingleMode, m_nDeviceNo))     // ver.5.1.0.6
+                    if (!LormeNix.UserClass.BleUtyCls.fnSetInspectionMode(ref m_SharedMemoryCtrl, bSuperMulti, m_nDeviceNo))     // ver.5.1.0.6
                     {
                         LormeNix.UserClass.BleUtyCls.fnCloseBlePort(ref m_SharedMemoryCtrl, ref m_nDeviceNo);
                         return;
@@ -644,7 +643,7 @@ namespace SuperMultiMode
 
                 default:
                     // Device opened
-                    if ((int)nStatus == 2)
+                    if (nStatus == 2)
                     {
                         LormeNix.UserClass.BleUtyCls.fnCloseBlePort(ref m_SharedMemoryCtrl, ref m_nDeviceNo);      // ver.5.1.0.6
                     }
@@ -658,11 +657,11 @@ namespace SuperMultiMode
             if (0 <= m_nDeviceNo)
             {
                 // exit inspection mode
-                if (m_dwFunctionMode == 0x00000000)
+                if (m_dwFunctionMode == RUN_SUPERMULTI_MODE)
                 {
                     LormeNix.UserClass.BleUtyCls.fnExitInspectionMode(ref m_SharedMemoryCtrl, true, true, m_nDeviceNo);      // ver.5.1.0.6
                 }
-                else if (m_dwFunctionMode == 0x00010000)
+                else if (m_dwFunctionMode == RUN_SUPERFACE_MODE)
                 {
                     LormeNix.UserClass.BleUtyCls.fnExitInspectionMode(ref m_SharedMemoryCtrl, false, true, m_nDeviceNo);     // ver.5.1.0.6
                 }
@@ -753,31 +752,31 @@ namespace SuperMultiMode
                     m_dwFunctionMode = SM_REGISTRATION_MODE;
                 }
             }
-            else if (m_dwFunctionMode == 0)
+            else if (m_dwFunctionMode == RUN_SUPERMULTI_MODE)
             {
 
                 if (cmbExecuteMode.SelectedIndex == 0)
                 {
 
-                    if (ExitPipettyMode((UInt32)0x00000000))  // 0:実行モード、ほかREGISTERモード
+                    if (ExitPipettyMode(RUN_SUPERMULTI_MODE))  // 0:実行モード、ほかREGISTERモード
                     {
-                        SetPipettyMode((UInt32)0x00010000);
+                        SetPipettyMode(RUN_SUPERFACE_MODE);
                     }
 
-                    m_dwFunctionMode = 0x00010000;
+                    m_dwFunctionMode = RUN_SUPERFACE_MODE;
                 }
             }
-            else if (m_dwFunctionMode == 0x00010000)
+            else if (m_dwFunctionMode == RUN_SUPERFACE_MODE)
             {
 
                 if (cmbExecuteMode.SelectedIndex == 1)
                 {
-                    if (ExitPipettyMode((UInt32)0x00010000))  // 0:実行モード、ほかREGISTERモード
+                    if (ExitPipettyMode(RUN_SUPERFACE_MODE))  // 0:実行モード、ほかREGISTERモード
                     {
-                        SetPipettyMode((UInt32)0x00000000);
+                        SetPipettyMode(RUN_SUPERMULTI_MODE);
                     }
 
-                    m_dwFunctionMode = 0x00000000;
+                    m_dwFunctionMode = RUN_SUPERMULTI_MODE;
                 }
             }
             else
@@ -967,12 +966,12 @@ namespace SuperMultiMode
             if (0 <= m_nDeviceNo)
             {
                 // exit inspection mode
-                if (m_dwFunctionMode == 0x00000000)
+                if (m_dwFunctionMode == RUN_SUPERMULTI_MODE)
                 {
 
                     LormeNix.UserClass.BleUtyCls.fnExitInspectionMode(ref m_SharedMemoryCtrl, true, true, m_nDeviceNo);      // ver.5.1.0.6
                 }
-                else if (m_dwFunctionMode == 0x00010000)
+                else if (m_dwFunctionMode == RUN_SUPERFACE_MODE)
                 {
                     LormeNix.UserClass.BleUtyCls.fnExitInspectionMode(ref m_SharedMemoryCtrl, false, true, m_nDeviceNo);     // ver.5.1.0.6
                 }
