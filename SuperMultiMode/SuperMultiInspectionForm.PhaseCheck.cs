@@ -15,7 +15,7 @@ namespace SuperMultiMode
             bool bRet = false;
             ushort uwPptFunction = 0;
             ushort uwPrePptFunction = 0xffff;
-            bool bDisconnct = false;
+            bool bDisconnect = false;
 
             int nConnectRetryCnt = 0;
             m_nExeNum = 0;
@@ -25,13 +25,13 @@ namespace SuperMultiMode
             while (m_bSMThreadLoop)
             {
                 bRet = false;
-                bDisconnct = false;
+                bDisconnect = false;
                 // check port open
-                bRet = CheckBlePort(ref bDisconnct);
-                if (bDisconnct)
+                bRet = CheckBlePort(ref bDisconnect);
+                if (bDisconnect)
                 {
                     m_bPrepareMakeLogFile = true;
-                    m_bDisconnct = true;
+                    m_bDisconnect = true;
                     m_bSMExeThreadLoop = false;
                     bRet = false;
                     return;
@@ -90,7 +90,7 @@ namespace SuperMultiMode
                                 }
                                 else
                                 {
-                                    m_bDisconnct = true;
+                                    m_bDisconnect = true;
                                     m_bSMThreadLoop = false;
                                     m_SMMutex.ReleaseMutex();
                                     return;
@@ -398,7 +398,7 @@ namespace SuperMultiMode
             bool bRet = false;
             ushort uwPptFunction = 0;
             ushort uwPrePptFunction = 0xffff;
-            bool bDisconnct = false;
+            bool bDisconnect = false;
 
             int nConnectRetryCnt = 0;
             m_nExeNum = 0;
@@ -406,13 +406,13 @@ namespace SuperMultiMode
             while (m_bSFThreadLoop)
             {
                 bRet = false;
-                bDisconnct = false;
+                bDisconnect = false;
                 // check port open
-                bRet = CheckBlePort(ref bDisconnct);
-                if (bDisconnct)
+                bRet = CheckBlePort(ref bDisconnect);
+                if (bDisconnect)
                 {
                     m_bPrepareMakeLogFile = true;
-                    m_bDisconnct = true;
+                    m_bDisconnect = true;
                     m_bSFExeThreadLoop = false;
                     bRet = false;
                     return;
@@ -458,7 +458,7 @@ namespace SuperMultiMode
                                 }
                                 else
                                 {
-                                    m_bDisconnct = true;
+                                    m_bDisconnect = true;
                                     m_bSFExeThreadLoop = false;
                                     bRet = false;
                                     m_SMMutex.ReleaseMutex();
@@ -744,7 +744,7 @@ namespace SuperMultiMode
             case RUN_SUPERMULTI_MODE:
                     SuperMultiPhaseCheckThread();
                 break;
-            case RUN_SUPERFACE_MODE:
+            case RUN_SUPERFORWARD_MODE:
                     SingleForwardPhaseCheckThread();
                 break;
             default:

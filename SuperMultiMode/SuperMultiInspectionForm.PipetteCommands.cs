@@ -99,7 +99,7 @@ namespace SuperMultiMode
                         m_nAbsorbEnd   = m_nAbsorbStart + uDispCount;
                         for (nIndex = 0; nIndex < uDispCount; nIndex++)
                         {
-                            dataGridViewRegist.Rows[j + nIndex].DefaultCellStyle.BackColor = m_absorbeCellStyle.BackColor;
+                            dataGridViewRegist.Rows[j + nIndex].DefaultCellStyle.BackColor = m_absorbCellStyle.BackColor;
                         }
                         m_nExeDispNum++;
                         dGV96PatInspect.Invalidate();

@@ -116,8 +116,8 @@ namespace SuperMultiMode
             m_defaultCellStyle = new DataGridViewCellStyle();
             m_defaultCellStyle = dataGridViewRegist.DefaultCellStyle;
 
-            m_absorbeCellStyle = new DataGridViewCellStyle();
-            m_absorbeCellStyle.BackColor = Color.Yellow;
+            m_absorbCellStyle = new DataGridViewCellStyle();
+            m_absorbCellStyle.BackColor = Color.Yellow;
 
             int nXsize = GetPaletteMaxXSize();
             int nYsize = GetPaletteMaxYSize();
@@ -533,7 +533,7 @@ namespace SuperMultiMode
         {
             if (!m_bLogSave && !string.IsNullOrEmpty(m_SuperMultiData.InspectionData[0].strTime))
             {
-                MakeLogFile2();
+                MakeLogFilePdf();
                 this.EndMakeLogFile();
                 m_bPrepareMakeLogFile = false;
             }
@@ -546,7 +546,7 @@ namespace SuperMultiMode
         /// </summary>
         /// <param name="nIndex">選択したピペティのインデックス</param>
         /// <returns>結果</returns>
-        private bool CheckSelectedPpettyData(int nIndex, bool bConnectBtn)
+        private bool CheckSelectedPipettyData(int nIndex, bool bConnectBtn)
         {
             bool bSuperMulti;
 

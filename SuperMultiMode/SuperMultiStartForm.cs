@@ -106,7 +106,7 @@ namespace SuperMultiMode
 
 
 
-            if (m_SharedMemoryCtrl.InitializeMempry() == false)
+            if (m_SharedMemoryCtrl.InitializeMemory() == false)
             {
                 bool bloop = true;
                 int nCnt = 0;
@@ -121,7 +121,7 @@ namespace SuperMultiMode
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(100);
 
-                    if (m_SharedMemoryCtrl.InitializeMempry() == false)
+                    if (m_SharedMemoryCtrl.InitializeMemory() == false)
                     {
                         nCnt++;
                         if (nCnt > 50)

@@ -13,7 +13,7 @@ namespace SuperMultiMode.Tests
         public BleUtyClsTests()
         {
             BleCentralStandIn.Start();
-            Assert.True(m_SharedMemoryCtrl.InitializeMempry());
+            Assert.True(m_SharedMemoryCtrl.InitializeMemory());
         }
 
         [Fact]

@@ -261,7 +261,7 @@ namespace LormeNix.UserClass
         /* ==================================
             shared memory オブジェクトのオープン
          =================================== */
-        public bool InitializeMempry()
+        public bool InitializeMemory()
         {
             //  memory file
             m_MemMappedFile = new MemoryMappedFile[GARMETRO_BLE_DEVICE_MAX + 1];   // GARMETRO_BLE_CH_1-8 + COMMON
