@@ -698,7 +698,7 @@ namespace SuperMultiMode
                 if (bReceiveMoji)
                 {
                     if ((pbPacketData[0] == (int)COMMON.CODE_STX)
-                     && (pbPacketData[3] == (int)BT_COMMAND_LIST.CND_USML_LOGGING)
+                     && (pbPacketData[3] == (int)BT_COMMAND_LIST.CMD_USML_LOGGING)
                      && (pbPacketData[10] == (int)COMMON.CODE_ETX))
                     {
                         ushort wCmdWork = 0;
@@ -739,7 +739,7 @@ namespace SuperMultiMode
                         {
                             nLength = 0;
 
-                            SendPacketData[nLength++] = (int)BT_COMMAND_LIST.CND_USML_LOGGING;     // ロギング
+                            SendPacketData[nLength++] = (int)BT_COMMAND_LIST.CMD_USML_LOGGING;     // ロギング
                             SendPacketData[nLength++] = (byte)(wCmdWork & 0xFF);
                             SendPacketData[nLength++] = (byte)((wCmdWork >> 8) & 0xFF);
                             SendPacketData[nLength++] = (byte)STATUS_CODE.USM_STATUS_SUCCESS;
@@ -834,7 +834,7 @@ namespace SuperMultiMode
                 if ( LormeNix.UserClass.BleUtyCls.fnGetBleSTXPacket( ref m_SharedMemoryCtrl, ref pbPacketData, wPacketSize, (int)dwWaitMill, m_nDeviceNo ) )
                 {
                     if ((pbPacketData[0] == (int)COMMON.CODE_STX)
-                     && (pbPacketData[3] == (int)BT_COMMAND_LIST.CND_USML_LOG_MODE_START)
+                     && (pbPacketData[3] == (int)BT_COMMAND_LIST.CMD_USML_LOG_MODE_START)
                      && (pbPacketData[4] == (int)STATUS_CODE.USM_STATUS_SUCCESS && pbPacketData[6] == (int)COMMON.CODE_ETX))
                     {
                         bRtn = true;
@@ -902,7 +902,7 @@ namespace SuperMultiMode
                 if (LormeNix.UserClass.BleUtyCls.fnGetBleSTXPacket(ref m_SharedMemoryCtrl, ref pbPacketData, wPacketSize, (int)dwWaitMill, m_nDeviceNo))
                 {
                     if ((pbPacketData[0] == (int)COMMON.CODE_STX)
-                        && (pbPacketData[3] == (int)BT_COMMAND_LIST.CND_USML_LOG_MODE_START)
+                        && (pbPacketData[3] == (int)BT_COMMAND_LIST.CMD_USML_LOG_MODE_START)
                         && (pbPacketData[4] == (int)STATUS_CODE.USM_STATUS_SUCCESS && pbPacketData[6] == (int)COMMON.CODE_ETX))
                     {
                         bRtn = true;
@@ -958,7 +958,7 @@ namespace SuperMultiMode
             if ( LormeNix.UserClass.BleUtyCls.fnGetBleSTXPacket( ref m_SharedMemoryCtrl, ref pbPacketData, wPacketSize, (int)dwWaitMill, m_nDeviceNo ) )
             {
                 if ((pbPacketData[0] == (int)COMMON.CODE_STX)
-                 && (pbPacketData[3] == (int)BT_COMMAND_LIST.CND_USML_LOG_MODE_STOP)
+                 && (pbPacketData[3] == (int)BT_COMMAND_LIST.CMD_USML_LOG_MODE_STOP)
                  && (pbPacketData[4] == (int)STATUS_CODE.USM_STATUS_SUCCESS && pbPacketData[6] == (int)COMMON.CODE_ETX))
                 {
                     bRtn = true;

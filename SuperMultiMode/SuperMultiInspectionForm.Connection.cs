@@ -76,7 +76,7 @@ namespace SuperMultiMode
                     }
                     else
                     {
-                        m_nInspect[address_x, address_y] = 4;
+                        m_nInspect[address_x, address_y] = EXE_REGISTERED;
                     }
                 }
                 // 現在の検査データ用の座標位置を記録する。

@@ -494,7 +494,7 @@ namespace SuperMultiMode
 				}
 				else
 				{
-					this.m_nInspect[x, y] = 4;
+					this.m_nInspect[x, y] = EXE_REGISTERED;
 				}
 			}
 			return result;

@@ -28,9 +28,9 @@ namespace SuperMultiMode
     // ロギングのコマンド
     public enum BT_COMMAND_LIST
     {
-        CND_USML_LOG_MODE_START = COMMON.CODE_X,    // ロギング開始（応答はコマンドを返す）
-        CND_USML_LOG_MODE_STOP = COMMON.CODE_Y,     // ロギング終了
-        CND_USML_LOGGING = 'L',                     // ピペットからのログ
+        CMD_USML_LOG_MODE_START = COMMON.CODE_X,    // ロギング開始（応答はコマンドを返す）
+        CMD_USML_LOG_MODE_STOP = COMMON.CODE_Y,     // ロギング終了
+        CMD_USML_LOGGING = 'L',                     // ピペットからのログ
     }
 
     // 応答のステータス

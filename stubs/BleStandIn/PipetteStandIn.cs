@@ -102,11 +102,11 @@ namespace BleStandIn
                     return Stx(byId);
                 case (byte)COMMON.CODE_X:   // ロギング開始（S: 単独、M: 連続）
                     StartLogging(byPayload[1] == (byte)COMMON.CODE_M);
-                    return Stx((byte)BT_COMMAND_LIST.CND_USML_LOG_MODE_START, (byte)STATUS_CODE.USM_STATUS_SUCCESS);
+                    return Stx((byte)BT_COMMAND_LIST.CMD_USML_LOG_MODE_START, (byte)STATUS_CODE.USM_STATUS_SUCCESS);
                 case (byte)COMMON.CODE_Y:   // ロギング終了
                     m_nLogIndex = -1;
-                    return Stx((byte)BT_COMMAND_LIST.CND_USML_LOG_MODE_STOP, (byte)STATUS_CODE.USM_STATUS_SUCCESS);
-                case (byte)BT_COMMAND_LIST.CND_USML_LOGGING:    // ログのACK（応答なし）
+                    return Stx((byte)BT_COMMAND_LIST.CMD_USML_LOG_MODE_STOP, (byte)STATUS_CODE.USM_STATUS_SUCCESS);
+                case (byte)BT_COMMAND_LIST.CMD_USML_LOGGING:    // ログのACK（応答なし）
                     if (m_bWaitLogAck && (byPayload[1] + (byPayload[2] << 8)) == m_nLogId && byPayload[3] == (byte)STATUS_CODE.USM_STATUS_SUCCESS)
                     {
                         m_bWaitLogAck = false;
@@ -181,7 +181,7 @@ namespace BleStandIn
                 m_bWaitLogAck = true;
             }
             int nIdWord = (m_nLogId & 0x3FFF) | (m_nBatLevel << 14);
-            return Stx((byte)BT_COMMAND_LIST.CND_USML_LOGGING, (byte)(nIdWord & 0xFF), (byte)(nIdWord >> 8),
+            return Stx((byte)BT_COMMAND_LIST.CMD_USML_LOGGING, (byte)(nIdWord & 0xFF), (byte)(nIdWord >> 8),
                 (byte)(byMode | (byte)LOG_MODE_BIT.LOG_BAT_HI), (byte)(wValue & 0xFF), (byte)(wValue >> 8));
         }
 
