@@ -338,7 +338,7 @@ namespace SuperMultiMode
             if (!bThreadCall)
             {
                 // waiting for pipetty communication to end
-                if (m_dwFunctionMode == RUN_SUPERMULTI_MODE || m_dwFunctionMode == RUN_SUPERFORWARD_MODE)
+                if (m_dwFunctionMode == RUN_SUPERMULTI_MODE || m_dwFunctionMode == RUN_SINGLEFORWARD_MODE)
                 {
                     while (m_bReconnectReqLoop && backgroundSMWorker.IsBusy)
                     {
@@ -590,7 +590,7 @@ namespace SuperMultiMode
                     {
                         bSuperMulti = true;
                     }
-                    else if (m_dwFunctionMode == RUN_SUPERFORWARD_MODE)
+                    else if (m_dwFunctionMode == RUN_SINGLEFORWARD_MODE)
                     {
                         bSuperMulti = false;
                     }
@@ -661,7 +661,7 @@ namespace SuperMultiMode
                 {
                     LormeNix.UserClass.BleUtyCls.fnExitInspectionMode(ref m_SharedMemoryCtrl, true, true, m_nDeviceNo);      // ver.5.1.0.6
                 }
-                else if (m_dwFunctionMode == RUN_SUPERFORWARD_MODE)
+                else if (m_dwFunctionMode == RUN_SINGLEFORWARD_MODE)
                 {
                     LormeNix.UserClass.BleUtyCls.fnExitInspectionMode(ref m_SharedMemoryCtrl, false, true, m_nDeviceNo);     // ver.5.1.0.6
                 }
@@ -760,18 +760,18 @@ namespace SuperMultiMode
 
                     if (ExitPipettyMode(RUN_SUPERMULTI_MODE))  // 0:実行モード、ほかREGISTERモード
                     {
-                        SetPipettyMode(RUN_SUPERFORWARD_MODE);
+                        SetPipettyMode(RUN_SINGLEFORWARD_MODE);
                     }
 
-                    m_dwFunctionMode = RUN_SUPERFORWARD_MODE;
+                    m_dwFunctionMode = RUN_SINGLEFORWARD_MODE;
                 }
             }
-            else if (m_dwFunctionMode == RUN_SUPERFORWARD_MODE)
+            else if (m_dwFunctionMode == RUN_SINGLEFORWARD_MODE)
             {
 
                 if (cmbExecuteMode.SelectedIndex == 1)
                 {
-                    if (ExitPipettyMode(RUN_SUPERFORWARD_MODE))  // 0:実行モード、ほかREGISTERモード
+                    if (ExitPipettyMode(RUN_SINGLEFORWARD_MODE))  // 0:実行モード、ほかREGISTERモード
                     {
                         SetPipettyMode(RUN_SUPERMULTI_MODE);
                     }
@@ -971,7 +971,7 @@ namespace SuperMultiMode
 
                     LormeNix.UserClass.BleUtyCls.fnExitInspectionMode(ref m_SharedMemoryCtrl, true, true, m_nDeviceNo);      // ver.5.1.0.6
                 }
-                else if (m_dwFunctionMode == RUN_SUPERFORWARD_MODE)
+                else if (m_dwFunctionMode == RUN_SINGLEFORWARD_MODE)
                 {
                     LormeNix.UserClass.BleUtyCls.fnExitInspectionMode(ref m_SharedMemoryCtrl, false, true, m_nDeviceNo);     // ver.5.1.0.6
                 }

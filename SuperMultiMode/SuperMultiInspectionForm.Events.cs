@@ -205,7 +205,7 @@ namespace SuperMultiMode
                 {
                     m_uPptSMStatus = 0;
                 }
-                else if (m_dwFunctionMode == RUN_SUPERFORWARD_MODE)
+                else if (m_dwFunctionMode == RUN_SINGLEFORWARD_MODE)
                 {
                     m_uPptSFStatus = 0;
                 }
@@ -268,7 +268,7 @@ namespace SuperMultiMode
                     m_bSMExeThreadLoop = true;
                     backgroundSMWorker.RunWorkerAsync();
                 }
-                else if (m_dwFunctionMode == RUN_SUPERFORWARD_MODE)
+                else if (m_dwFunctionMode == RUN_SINGLEFORWARD_MODE)
                 {
                     m_bSFThreadLoop = true;
                     m_bSFExeThreadLoop = true;
@@ -439,7 +439,7 @@ namespace SuperMultiMode
                     AbortEndProc();
                 }
             }
-            else if (m_dwFunctionMode == RUN_SUPERFORWARD_MODE)
+            else if (m_dwFunctionMode == RUN_SINGLEFORWARD_MODE)
             {
                 if (backgroundSMWorker.IsBusy == false)
                 {
@@ -463,7 +463,7 @@ namespace SuperMultiMode
                 }
 
                 nLength = 0;
-                txBuff[nLength++] = CMD_SUPERFORWARD_ABORT;
+                txBuff[nLength++] = CMD_SINGLEFORWARD_ABORT;
 
                 try
                 {
@@ -472,13 +472,13 @@ namespace SuperMultiMode
                     BleUtyCls.fnSendSTXPacketData(ref m_SharedMemoryCtrl, txBuff, 3, m_nDeviceNo);
                     if (BleUtyCls.fnGetBleSTXPacket(ref m_SharedMemoryCtrl, ref rxBuff, 7, 3000, m_nDeviceNo) == true)//３秒
                     {
-                        if ((rxBuff[0] == STX) && (rxBuff[3] == CMD_SUPERFORWARD_ABORT) && (rxBuff[4] == CMD_RESULT_ACK) && (rxBuff[6] == ETX))
+                        if ((rxBuff[0] == STX) && (rxBuff[3] == CMD_SINGLEFORWARD_ABORT) && (rxBuff[4] == CMD_RESULT_ACK) && (rxBuff[6] == ETX))
                         {
                             bRetVal = true;
                             m_uPptSFStatus = 0;
                             m_bAbortFlag = true;
                         }
-                        else if ((rxBuff[0] == STX) && (rxBuff[3] == CMD_SUPERFORWARD_ABORT) && (rxBuff[4] == CMD_MOVING_ABORT) && (rxBuff[5] == ETX))
+                        else if ((rxBuff[0] == STX) && (rxBuff[3] == CMD_SINGLEFORWARD_ABORT) && (rxBuff[4] == CMD_MOVING_ABORT) && (rxBuff[5] == ETX))
                         {
                             if (m_bAbortFlag == true)
                             {
@@ -801,7 +801,7 @@ namespace SuperMultiMode
                     }
                 }
             }
-            else if (m_dwFunctionMode == SF_REGISTRATION_MODE || m_dwFunctionMode == RUN_SUPERFORWARD_MODE)
+            else if (m_dwFunctionMode == SF_REGISTRATION_MODE || m_dwFunctionMode == RUN_SINGLEFORWARD_MODE)
             {
                 if (m_bSFThreadLoop == true)
                 {
@@ -1082,7 +1082,7 @@ namespace SuperMultiMode
                     dataGridViewRegist.SelectionMode = DataGridViewSelectionMode.RowHeaderSelect;
                 }
             }
-            else if (m_dwFunctionMode == RUN_SUPERFORWARD_MODE)
+            else if (m_dwFunctionMode == RUN_SINGLEFORWARD_MODE)
             {
                 if (  (m_bSFExeThreadLoop == false) 
                     && (btnExecute.Enabled != true) 

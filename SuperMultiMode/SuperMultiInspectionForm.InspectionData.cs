@@ -284,7 +284,7 @@ namespace SuperMultiMode
 			}
 			else
 			{
-				if ((m_dwFunctionMode == RUN_SUPERFORWARD_MODE) || (m_dwFunctionMode == SuperMultiInspectionForm.SF_REGISTRATION_MODE))
+				if ((m_dwFunctionMode == RUN_SINGLEFORWARD_MODE) || (m_dwFunctionMode == SuperMultiInspectionForm.SF_REGISTRATION_MODE))
 				{
 					int maxXSize = GetPaletteMaxXSize() - 1;
 					int maxYSize = GetPaletteMaxYSize() - 1;
@@ -479,7 +479,7 @@ namespace SuperMultiMode
 						nDataCount++;
 					}
 				}
-				else if (((m_dwFunctionMode == RUN_SUPERFORWARD_MODE) || (m_dwFunctionMode == SuperMultiInspectionForm.SF_REGISTRATION_MODE)) && (m_SuperMultiData.InspectionData[i].nMode == 0))
+				else if (((m_dwFunctionMode == RUN_SINGLEFORWARD_MODE) || (m_dwFunctionMode == SuperMultiInspectionForm.SF_REGISTRATION_MODE)) && (m_SuperMultiData.InspectionData[i].nMode == 0))
 				{
 					dataGridViewRegist.Rows[nDataCount].Cells[2].Value = GetAddressXString(m_SuperMultiData.InspectionData[i].nAddressX);
 					dataGridViewRegist.Rows[nDataCount].Cells[1].Value = GetAddressYString(m_SuperMultiData.InspectionData[i].nAddressY);

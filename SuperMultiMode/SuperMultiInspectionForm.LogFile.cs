@@ -288,7 +288,7 @@ namespace SuperMultiMode
 				cell = new Cell(new Phrase("Volume", font));
 				cell.GrayFill = 0.8f;
 				table2.AddCell(cell);
-				if (this.m_dwFunctionMode == RUN_SUPERFORWARD_MODE)
+				if (this.m_dwFunctionMode == RUN_SINGLEFORWARD_MODE)
 				{
 					cell = new Cell(new Phrase("Mixing", font));
 					cell.GrayFill = 0.8f;
@@ -415,7 +415,7 @@ namespace SuperMultiMode
 					text = volume.ToString("###0.0");
 					cell = new Cell(new Phrase(text, font));
 					table2.AddCell(cell);
-					if (this.m_dwFunctionMode == RUN_SUPERFORWARD_MODE)
+					if (this.m_dwFunctionMode == RUN_SINGLEFORWARD_MODE)
 					{
 						volume = this.m_SuperMultiData.InspectionData[i].nMixingVal;
 						volume /= 10.0;
@@ -645,7 +645,7 @@ namespace SuperMultiMode
 				}
 				line = "Header_end,";
 				streamWriter.WriteLine(line);
-				if (this.m_dwFunctionMode == RUN_SUPERFORWARD_MODE)
+				if (this.m_dwFunctionMode == RUN_SINGLEFORWARD_MODE)
 				{
 					line = "No,in/out,address(Y),(X),volume,mixing,speed,time,,,";
 				}
@@ -760,7 +760,7 @@ namespace SuperMultiMode
 					volume /= 10.0;
 					line += volume.ToString("###0.0");
 					line += ",";
-					if (this.m_dwFunctionMode == RUN_SUPERFORWARD_MODE)
+					if (this.m_dwFunctionMode == RUN_SINGLEFORWARD_MODE)
 					{
 						volume = this.m_SuperMultiData.InspectionData[i].nMixingVal;
 						volume /= 10.0;

@@ -744,7 +744,7 @@ namespace SuperMultiMode
             case RUN_SUPERMULTI_MODE:
                     SuperMultiPhaseCheckThread();
                 break;
-            case RUN_SUPERFORWARD_MODE:
+            case RUN_SINGLEFORWARD_MODE:
                     SingleForwardPhaseCheckThread();
                 break;
             default:

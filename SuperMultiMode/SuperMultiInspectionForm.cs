@@ -18,7 +18,7 @@ namespace SuperMultiMode
 
         // 機能モード（SetFunctionModeで受け取る値）
         public const uint RUN_SUPERMULTI_MODE = POWER_EXE_MODE;                                              // SuperMulti実行
-        public const uint RUN_SUPERFORWARD_MODE = (uint)MULTI_FUNCTION_MODE.SINGLE_MODE;                     // SingleForward実行
+        public const uint RUN_SINGLEFORWARD_MODE = (uint)MULTI_FUNCTION_MODE.SINGLE_MODE;                    // SingleForward実行
         public const uint SM_REGISTRATION_MODE = (uint)MULTI_FUNCTION_MODE.REGIST_PATTERN_MODE;              // SuperMultiパターン登録
         public const uint SF_REGISTRATION_MODE = (uint)(MULTI_FUNCTION_MODE.SINGLE_MODE | MULTI_FUNCTION_MODE.REGIST_PATTERN_MODE);   // SingleForwardパターン登録
 
@@ -33,7 +33,7 @@ namespace SuperMultiMode
         }
         public const byte CMD_GET_VBAT_LEVEL = 0x1E;        // バッテリーレベル取得（応答[5]がレベル）
         public const byte CMD_SUPERMULTI_ABORT = 0x1C;      // SuperMulti 中断
-        public const byte CMD_SUPERFORWARD_ABORT = 0x2C;    // SingleForward 中断
+        public const byte CMD_SINGLEFORWARD_ABORT = 0x2C;   // SingleForward 中断
         public const byte CMD_RESULT_ACK = BleUtyCls.ACK;   // 中断応答[4]：受理
         public const byte CMD_MOVING_ABORT = 0x16;          // 中断応答[4]：中断位置へ移動中
 
@@ -302,7 +302,7 @@ namespace SuperMultiMode
             m_SuperMultiData.DataReset();
 
             // SF実行はスタート画面で接続したピペットを選択、その他と予備メモリー（スタート画面で接続なし）は画面で個別に接続
-            m_bSelIndividually = (m_dwFunctionMode != RUN_SUPERFORWARD_MODE) || m_PipettyRegist.m_PipettyInfo[GARMETRO_PIPETTY_RESERVE].bSelected;
+            m_bSelIndividually = (m_dwFunctionMode != RUN_SINGLEFORWARD_MODE) || m_PipettyRegist.m_PipettyInfo[GARMETRO_PIPETTY_RESERVE].bSelected;
 
             nCnt = m_WorkerList.GetRegistNum();
             cmbWorker.Items.Clear();
@@ -375,7 +375,7 @@ namespace SuperMultiMode
         /// </summary>
         private void SuperMultiInspectionForm_Shown(object sender, EventArgs e)
         {
-            if (m_dwFunctionMode == RUN_SUPERFORWARD_MODE)
+            if (m_dwFunctionMode == RUN_SINGLEFORWARD_MODE)
             {
                 for (int i = 0; i < 3; i++)
                 {

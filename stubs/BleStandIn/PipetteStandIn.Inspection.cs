@@ -80,7 +80,7 @@ namespace BleStandIn
                     else
                         SetPhases(P_SF_HOMING, P_SF_ABSORB_START);
                     return Stx(byCommand, BleUtyCls.ACK);
-                case SuperMultiInspectionForm.CMD_SUPERFORWARD_ABORT:
+                case SuperMultiInspectionForm.CMD_SINGLEFORWARD_ABORT:
                     SetPhases(P_SF_ABSORB_START);
                     return Stx(byCommand, SuperMultiInspectionForm.CMD_RESULT_ACK);
             }

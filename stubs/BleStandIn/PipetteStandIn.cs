@@ -123,7 +123,7 @@ namespace BleStandIn
                 case (byte)SuperMultiInspectionForm.Command.SF_EXHAUST_REQ:
                 case (byte)SuperMultiInspectionForm.Command.SF_MIXING:
                 case SuperMultiInspectionForm.CMD_SUPERMULTI_ABORT:
-                case SuperMultiInspectionForm.CMD_SUPERFORWARD_ABORT:
+                case SuperMultiInspectionForm.CMD_SINGLEFORWARD_ABORT:
                     return Inspection(byPayload);
                 case 0x1A:      // 吸排スピード
                     return Stx(byCommand, (byte)(m_nSpeedPps & 0xFF), (byte)(m_nSpeedPps >> 8), (byte)m_nSpeedSel);
